@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Controls;
+using System.Windows;
+
+namespace Privitia
+{
+    public partial class Cell
+    {
+        public Cell()
+        {
+            memory = new List<Memory>();
+            tabel = new List<Memory>();
+        }
+
+        public Cell DeepCopy()
+        {
+            Cell clon = null;
+            clon = (Cell)helper.DeepClone(this);
+            if (clon == null)
+            {
+                return null;
+            }
+            return clon;
+        }
+
+        internal static object GetImageFunction(int number_fun)
+        {
+            return BitmapImage_proj.get_img_fun(number_fun);
+        }
+
+        internal static int GetMemoryCount(object list)
+        {
+            return ((List<Memory>)list).Count;
+        }
+
+        internal static void SetStickerMemory(object memory, object value)
+        {
+            ((Memory)memory).Sticker_memory = (string)value;
+        }
+
+        internal static void SetValid(object memory, object value)
+        {
+            ((Memory)memory).valid = (string[])value;
+        }
+
+        internal static object GetMemoryItems(object memory)
+        {
+            return ((Memory)memory).memory_;
+        }
+
+        internal static void SetMinimum(object memory, int value)
+        {
+            ((Memory)memory).minimum = value;
+        }
+
+        internal static void SetMaximum(object memory, int value)
+        {
+            ((Memory)memory).maximum = value;
+        }
+
+        internal static object GetTag(object memory)
+        {
+            return ((Memory)memory).Tag;
+        }
+
+        internal static object GetTooltipAddress(object memory, object tag_type_word, int dis_step)
+        {
+            return fun_tools.get_tooltip_address((Memory)memory, (string)tag_type_word, dis_step);
+        }
+
+        internal static object GetCellValue(object memory, object page_type, int mode_output)
+        {
+            return Memory_alluction.Get_value((Memory)memory, (string)page_type, (int)mode_output);
+        }
+
+        internal static object GetVariableLabel(object value)
+        {
+            return Memory_alluction.get_variable_lable_((string)value);
+        }
+
+        internal static bool IsOnlineRun()
+        {
+            return data_shared_program.online_run;
+        }
+
+        internal static bool IsSimulationEnabled()
+        {
+            return data_shared_program.simolation_enabel;
+        }
+
+        internal static int GetStringLengthCount(object list)
+        {
+            return ((List<string_lenght_2>)list).Count;
+        }
+
+        internal static object GetValidValues(object memory)
+        {
+            return ((Memory)memory).valid;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Security.Cryptography;
+
+using System.Windows.Controls.Primitives;
+using System.Windows.Media.Effects;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+
+using developer;
+using Privitia.PelmerixExporter;
+using Privitia.PelmerixImporter;
+
+namespace Privitia
+{
+    public partial class MainWindow : Window
+    {
+        private byte[] get_byte_save()
+        {
+            update_project_data(proj_data);
+
+            compile_(false);
+
+            save_and_open_ver0 save_and_open_ver0 = new save_and_open_ver0();
+
+            fill_save_data(save_and_open_ver0, proj_data);
+
+            byte[] byte_save = new byte[list_count(save_and_open_ver0.byte_out) + 6];
+
+            int size = list_count(save_and_open_ver0.byte_out);
+
+            int crc32 = 65535;
+            int sum = 0;
+
+            for (int i = 0; i < size; i++)
+            {
+                byte_save[i] = save_and_open_ver0.byte_out[i];
+                sum += byte_save[i];
+                crc32 = crc_update(byte_save[i], crc32);
+            }
+
+            byte_save[size + 0] = (byte)((sum >> 24) & 0xff);
+            byte_save[size + 1] = (byte)((sum >> 16) & 0xff);
+            byte_save[size + 2] = (byte)((sum >> 8) & 0xff);
+            byte_save[size + 3] = (byte)(sum & 0xff);
+            byte_save[size + 4] = (byte)((crc32 >> 8) & 0xff);
+            byte_save[size + 5] = (byte)(crc32 & 0xff);
+
+            byte[] buf_save_file = byte_save;
+
+            return buf_save_file;
+        }
+    }
+}

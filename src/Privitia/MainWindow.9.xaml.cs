@@ -1,0 +1,282 @@
+using fct;
+using System.Drawing;
+using System.Linq;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using System.Web.UI.WebControls;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Forms;
+using System.Windows.Media;
+using Microsoft.Win32;
+using OfficeOpenXml;
+using OfficeOpenXml.DataValidation;
+using OfficeOpenXml.DataValidation.Contracts;
+using OfficeOpenXml.DataValidation.Formulas;
+using OfficeOpenXml.DataValidation.Formulas.Contracts;
+using OfficeOpenXml.Drawing;
+using OfficeOpenXml.Drawing.Chart;
+using OfficeOpenXml.Encryption;
+using OfficeOpenXml.FormulaParsing;
+using OfficeOpenXml.Style;
+using SimpleWifi;
+using Color = System.Drawing.Color;
+
+
+namespace Privitia
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        private void cilick_Upload_clos(string event_sorce)
+        {
+            bool online_check = check_online_connect() || check_simulation_connect();
+            if (online_check)
+            {
+                System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNoCancel;
+                System.Windows.Forms.DialogResult result;
+
+                result = System.Windows.Forms.MessageBox.Show("PLC aktura download program from manager (offline)? All data in PLC will be lost.", "Upload", buttons);
+                bool yse = result == System.Windows.Forms.DialogResult.Yes ? true : false;
+
+                if (yse)
+                {
+                    set_simulation(false);
+                    data_shared_program.simolation_run = false;
+                }
+
+
+            }
+
+            bool close_check = false;
+            if (!check_online_connect() && !data_shared_program.simolation_run)
+            {
+                close_check = close_();
+            }
+            if (close_check)
+            {
+                upload();
+            }
+        }
+
+
+        private void cilick_Reset_All_plc(string event_sorce)
+        {
+
+
+
+            bool prj_page = project_grid.Visibility == Visibility.Visible ? true : false;
+            if (prj_page)
+            {
+                bool online_connect_check = check_online_connect();
+                bool outrui = step_online_2 == "Step Reset" && step_online == "Step Reset" ? true : false;
+                bool m = !online_connect_check | outrui;
+
+                if (!m)
+                {
+                    System.Windows.Forms.MessageBox.Show("" + alert_data.place_influse_connact_device);
+                    return;
+                }
+
+                reset_page reset_Page = new reset_page();
+                Functions.ciq(reset_Page, this);
+                reset_Page.ShowDialog();
+
+                bool prc = reset_Page.number_reset >= 0 && check_online_connect();
+                if (prc)
+                {
+                    System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNo;
+                    System.Windows.Forms.DialogResult result;
+
+                    result = System.Windows.Forms.MessageBox.Show("Will Reset All PLC program to 0", "Reset", buttons);
+                    bool yes_No = result == System.Windows.Forms.DialogResult.Yes ? true : false;
+
+                    if (yes_No)
+                    {
+                        step_online_2 = "Step Reset";
+
+
+                        number_reset = reset_Page.number_reset;
+                    }
+                }
+                else
+                {
+                    bool ss = reset_Page.number_reset >= 0 && data_shared_program.simolation_run;
+
+                    if (ss)
+                    {
+                        System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNo;
+                        System.Windows.Forms.DialogResult result;
+
+                        result = System.Windows.Forms.MessageBox.Show("Will Reset All PLC program to 0", "Reset", buttons);
+                        bool yes_No = result == System.Windows.Forms.DialogResult.Yes ? true : false;
+
+                        if (yes_No)
+                        {
+                            reset_plc_memory(reset_Page.number_reset, proj_data);
+                        }
+                    }
+                }
+
+                loading_data_laderelement(true, true);
+
+
+
+            }
+        }
+        private void cilick_memory_alloction(string event_sorce)
+        {
+
+            if (project_grid.Visibility == Visibility.Visible)
+            {
+                data_shared_program.proj_data= proj_data;
+                used_unused_label_description win = new used_unused_label_description();
+                Functions.ciq(win, this);
+                Functions.siclick(win);
+                loading_data_laderelement(true, true);
+            }
+
+
+
+
+
+
+
+
+        }
+        private void cilick_text_library(string event_sorce)
+        {
+            if(project_grid.Visibility == Visibility.Visible)
+            {
+              
+                tags_variable tags_Variable = new tags_variable();
+                tags_Variable.proj_data=proj_data;
+                Functions.ciq(tags_Variable, this);
+                Functions.siclick(tags_Variable);
+
+                loding_Tag_name_refresh(program_setting.view_tag_Value);
+
+            }
+           
+
+        }
+        private void cilick_Memory_address(string event_sorce)
+        {
+            bool prj_page = project_grid.Visibility == Visibility.Visible ? true : false;
+
+
+            if (prj_page)
+            {
+                refresh_memory_address(proj_data);
+                memory_address win = new memory_address();
+                Functions.ciq(win, this);
+                Functions.siclick(win);
+                loading_data_laderelement(true, true);
+
+
+            }
+
+
+        }
+
+
+
+
+
+        private void cilick_Firmware_updata(string event_sorce)
+        {
+            firamware_update firamware_ = new firamware_update();
+            Functions.set_ico(firamware_, this);
+            Functions.ciq(firamware_, this);
+            Functions.siclick(firamware_);
+        }
+        private void cilick_PLC_infromation(string event_sorce)
+        {
+            bool online_connect_check = check_online_connect();
+            bool outrui = step_online_2 == "Step Reset" && step_online == "Step Reset" ? true : false;
+            bool m = !online_connect_check | outrui;
+            if (!m)
+            {
+                System.Windows.Forms.MessageBox.Show("" + alert_data.place_influse_connact_device);
+            }
+            else if (check_online_connect())
+            {
+                information my = new information();
+                Functions.ciq(my, this);
+                Functions.siclick(my);
+
+            }
+        }
+        private void cilick_Set_RTC(string event_sorce)
+        {
+
+            bool online_connect_check = check_online_connect();
+            if (!online_connect_check)
+            {
+                return;
+            }
+            bool outrui = step_online_2 == "Step Reset" && step_online == "Step Reset" ? true : false;
+            bool m = !check_online_connect() | outrui;
+
+            if (!m)
+            {
+                System.Windows.Forms.MessageBox.Show("" + alert_data.place_influse_connact_device);
+            }
+            else
+            {
+
+
+
+                System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNo;
+                System.Windows.Forms.DialogResult result;
+
+                result = System.Windows.Forms.MessageBox.Show("Set laban time to PLC", "Reset", buttons);
+                bool yes_No = result == System.Windows.Forms.DialogResult.Yes ? true : false;
+                if (yes_No)
+                {
+                    step_online_2 = "Step set RTC";
+
+                }
+
+            }
+
+
+
+
+
+
+
+
+
+
+        }
+        private void cilick_Config_Programmer(string event_sorce)
+        {
+
+            bool is_PLC_disconnect = !data_shared_program.online_run;
+            if (is_PLC_disconnect)
+            {
+                config_programer configprogramer_ = new config_programer();
+
+                Functions.siclick(configprogramer_);
+            }
+
+
+
+
+        }
+        private void cilick_Help(string event_sorce)
+        {
+
+            System.Windows.Forms.Help.ShowHelp(null, "Resources/manual/PriviTia_UM_eng.pdf", System.Windows.Forms.HelpNavigator.TableOfContents);
+
+
+
+        }
+
+
+
+    }
+}

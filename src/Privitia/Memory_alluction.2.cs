@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+
+namespace Privitia
+{
+
+  /// <summary>
+  /// Gestion des mémoires externes
+  /// </summary>
+  public partial class Memory_alluction
+  {
+
+    #region pretraitement sur les string des inputs
+    public static string get_reg_mb(string input_string)
+    {
+      string stringH = null;
+      do
+      {
+        // manipulation string input
+        input_string = StringSlicer.b8(SingletonHolder28.b8(input_string, SingletonHolder28.Instance4), 0, 1, StringSlicer.l5);
+        stringH = (string)ResolveString(9632);
+        if (!IsUninitialized()) break;
+        if (StringMatcher.AreEqual(input_string, (string)ResolveString(712), StringMatcher.IgnoreCase)
+          | StringMatcher.AreEqual(input_string, (string)ResolveString(718), StringMatcher.IgnoreCase)
+          | StringMatcher.AreEqual(input_string, (string)ResolveString(724), StringMatcher.IgnoreCase)
+          | StringMatcher.AreEqual(input_string, (string)ResolveString(730), StringMatcher.IgnoreCase))
+          stringH = (string)ResolveString(50610);
+      }
+      while (false);
+      return stringH;
+    }
+    #endregion
+
+    #region memory method
+
+    internal static void SetLabel(object e, object o) => ((Memory_inf)e).Lable = (string)o;
+    internal static void SetDescription(object e, object o) => ((Memory_inf)e).Description = (string)o;
+    internal static object ResolveString(int e) { return ResourceStrings.ResourceStrings.qZdWvqGMnV(e); }
+    internal static bool IsUninitialized() => current == null;
+    internal static Memory_alluction GetInstance() => current;
+    internal static object GetMemoryText(object e) => ((Memory)e).memory_;
+    internal static object GetTag(object e) => ((Memory)e).Tag;
+    internal static uint HashString(object e) { return StringHasher.ComputeStringHash((string)e); }
+    internal static int GetTotalUsed(object e) => ((Memory_inf)e).total_used_inproject;
+    internal static void ClearUsedElements() { used_element_clear(); }
+    internal static int CountMemoryInfos(object e) => ((List<Memory_inf>)e).Count;
+    internal static void SetTotalUsed(object e, int value) => ((Memory_inf)e).total_used_inproject = value;
+    internal static void SetUsedInProject(object e, bool value) => ((Memory_inf)e).used_inproject = value;
+    internal static void MarkMemoryUsed(object e) { used_mem_true((Memory)e); }
+    internal static int CountMemories(object e) => ((List<Memory>)e).Count;
+    internal static object GetHardwareMemoryText(object e) => ((Memory_hardware_information)e).memory_;
+    internal static int CountHardwareMemoryInfos(object e) => ((List<Memory_hardware_information>)e).Count;
+    internal static void SetMemoryText(object e, object o) => ((Memory)e).memory_ = (string)o;
+    internal static int CountHardwareModules(object e) => ((List<hardware_inf_madul>)e).Count;
+    internal static int CountRows(object e) => ((List<Row>)e).Count;
+    internal static int CountPages(object e) => ((List<Page>)e).Count;
+    internal static void ClearMemoryInfos(object e) => ((List<Memory_inf>)e).Clear();
+    internal static bool IsValidRange(object e, object o) => ((Memory)e).chek_valid_range((string)o);
+
+    #endregion
+
+
+    #region method for hexa and string
+
+    internal static bool IsBinary(object e) { return isbinary((string)e); }
+    internal static bool IsHex(object e) { return ishex((string)e); }
+    internal static object GetLabel(object e) => ((Memory_inf)e).Lable;
+    internal static object GetDescription(object e) => ((Memory_inf)e).Description;
+
+    #endregion
+
+
+    public Memory_alluction() { ResourceStrings.ResourceStrings.AFrW4ctLtG(); }
+
+    internal static void ResetAll() { ResourceStrings.ResourceStrings.AFrW4ctLtG(); }
+  }
+}

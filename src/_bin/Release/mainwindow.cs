@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Controls.Primitives;
+using System.Windows.Threading;
+using SimpleWifi;
+using SimpleWifi.Win32;
+using System.Net.NetworkInformation;
+using System.Web;
+using System.Windows.Media.Effects;
+using Privitia;
+
+namespace Privitia
+{
+    public partial class madul_confiq : Window
+    {
+        private void cancel_creat_project_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            ControlHelper.ClosePopup(this, ControlHelper.Instance1);
+        }
+    }
+}

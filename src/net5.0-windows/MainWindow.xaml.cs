@@ -1,0 +1,206 @@
+using System;
+using System.Windows.Controls;
+using System.Windows;
+using System.Collections.Concurrent;
+using SimpleWifi;
+using Microsoft.Win32;
+using OfficeOpenXml;
+
+
+namespace Privitia
+{
+	public partial class MainWindow
+	{
+		public void element_add_to_lader_new(int row_selected, int column_selected, bool copy_elemnt)
+		{
+			elements_clear_lader_grid(row_selected);
+			int Type_element_move_tool = Ej1(proj_data.page_move_element.rows_page[0].elements_row[0]);
+			int index_tools_move = Ej1(proj_data.page_move_element.rows_page[0].Type_Tool);
+			int type_row_move = Ej2(proj_data.page_move_element.rows_page[0].Type_Tool);
+			bool gud_add_fun = false;
+
+			if (project_data != null)
+			{
+				if (row_selected >=i0t(proj_data.pages_project[CurrentPageIndex(proj_data)].control_z[i2a(proj_data.pages_project[proj_data.page_selected].control_z)-1]))
+				{
+					return;
+				}
+			}
+			if (copy_elemnt && fun_tools.line_of_same_with_out_any_fun(proj_data,row_selected,1,proj_data.page_move_element.rows_page[0].elements_row[0]) == true && fun_tools.line_of_same_with_out_any_fun(proj_data, row_selected, proj_data.page_move_element.rows_page[0].elements_row[0].columnspan, proj_data.page_move_element.rows_page[0].elements_row[0]) == false)
+			{
+				copy_elemnt = false;
+
+			}
+			if (index_tools_move == 0)
+			{
+				if (copy_elemnt==false)
+				{
+					Type_element_move_tool = 0;
+				}
+				int Type_element_move = Type_element_move_tool;
+				if (Type_element_move.Equals(4))
+				{
+					if (j2r())
+					{
+						return;
+                   }
+
+					if (type_row_move==1)
+					{
+						int i = 0;
+						foreach (Row page_move in proj_data.page_move_element.rows_page)
+						{
+							foreach (Cell element_move in page_move.elements_row)
+							{
+									if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].parent == false)
+									{
+										if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].fun_number > 0)
+										{
+
+										proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = (Cell)p1K(element_move);
+											tjU(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number],main_grid_ladder,0,0,0,1, false, false, false);
+											if (j2r())
+											{
+												return;
+											}
+											else
+											{
+												continue;
+											}
+									}
+									else
+									{
+											proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = (Cell)p1K(element_move);
+											proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Add(tjF(rjf(proj_data),0,1, main_grid_ladder, main_grid_moving));
+											if (j2r())
+											{
+												return;
+											}
+											else
+											{
+												break;
+											}
+										}
+									}
+									else
+									{
+										gud_add_fun = true;
+										break;
+
+								}
+
+							}
+							if (gud_add_fun == true)
+							{
+								break;
+							}
+							i++;
+						}
+
+					}
+					else
+					{
+						gud_add_fun = true;
+
+					}
+
+				}
+				else
+				{
+
+					if (type_row_move == 1)
+					{
+
+						int i = 0;
+						foreach (Row page_move in proj_data.page_move_element.rows_page)
+						{
+							int i1 = 0;
+							foreach (Cell element_move in page_move.elements_row)
+							{
+								if (i1 > 0)
+								{
+									add_row(row_selected + (element_move.rowspan-1), element_move.rowspan, false, true);
+
+								}
+								if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].parent == false)
+								{
+									if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].fun_number > 0)
+									{
+										mj5(proj_data, row_selected + page_move.row_number, column_selected + element_move.column_number, 0, (Cell)p1K(element_move));
+									tjU(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number], main_grid_ladder, 0, 0, 0, 1, false, false, false);
+									if (j2r())
+									{
+										return;
+									}
+									else
+									{
+										continue;
+									}
+								}
+								else
+								{
+											proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = ekZ(proj_data.page_move_element.rows_page[i1].elements_row[i1]);
+											proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Add(tjF(rjf(proj_data),0,1, main_grid_ladder, main_grid_moving));
+
+											if (j2r())
+									{
+										return;
+									}
+									else
+									{
+										break;
+									}
+								}
+								}
+								else
+								{
+									gud_add_fun = true;
+									break;
+
+								}
+
+							}
+							if (gud_add_fun == true)
+							{
+								break;
+							}
+							i++;
+
+						}
+                    }
+                    else
+                    {
+						gud_add_fun = true;
+
+					}
+
+				}
+
+				selcted_element(row_selected, column_selected, !copy_elemnt);
+				number_network_update(false);
+
+			}
+
+			if (copy_elemnt)
+			{
+				double cell_width;
+				double cell_height;
+				if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[0].elements_row[0].element_width == -1 && proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[0].elements_row[0].element_height == -1)
+				{
+					cell_width = (lader_grid_moving.ActualWidth - (lader_grid_moving.ColumnDefinitions.Count * project_data.Width_border)) / lader_grid_moving.ColumnDefinitions.Count;
+					cell_height = (lader_grid_moving.ActualHeight - (lader_grid_moving.RowDefinitions.Count * project_data.Height_border)) / lader_grid_moving.RowDefinitions.Count;
+
+				}
+				else
+				{
+					cell_width = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[0].elements_row[0].element_width;
+					cell_height = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[0].elements_row[0].element_height;
+
+				}
+				fun_update_pos_element(lader_grid_moving, row_selected, column_selected, cell_width, cell_height);
+
+
+			}
+		}
+	}
+}
