@@ -1,10 +1,7 @@
-using AR.Bootloader;
-using PTA;
 using System;
 using System.IO.Ports;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Interop;
 namespace Privitia
 {

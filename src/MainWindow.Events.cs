@@ -10,14 +10,8 @@ using System.Windows.Shapes;
 using OfficeOpenXml;
 using SimpleWifi;
 using System.Windows.Threading;
-using functions;
-using settings;
-using np_list;
 using Microsoft.Win32;
-using forCS;
-using parametrs;
 using System.Web;
-using System.Web.SessionState;
 using System.ComponentModel.Design;
 
 namespace Privitia

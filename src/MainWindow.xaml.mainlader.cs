@@ -5,14 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Security.Cryptography;
-using developer;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Effects;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 
-using Privitia.PelmerixExporter;
-using Privitia.PelmerixImporter;
 
 using System.IO;
 

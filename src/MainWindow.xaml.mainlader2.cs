@@ -7,9 +7,6 @@ using System.Windows.Media.Effects;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 
-using developer;
-using Privitia.PelmerixExporter;
-using Privitia.PelmerixImporter;
 
 namespace Privitia
 {

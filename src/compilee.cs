@@ -5,15 +5,9 @@ using System.Windows;
 using System.Windows.Forms;
 using WinForms = System.Windows.Forms;
 
-using static Privitia.parser;
 using Microsoft.Win32;
 using System.Windows.Controls;
 using System.Web;
-using Privitia.page_setting;
-using Privitia.controle_page;
-using Privitia.temp_data;
-using Privitia.compile;
-using Privitia.simulate;
 
 
 namespace Privitia

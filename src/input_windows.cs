@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Web.UI;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

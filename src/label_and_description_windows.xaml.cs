@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Privitia.Strings;
-using Privitia.tools_;
 
 
 namespace Privitia

@@ -2,11 +2,8 @@ using System;
 
 namespace Privitia
 {
-    internal class simulation : vars_main
+    internal partial class simulation : vars_main
     {
-        private int Index;
-        private byte[] stack_power;
-        private int index_stack_power;
 
         private void Fun_126_logic_AND()
         {

@@ -15,7 +15,6 @@ namespace Privitia
     {
 
         #region define param 
-        private string port_select;
         #endregion
 
 

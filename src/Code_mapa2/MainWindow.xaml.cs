@@ -23,7 +23,7 @@ namespace Privitia
         public class UdpState
         {
             public System.Net.IPEndPoint e;
-            public UdpClient c;
+            public UdpClient u;
         }
 
         static SerialPort serialPort1 = new SerialPort();
@@ -63,7 +63,7 @@ namespace Privitia
         System.Net.Sockets.Socket _socket;
         UdpClient client;
         UdpClient u_client;
-        private UdpState receiveState;
+        private UdpState receiveState = new UdpState();
 
         public bool recive_rx = false;
         public byte[] reciv_wifi = new byte[2046];

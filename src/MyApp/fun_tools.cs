@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Windows;
 using System.Windows.Controls;
-using EasyModbus4Net444445;
 
 namespace Privitia
 {

@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using System.Windows.Controls.Ribbon;
-using WindowsFormsControlLibrary1;
 using SimpleWifi;
 
 

@@ -1,9 +1,7 @@
-using fct;
 using System.Drawing;
 using System.Linq;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using System.Web.UI.WebControls;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;

@@ -1,15 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Privitia.Project;
 using System.Data.OleDb;
-using System.Management;
-using Privitia.Class;
 using OfficeOpenXml;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Serialization;
 using System.Media;
-using mshtml;
 using Microsoft.Win32;
 using System.Security.Principal;
 using System.Net.NetworkInformation;
@@ -21,7 +15,6 @@ namespace Privitia
 {
     public partial class MainWindow
     {
-         project_data proj_data;
 
 
         private void delet_submain_Click(object sender, RoutedEventArgs e)

@@ -8,7 +8,6 @@ namespace Privitia
     using System.Windows.Threading    ;
     using System.Net.Sockets;
     using System.Net.NetworkInformation;
-    using SimpleWifi.Win32;
     using Microsoft.Win32;
     using SimpleWifi;
     using OfficeOpenXml;

@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using Privitia.Pelmerix_Library;
 using SimpleWifi;
 using System;
 using System.IO.Ports;

@@ -11,7 +11,7 @@ using System.Security.Cryptography;
 
 namespace Privitia
 {
-    public class fun_tools
+    public partial class fun_tools
     {
 
         #region cek_my_have_state

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Privitia.tools_;
 
 
 namespace Privitia

@@ -2,7 +2,7 @@ using System;
 
 namespace Privitia
 {
-    class simulation : vars_main
+    partial class simulation : vars_main
     {
         //סימולציה של טיימר שלם
         //timer_number - מספר הטיימר

@@ -212,6 +212,13 @@ namespace Privitia
             update_fw_Copy = new System.Windows.Controls.Button { Width = 100, Content = "Update" };
             update_fw.PreviewMouseLeftButtonDown += update_fw_PreviewMouseLeftButtonDown;
             cancel_close.PreviewMouseLeftButtonDown += cancel_close_PreviewMouseLeftButtonDown;
+            update_fw_Copy.PreviewMouseLeftButtonDown += update_fw_PreviewMouseLeftButtonDown;
+            Browse.PreviewMouseLeftButtonDown += Browse_PreviewMouseLeftButtonDown;
+            refreshwifi.PreviewMouseLeftButtonDown += Refreshwifi_PreviewMouseLeftButtonDown;
+            select_serial_wifi.SelectionChanged += Select_serial_wifi_Selected;
+            select_cpu_or_modaul.SelectionChanged += Select_cpu_or_modaul_SelectionChanged;
+            Closing += Window_Closing;
+            Loaded += Window_Loaded;
             add_to_canvas(canvas_buton, update_fw, 10, 5);
             add_to_canvas(canvas_buton, update_fw_Copy, 150, 5);
             add_to_canvas(canvas_buton, cancel_close, 290, 5);

@@ -1,5 +1,3 @@
-using CField.feature_core;
-using CField.feature_core.elements;
 using System;
 using System.ComponentModel;
 using System.Windows;

@@ -6,8 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Net.NetworkInformation;
 using SimpleWifi;
-using SimpleWifi.Win32;
-using SimpleWifi.Win32.Interop;
 using Privitia;
 namespace Privitia
 {

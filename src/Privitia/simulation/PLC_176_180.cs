@@ -1,5 +1,4 @@
 using System;
-using static Privitia.serialProtocols;
 
 namespace Privitia
 {

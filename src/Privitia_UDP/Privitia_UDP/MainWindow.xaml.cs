@@ -29,11 +29,8 @@ using System.Globalization;
 using System.Windows.Forms.VisualStyles;
 using static System.Net.WebRequestMethods;
 using System.Windows.Media.Effects;
-using System.Web.UI;
-using System.Web.UI.WebControls;
 using Page = System.Windows.Controls.Page;
 using CheckBox = System.Windows.Controls.CheckBox;
-using System.Web.WebSockets;
 using TextBox = System.Windows.Controls.TextBox;
 using System.Windows.Ink;
 using static Privitia.hardware_selection;
@@ -55,13 +52,6 @@ namespace Privitia
     /// </summary>
     public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
-
-        public class UdpState
-        {
-            public System.Net.IPEndPoint RemoteEndPoint;
-            public System.Net.Sockets.UdpClient Client;
-
-        }
 
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -7,14 +7,10 @@ using System.Windows.Media.Animation;
 using System.Windows.Interop;
 using System.Security.Principal;
 using Privitia;
-using Privitia_function_build;
 using System.Windows.Markup;
 using System.Net.NetworkInformation;
 using System.Windows.Media.Media3D;
 using SimpleWifi;
-using Wi_Fi_connect_help_class;
-using PriviTia_translate;
-using Privitia_tooll;
 
 
 

@@ -1,16 +1,9 @@
-using HappyFrame;
 using Microsoft.Win32;
-using ModbusSlave;
-using OPCforUniversal;
-using PELMERIX_Cloud_SDK;
-using Privitia.Controllers;
-using PelmerixHomeCloudSDK;
 using SimpleWifi;
 using System.Drawing.Imaging;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Web;
-using System.Web.Script.Serialization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;

@@ -16,7 +16,7 @@ using SimpleWifi;
 
 namespace Privitia
 {
-    public class fun_tools
+    public partial class fun_tools
     {
         public static List<string_lenght_2> list_st_memory_fun_combobox(List<Memory> memory_cell, int element_number, int memory_row)
         {

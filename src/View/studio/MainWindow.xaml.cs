@@ -2,8 +2,6 @@ using Microsoft.Win32;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using SimpleWifi;
-using SimpleWifi.Win32;
-using SimpleWifi.Win32.Interop;
 using System;
 using System.Globalization;
 using System.IO;

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using SimpleWifi;
-using SimpleWifi.Win32;
 using System.Net.NetworkInformation;
 using System.Web;
 using System.Windows.Media.Effects;

@@ -2,9 +2,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows;
 using System.Windows.Controls;
-using log;
-using connecting;
-using global;
 
 namespace Privitia
 {

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Privitia.AMP;
 using System.Windows.Interop;
 
 namespace Privitia
