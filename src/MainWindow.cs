@@ -5,6 +5,7 @@ using System.Windows;
 
 namespace Privitia
 {
+    using ResourceStrings = global::ResourceStrings.ResourceStrings;
     public partial class MainWindow : Window
     {
         private void cilick_hardware_information_export(string event_sorce)

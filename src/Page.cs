@@ -41,6 +41,9 @@ namespace Privitia
             set { scrolbar_state_h_ = value; }
         }
 
+        public double row_vertical_scrolbar => scrolbar_state_v;
+        public double column_horizontal_scrolbar => scrolbar_state_h;
+
         public List<row_column_number_vert_cell> cells_selected;
 
         public List<int> row_select;

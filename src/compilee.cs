@@ -12,7 +12,7 @@ using System.Web;
 
 namespace Privitia
 {
-    public partial class compilee : System.Windows.Controls.Page
+    public partial class compilee
     {
         // متیر ها
         public project_data proj_data { get; set; }

@@ -326,8 +326,151 @@ namespace Privitia
 			return -1;
 		}
 
+		// an empty stretch of `count` cells in the rows that cell_comper covers (nothing but empty cells or lines)
+		public static bool line_of_same_with_out_any_fun(project_data proj_data, int row_selected, int count, Cell cell_comper)
+		{
+			List<Row> rows = proj_data.pages_project[proj_data.page_selected].rows_page;
+			int row_end = row_selected + Math.Max(cell_comper.rowspan, 1);
+			if (row_selected < 0 || row_end > rows.Count || count <= 0)
+			{
+				return false;
+			}
+			int free_columns = 0;
+			for (int column = 0; column < project_data.column_disp; column++)
+			{
+				bool column_free = true;
+				for (int row = row_selected; row < row_end; row++)
+				{
+					Cell cell = rows[row].elements_row[column];
+					if (cell.element_number > 1 || cell.parent || cell.vert)
+					{
+						column_free = false;
+					}
+				}
+				free_columns = column_free ? free_columns + 1 : 0;
+				if (free_columns >= count)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
 
+		// fills the series/cpu or madul lists of the hardware window and selects the current one
+		public static void sleat_combo(hardware_selection hs) => hs.creat_list_hardware();
 
+		public static bool remove_control_z(project_data proj_data, int row_project, int total, int mode_remove) => remove_repead_control_z(proj_data, row_project, total, mode_remove);
+
+		// Gregorian -> Jalali (solar hijri): out_date = { year, month, day }
+		public static void M2Sh(int[] out_date, int g_y, int g_m, int g_d)
+		{
+			int[] g_d_m = { 0, 31, 59, 90, 120, 151, 181, 212, 243, 273, 304, 334 };
+			int gy2 = g_m > 2 ? g_y + 1 : g_y;
+			int days = 355666 + 365 * g_y + (gy2 + 3) / 4 - (gy2 + 99) / 100 + (gy2 + 399) / 400 + g_d + g_d_m[g_m - 1];
+			int j_y = -1595 + 33 * (days / 12053);
+			days %= 12053;
+			j_y += 4 * (days / 1461);
+			days %= 1461;
+			if (days > 365)
+			{
+				j_y += (days - 1) / 365;
+				days = (days - 1) % 365;
+			}
+			int j_m = days < 186 ? 1 + days / 31 : 7 + (days - 186) / 30;
+			int j_d = days < 186 ? 1 + days % 31 : 1 + (days - 186) % 30;
+			out_date[0] = j_y;
+			out_date[1] = j_m;
+			out_date[2] = j_d;
+		}
+
+		// Jalali (solar hijri) -> Gregorian: out_date = { year, month, day }
+		public static void Sh2M(int[] out_date, int j_y, int j_m, int j_d)
+		{
+			int jy = j_y + 1595;
+			int days = -355668 + 365 * jy + jy / 33 * 8 + (jy % 33 + 3) / 4 + j_d + (j_m < 7 ? (j_m - 1) * 31 : (j_m - 7) * 30 + 186);
+			int g_y = 400 * (days / 146097);
+			days %= 146097;
+			if (days > 36524)
+			{
+				days--;
+				g_y += 100 * (days / 36524);
+				days %= 36524;
+				if (days >= 365)
+				{
+					days++;
+				}
+			}
+			g_y += 4 * (days / 1461);
+			days %= 1461;
+			if (days > 365)
+			{
+				g_y += (days - 1) / 365;
+				days = (days - 1) % 365;
+			}
+			int g_d = days + 1;
+			bool leap = (g_y % 4 == 0 && g_y % 100 != 0) || g_y % 400 == 0;
+			int[] month_days = { 0, 31, leap ? 29 : 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+			int g_m = 1;
+			while (g_m <= 12 && g_d > month_days[g_m])
+			{
+				g_d -= month_days[g_m];
+				g_m++;
+			}
+			out_date[0] = g_y;
+			out_date[1] = g_m;
+			out_date[2] = g_d;
+		}
+
+		internal static object BoxInt(int id) => ResourceStrings.ResourceStrings.GetString(id);
+		internal static object GetMemoryTag(Memory mem) => mem.Tag;
+		internal static int GetPageSelected(project_data proj_data) => proj_data.page_selected;
+		internal static int GetPageListCount(List<Page> pages) => pages.Count;
+		internal static int GetRowListCount(List<Row> rows) => rows.Count;
+		internal static int GetStringListCount(List<string> list) => list.Count;
+		internal static int GetStatusListCount(List<status_page> list) => list.Count;
+		internal static int GetControlListCount(List<control_z_y> list) => list.Count;
+		internal static void RemoveControlAt(List<control_z_y> list, int index) => list.RemoveAt(index);
+		internal static void ClearControlList(List<control_z_y> list) => list.Clear();
+		internal static bool CompareCells(Cell cell1, Cell cell2, bool and_vert_comper) => cell_comper(cell1, cell2, and_vert_comper);
+		internal static bool CompareRows(Row row1, Row row2) => comper_row(row1, row2);
+		internal static object CopyCell(Cell cell) => cell_clon(cell);
+		internal static object CloneCell(Cell cell) => cell.DeepCopy();
+		internal static bool GetCellVert(Cell cell) => cell.vert;
+		internal static void SetCellVert(Cell cell, bool value) => cell.vert = value;
+		internal static bool GetCellSelect(Cell cell) => cell.cell_select;
+		internal static void SetCellSelect(Cell cell, bool value) => cell.cell_select = value;
+		internal static void SetCellVertSelect(Cell cell, bool value) => cell.vert_select = value;
+		internal static int GetCellParentRow(Cell cell) => cell.cell_parent_row;
+		internal static void SetCellParentRow(Cell cell, int value) => cell.cell_parent_row = value;
+		internal static bool GetCellParent(Cell cell) => cell.parent;
+		internal static void SetCellParent(Cell cell, bool value) => cell.parent = value;
+		internal static int GetCellFreeMemory(Cell cell) => cell.free_memory;
+		internal static void SetCellFreeMemory(Cell cell, int value) => cell.free_memory = value;
+		internal static object GetCellStickerElement(Cell cell) => cell.Sticker_element;
+		internal static void SetCellStickerElement(Cell cell, object value) => cell.Sticker_element = (string)value;
+		internal static int GetRowNetwork(Row row) => row.networknumber;
+		internal static int GetRowNetworkNumber(Row row) => row.row_networknumber;
+		internal static int GetRowTotalNetworkNumber(Row row) => row.total_row_networknumber;
+		internal static void SetRowTotalNetworkNumber(Row row, int value) => row.total_row_networknumber = value;
+		internal static void SetRowOnlineEdit(Row row, bool value) => row.online_edite = value;
+		internal static void SetRowSelectNetwork(Row row, bool value) => row.select_network = value;
+		internal static double GetPageScrollVertical(Page page) => page.scrolbar_state_v;
+		internal static double GetPageScrollHorizontal(Page page) => page.scrolbar_state_h;
+		internal static void SetPageScrollHorizontal(Page page, double value) => page.scrolbar_state_h = value;
+		internal static int GetControlStart(control_z_y control_z) => control_z.start;
+		internal static void SetControlStart(control_z_y control_z, int value) => control_z.start = value;
+		internal static int GetControlTotalZ(control_z_y control_z) => control_z.total_z;
+		internal static void SetControlTotalZ(control_z_y control_z, int value) => control_z.total_z = value;
+		internal static int GetControlAddZ(control_z_y control_z) => control_z.add_control_y_z;
+		internal static void SetControlAddZ(control_z_y control_z, int value) => control_z.add_control_y_z = value;
+		internal static int GetControlRemoveZ(control_z_y control_z) => control_z.remove_control_y_z;
+		internal static void SetControlRemoveZ(control_z_y control_z, int value) => control_z.remove_control_y_z = value;
+		internal static double GetControlVerticalScrollbar(control_z_y control_z) => control_z.vertical_scrolbar;
+		internal static void SetControlVerticalScrollbar(control_z_y control_z, double value) => control_z.vertical_scrolbar = value;
+		internal static double GetControlHorizontalScrollbar(control_z_y control_z) => control_z.horsental_scrolbar;
+		internal static void SetControlHorizontalScrollbar(control_z_y control_z, double value) => control_z.horsental_scrolbar = value;
+		internal static bool IsOnlineRun() => data_shared_program.online_run;
+		internal static bool IsSimulationEnabled() => data_shared_program.simolation_enabel;
 	}
 
 

@@ -186,5 +186,13 @@ namespace Privitia
         public static string tag_type_word = "";
 
         public static string tag_type_bit = "";
+
+        // tag window (tag_input): operation names and messages
+        public static string add_opration = ResourceStrings.ResourceStrings.GetString(8008);
+        public static string update_opration = "update";
+        public static string wrong_tag_name = "A tag name can not be a register name.";
+        public static string Redunt = "This tag name is already used.";
+        public static string special_name_alraedy_redundant = "This register already has a tag.";
+        public static string Wrong_opration_intag_table = "The register does not fit the tag type.";
     }
 }

@@ -79,6 +79,12 @@ namespace Privitia
         public MainWindow()
         {
             InitializeComponent();
+            Current = this;
+            // main loop (online, simulation, auto save): auto_save_time counts 100 ms ticks
+            dispatcherTimer_main.Tick += dispatcherTimer_Tick_main;
+            dispatcherTimer_main.Interval = System.TimeSpan.FromMilliseconds(100);
+            start_up();
+            dispatcherTimer_main.Start();
         }
     }
 }

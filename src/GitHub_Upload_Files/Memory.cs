@@ -55,6 +55,8 @@ namespace Privitia
             }
         }
 
+        public string Tag { get => tag; set => tag = value; }
+
         public string memory_
         {
             get
@@ -412,6 +414,14 @@ namespace Privitia
             Memory other = (Memory)this.MemberwiseClone();
             return other;
         }
+
+        public object Clone() => DeepCopy();
+
+        // read by fun_tools.get_Tooltip: notes and codes of the operand, its bit width and owner function number
+        public string[] description = new string[0];
+        public string[] code = new string[0];
+        public int bits;
+        public int OBJ;
 
         internal static string LookupString(int id)
         {

@@ -122,9 +122,9 @@ namespace Privitia
 		/// <summary>
 		/// DeepCopyメソッドの結果を代入します
 		/// </summary>
-		public Memory DeepCopy()
+		public Memory_hardware_information DeepCopy()
 		{
-			Memory memory = (Memory)Class_convert.DeepCopy(this);
+			Memory_hardware_information memory = (Memory_hardware_information)Class_convert.DeepCopy(this);
 			return memory;
 		}
 

@@ -37,7 +37,7 @@ namespace Privitia
                 duplecat = false;
                 input_data.Owner = this;
                 input_data.ShowDialog();
-                if (input_data.value == 1)
+                if (input_data.number_button == 1)
                 {
                     for (serching = 0; serching < proj_data.status_pages.Count; serching++)
                     {
@@ -139,7 +139,7 @@ namespace Privitia
             rrS(cmpih);
             frh(cmpih);
 
-            if (publice_massage_variable.chap_fanction_postion.Length == 0
+            if (publice_massage_variable.chap_fanction_postion.Count == 0
                 && compilee.index_byte_compile < vars_main.max_lader_buf
                 && publice_cpu_confiq_variable.chap_function.Count == 0
                 && publice_maduls_confiq_variable.chap_function.Count == 0)
@@ -150,7 +150,7 @@ namespace Privitia
             if (disp_message)
             {
                 Mesage_view.Items.Clear();
-                for (cont = 0; cont < publice_massage_variable.chap_fanction_postion.Length; cont++)
+                for (cont = 0; cont < publice_massage_variable.chap_fanction_postion.Count; cont++)
                 {
                     massage_item = new ListViewItem();
                     massage_item.Foreground = Brushes.Red;

@@ -21,7 +21,7 @@ namespace Privitia
                 return;
             }
 
-            if (canvase_function_source.Name == "canvase_function_add_function")
+            if (canvase_function_source.Name == "faunction_select")
             {
                 data_shared_program.f_remove = false;
                 double aa = 0;
@@ -36,35 +36,35 @@ namespace Privitia
                 return;
             }
 
-            if (canvase_function_source.Name == (string)wNg(65104))
+            if (canvase_function_source.Name == "inputno_select")
             {
                 index_select_function = 2;
             }
-            else if (canvase_function_source.Name == "canvase_function_else")
+            else if (canvase_function_source.Name == "inputnc_select")
             {
                 index_select_function = 3;
             }
-            else if (canvase_function_source.Name == "canvase_function_if")
+            else if (canvase_function_source.Name == "inputris_select")
             {
                 index_select_function = 4;
             }
-            else if (canvase_function_source.Name == "canvase_function_goto")
+            else if (canvase_function_source.Name == "inputfal_select")
             {
                 index_select_function = 5;
             }
-            else if (canvase_function_source.Name == "canvase_function_packet_send")
+            else if (canvase_function_source.Name == "rising_select")
             {
                 index_select_function = 6;
             }
-            else if (canvase_function_source.Name == "canvase_function_prosess")
+            else if (canvase_function_source.Name == "faling_select")
             {
                 index_select_function = 7;
             }
-            else if (canvase_function_source.Name == "canvase_function_variable")
+            else if (canvase_function_source.Name == "not_select")
             {
                 index_select_function = 8;
             }
-            else if (canvase_function_source.Name == "canvase_function_wait")
+            else if (canvase_function_source.Name == "output_select")
             {
                 index_select_function = 9;
             }

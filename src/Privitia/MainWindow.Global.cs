@@ -69,7 +69,8 @@ namespace Privitia
                         input_value vvod = new input_value();
                         vvod.massage_disp = "Название страницы";
                          vvod.value_s[0] = proj_data.pages_project[(int)ico.Padding.Left].name_page;
-                       var result = new window_input_data(vvod, this).ShowDialog();
+                       vvod.Owner = this;
+                       var result = vvod.ShowDialog();
 
                         // Проверка на существование имени в проекте
                         if (chek_name_project(vvod.value_s[0]))

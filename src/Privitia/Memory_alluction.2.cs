@@ -29,6 +29,28 @@ namespace Privitia
       while (false);
       return stringH;
     }
+
+    // smallest and largest value a register of this type holds (the types Set_value writes)
+    public static string get_minimum(string reg_type)
+    {
+      return get_limit(reg_type, false);
+    }
+
+    public static string get_maximum(string reg_type)
+    {
+      return get_limit(reg_type, true);
+    }
+
+    private static string get_limit(string reg_type, bool maximum)
+    {
+      string reg = reg_type == null ? "" : reg_type.ToUpper();
+      if (reg == (string)ResolveString(748)) return maximum ? short.MaxValue.ToString() : short.MinValue.ToString();
+      if (reg == (string)ResolveString(754)) return maximum ? int.MaxValue.ToString() : int.MinValue.ToString();
+      if (reg == (string)ResolveString(760)) return maximum ? float.MaxValue.ToString() : float.MinValue.ToString();
+      if (reg == (string)ResolveString(766) || reg == (string)ResolveString(774) || reg == (string)ResolveString(782) || reg == (string)ResolveString(790)) return maximum ? ushort.MaxValue.ToString() : "0";
+      if (reg == (string)ResolveString(736) || reg == (string)ResolveString(742)) return maximum ? int.MaxValue.ToString() : "0";
+      return maximum ? "1" : "0";
+    }
     #endregion
 
     #region memory method
@@ -38,6 +60,7 @@ namespace Privitia
     internal static object ResolveString(int e) { return ResourceStrings.ResourceStrings.qZdWvqGMnV(e); }
     internal static bool IsUninitialized() => current == null;
     internal static Memory_alluction GetInstance() => current;
+    public static Memory_alluction current;
     internal static object GetMemoryText(object e) => ((Memory)e).memory_;
     internal static object GetTag(object e) => ((Memory)e).Tag;
     internal static uint HashString(object e) { return StringHasher.ComputeStringHash((string)e); }

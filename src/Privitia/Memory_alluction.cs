@@ -53,10 +53,10 @@ namespace Privitia
                     }
                     else if (Sp_r == (string)ResolveString(730))
                     {
-                        if (num < MemoryBlockM.Count)
+                        if (num < MemoryBlockS.Count)
                         {
-                            MemoryBlockM[num].used_inproject = true;
-                            MemoryBlockM[num].total_used_inproject++;
+                            MemoryBlockS[num].used_inproject = true;
+                            MemoryBlockS[num].total_used_inproject++;
                         }
                     }
                     else if (Sp_r == (string)ResolveString(736))
@@ -164,7 +164,7 @@ namespace Privitia
                         {
                             used_mem_true(cell.tabel[w]);
                         }
-                        for (int Z = 0; Z < hardware.cpu_model.Reg_setting.Length; Z++)
+                        for (int Z = 0; Z < hardware.cpu_model.Reg_setting.Count; Z++)
                         {
                             Memory d = new Memory();
                             d.memory_ = (string)GetHardwareMemoryText(hardware.cpu_model.Reg_setting[Z]);
@@ -172,7 +172,7 @@ namespace Privitia
                         }
                         for (int pn = 0; pn < hardware.list_maduls.Count; pn++)
                         {
-                            for (int ps = 0; ps < hardware.list_maduls[pn].Reg_setting.Length; ps++)
+                            for (int ps = 0; ps < hardware.list_maduls[pn].Reg_setting.Count; ps++)
                             {
                                 Memory f = new Memory();
                                 SetMemoryText(f, GetHardwareMemoryText(hardware.list_maduls[pn].Reg_setting[ps]));

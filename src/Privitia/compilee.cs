@@ -364,5 +364,25 @@ namespace Privitia
             chek_error_total();
             index_byte_compile++;
         }
+
+        // an empty cell right after an open of the same line is taken back into that open:
+        // its column count (bytes 1-2) grows by one. Returns the start of the last element.
+        int chek_back_open_line(int page, int open_line_start, int next_byte, int row, int column, int column_upper, bool upper_vert)
+        {
+            bool current_open = (byte_compile[open_line_start] & 15) == 0 && index_byte_compile == open_line_start + 4;
+            bool same_line = (byte_compile[open_line_start] & 240) == 64 && column > 0 && !upper_vert;
+            int previous_group = byte_compile[next_byte] & 240;
+            bool previous_open = next_byte + 5 == open_line_start && (byte_compile[next_byte] & 15) == 0
+                && previous_group != 128 && previous_group != 160 && previous_group != 192;
+            if (!current_open || !same_line || !previous_open)
+                return open_line_start;
+
+            int column_count = (byte_compile[next_byte + 1] << 8 | byte_compile[next_byte + 2]) + 1;
+            byte_compile[next_byte + 1] = (byte)(column_count >> 8);
+            byte_compile[next_byte + 2] = (byte)(column_count & 255);
+            index_byte_compile = open_line_start - 1;
+            RemoveStringAt(publice_massage_variable.chap_function, GetStringCount(publice_massage_variable.chap_function) - 1);
+            return next_byte;
+        }
     }
 }

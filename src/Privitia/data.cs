@@ -39,6 +39,8 @@ namespace Privitia
         public double vertical_scrolbar { get; set; }
         public double horsental_scrolbar { get; set; }
 
+        public bool start_matches(int row_project, int total) => start == row_project && rows_page.Count == total;
+
 
 
         public control_z_y()

@@ -12,14 +12,14 @@ namespace Privitia
     {
         public static int plc_series;
 
-        public static hardware_inf_cpu cpu_model = null;
-        public static List<hardware_inf_madul> list_maduls = null;
+        public static hardware_inf_cpu cpu_model = new hardware_inf_cpu();
+        public static List<hardware_inf_madul> list_maduls = new List<hardware_inf_madul>();
 
-        public static List<string> plc_series_disp = null;
-        public static List<hardware_inf_cpu> cpu_list_disp = null;
-        public static List<hardware_inf_madul> madul_list_disp = null;
+        public static List<string> plc_series_disp = new List<string>();
+        public static List<hardware_inf_cpu> cpu_list_disp = new List<hardware_inf_cpu>();
+        public static List<hardware_inf_madul> madul_list_disp = new List<hardware_inf_madul>();
 
-        public static List<string> registers_used= null;
+        public static List<string> registers_used= new List<string>();
         public static int get__index_reg_start_memmory_(int filter_index)
         {
             ClearStringList(registers_used);

@@ -15,6 +15,7 @@ using OfficeOpenXml;
 
 namespace Privitia
 {
+    using ResourceStrings = global::ResourceStrings.ResourceStrings;
     /// <summary>
     /// Logique d'interaction pour MainWindow.xaml
     /// </summary>

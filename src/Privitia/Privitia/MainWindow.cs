@@ -63,7 +63,7 @@ namespace Privitia
         private void Border_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             Border bd = sender as Border;
-            if (bd?.Name == "project_")
+            if (bd?.Name == "Project_")
             {
                 Status_.Background = Brushes.Transparent; Hardware_.Background = Brushes.Transparent; Project_.Background = Brushes.LightGray;
                 status.Visibility = Visibility.Collapsed;
@@ -115,9 +115,9 @@ namespace Privitia
             {
                 name = lb.Name;
             }
-            bool new_ = name == "New project";
-            bool open_ = name == "Open";
-            bool upLoad = name == "Upload";
+            bool new_ = name == "new_project";
+            bool open_ = name == "Open_project";
+            bool upLoad = name == "Upload_project";
             if (new_)//create new project
             {
                 main_windos.Name = "";

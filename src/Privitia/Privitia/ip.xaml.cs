@@ -135,7 +135,7 @@ namespace Privitia
 
                 bool ip_connect_ = false;
 
-                reply = pingSender.Send("192.168.1.4", 1100);
+                reply = pingSender.Send(plc_ip, 1100);
 
                 if (reply.Status == IPStatus.Success)
                 {
@@ -173,7 +173,7 @@ namespace Privitia
                 {
 
                 client = new UdpClient();
-                IPEndPoint RemoteEp = new IPEndPoint(IPAddress.Parse("192.168.1.4"), 4210);
+                IPEndPoint RemoteEp = new IPEndPoint(IPAddress.Parse(plc_ip), 4210);
                 client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 
 

@@ -53,37 +53,6 @@ namespace Privitia
     public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
 
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IStyleConnector.Connect(int connectionId, object target)
-        {
-
-            System.Windows.EventSetter e;
-
-            switch (connectionId)
-            {
-                case 2:
-                    e = new System.Windows.EventSetter();
-                    e.Event = System.Windows.UIElement.PreviewMouseLeftButtonDownEvent;
-                    e.Handler = new System.Windows.Input.MouseButtonEventHandler(this.submain_Main_MouseDoubleClick);
-                    ((System.Windows.Style)(target)).Setters.Add(e);
-                    break;
-                case 3:
-                    e = new System.Windows.EventSetter();
-                    e.Event = System.Windows.Controls.Control.MouseDoubleClickEvent;
-                    e.Handler = new System.Windows.Input.MouseButtonEventHandler(this.submain_Main_MouseDoubleClick);
-                    ((System.Windows.Style)(target)).Setters.Add(e);
-                    break;
-                case 4:
-                    e = new System.Windows.EventSetter();
-                    e.Event = System.Windows.Controls.MenuItem.ClickEvent;
-                    e.Handler = new System.Windows.RoutedEventHandler(this.add_function_Favorite);
-                    ((System.Windows.Style)(target)).Setters.Add(e);
-                    break;
-            }
-        }
-
         internal static object GetText(int e)
         {
             return ResourceStrings.ResourceStrings.qZdWvqGMnV(e);
@@ -526,6 +495,14 @@ namespace Privitia.Properties
                 resourceCulture = value;
             }
         }
+
+        internal static string editor
+        {
+            get
+            {
+                return ResourceManager.GetString("editor", resourceCulture);
+            }
+        }
     }
 }
 namespace Privitia.Properties
@@ -560,6 +537,20 @@ namespace Privitia.Properties
             set
             {
                 this[((string)(GetStringAt(68982)))] = value;
+            }
+        }
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string user_data
+        {
+            get
+            {
+                return ((string)(this["user_data"]));
+            }
+            set
+            {
+                this["user_data"] = value;
             }
         }
         internal static object GetStringAt(int e)

@@ -16,6 +16,7 @@ using SimpleWifi;
 
 namespace Privitia
 {
+    using ResourceStrings = global::ResourceStrings.ResourceStrings;
     /// <summary>
     /// Логика взаимодействия для MainWindow.xaml
     /// </summary>

@@ -33,6 +33,11 @@ namespace Privitia
 
         public string ethernet_open_ftp_password { get; set; }
 
+        public string cpu_ip { get => ethernet_ip; set => ethernet_ip = value; }
+        public string cpu_subnetmasck { get => ethernet_subnetmasck; set => ethernet_subnetmasck = value; }
+        public string cpu_gateway { get => ethernet_gateway; set => ethernet_gateway = value; }
+        public string cpu_ftp_password { get => ethernet_open_ftp_password; set => ethernet_open_ftp_password = value; }
+
         public string wifi_celint_connect_name { get; set; }
 
         public string wifi_celint_connect_password { get; set; }

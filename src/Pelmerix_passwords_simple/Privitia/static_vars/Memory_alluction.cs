@@ -14,47 +14,47 @@ namespace Privitia
         /// <summary>
         /// messages from encoder about parasite chains
         /// </summary>
-        public static List<Memory_inf> MemoryBlockM;
+        public static List<Memory_inf> MemoryBlockM = new List<Memory_inf>();
         /// <summary>
         /// messages from decoder about loops and success
         /// </summary>
-        public static List<Memory_inf> MemoryBlockX;
+        public static List<Memory_inf> MemoryBlockX = new List<Memory_inf>();
         /// <summary>
         /// messages from encoder about loops and success
         /// </summary>
-        public static List<Memory_inf> MemoryBlockY;
+        public static List<Memory_inf> MemoryBlockY = new List<Memory_inf>();
         /// <summary>
         /// left colomn indicators
         /// </summary>
-        public static List<Memory_inf> MemoryBlockS;
+        public static List<Memory_inf> MemoryBlockS = new List<Memory_inf>();
         /// <summary>
         /// cost indicators
         /// </summary>
-        public static List<Memory_inf> MemoryBlockT;
+        public static List<Memory_inf> MemoryBlockT = new List<Memory_inf>();
         /// <summary>
         /// the cost of the project
         /// </summary>
-        public static List<Memory_inf> MemoryBlockC;
+        public static List<Memory_inf> MemoryBlockC = new List<Memory_inf>();
         /// <summary>
         /// logging memory, I wanted it to be here
         /// </summary>
-        public static List<Memory_inf> Reg_W;
+        public static List<Memory_inf> Reg_W = new List<Memory_inf>();
         /// <summary>
         /// same as Memory_DB
         /// </summary>
-        public static List<Memory_inf> Reg_D;
+        public static List<Memory_inf> Reg_D = new List<Memory_inf>();
         /// <summary>
         /// temporary files
         /// </summary>
-        public static List<Memory_inf> Reg_F;
+        public static List<Memory_inf> Reg_F = new List<Memory_inf>();
         /// <summary>
         /// things that are happening
         /// </summary>
-        public static List<Memory_inf> Reg_T;
+        public static List<Memory_inf> Reg_T = new List<Memory_inf>();
         /// <summary>
         /// project folder dir
         /// </summary>
-        public static List<Memory_inf> Reg_C;
+        public static List<Memory_inf> Reg_C = new List<Memory_inf>();
         #endregion
         #region things that can be deleted by button
         /// <summary>
@@ -227,7 +227,7 @@ namespace Privitia
                 subj = (String)GetTag(mem);
             }
             string number_text = subj.Substring(1, subj.Length - 1);
-            string lowered = subj.ToLower();
+            string lowered = subj.ToUpper();
             string direction = lowered.Substring(0, 1);
             int parsed = 0;
             if (subj.Length > 2 && !int.TryParse(lowered.Substring(1, 1), out parsed))
@@ -333,7 +333,7 @@ namespace Privitia
             {
                 if (index + 16 < Memory_alluction.MemoryBlockM.Count)
                 {
-                    return Memory_alluction.MemoryBlockM[index].total_used_inproject++;
+                    return Memory_alluction.MemoryBlockM[index].total_used_inproject;
                 }
                 return 0;
             }

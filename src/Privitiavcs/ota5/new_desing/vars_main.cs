@@ -1236,6 +1236,45 @@ namespace Privitia
 		{
 		}
 
+		// password pad: vars_main.pasword is 16 bytes filled with spaces (reset_pasword)
+		public const string PASSWORD_INSERT = " ";
+
+		// texts of fun_tools.get_Tooltip (operand tooltip of the parameter table)
+		public static string tooltip_prefix = "```st```";
+		public static string tooltip_file = "Text accepted" + Environment.NewLine;
+		public static string tooltip_strong = "Bold" + Environment.NewLine;
+		public static string tooltip_italic = "Italic" + Environment.NewLine;
+		public static string tooltip_rpn = "Expression (RPN)" + Environment.NewLine;
+		public static string tooltip_decimal = "Decimal number" + Environment.NewLine;
+		public static string tooltip_hex = "Hexadecimal number (0x...)" + Environment.NewLine;
+		public static string tooltip_ip = "IP address" + Environment.NewLine;
+		public static string tooltip_null = "May stay empty" + Environment.NewLine;
+		public static string tooltip_const = "Constant" + Environment.NewLine;
+		public static string tooltip_mnemonic = "Mnemonic" + Environment.NewLine;
+		public static string tooltip_test = "Test value" + Environment.NewLine;
+		public static string tooltip_special = "Special register" + Environment.NewLine;
+		public static string tooltip_allname = "Accepted:" + Environment.NewLine;
+		public static string added_menu_prefix = "+";
+		public static string tooltip_range = "Range:" + Environment.NewLine;
+		public static string tooltip_range_bit = "Value ";
+		public static string tooltip_end = Environment.NewLine;
+		public static string tooltip_range_byte = "Byte: ";
+		public static string tooltip_range_dec = "Decimal: ";
+		public static string tooltip_range_word = "Word: ";
+		public static string tooltip_range_null = "Zero allowed" + Environment.NewLine;
+		public static string tooltip_range_const = "Constant allowed" + Environment.NewLine;
+		public static string tooltip_range_overload = "Fits in 16 bits" + Environment.NewLine;
+		public static string tooltip_range_underbit = "Needs 32 bits" + Environment.NewLine;
+		public static string tooltip_range_star = "Table of 4-digit entries" + Environment.NewLine;
+		public static string tooltip_range_star_2L = "Table of two-line entries" + Environment.NewLine;
+		public static string tooltip_few = "Same type as the first operands" + Environment.NewLine;
+
+		// "S" for a signed operand (minimum below 0), "U" for an unsigned one
+		public static string get_fun_get_sign_mode(Memory mem) => mem.minimum < 0 ? "S" : "U";
+
+		// offset that shows a signed range from zero (minimum - offset >= 0)
+		public static int get_fun_get_sign_mode_S(Memory mem) => mem.minimum < 0 ? mem.minimum : 0;
+
 		static vars_main()
 		{
 			framware_version_software = 1;

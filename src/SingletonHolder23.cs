@@ -1,0 +1,12 @@
+using System;
+
+namespace Privitia
+{
+    // obfuscator proxy: number ToString
+    internal static class SingletonHolder23
+    {
+        internal static readonly Func<object, string> Instance1 = value => value.ToString();
+
+        internal static string Format<T>(ref T value, Func<object, string> selector) => selector(value);
+    }
+}

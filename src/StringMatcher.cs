@@ -1,0 +1,14 @@
+using System;
+
+namespace Privitia
+{
+    // obfuscator proxy: string equality (IgnoreCase, Ordinal), inequality (mD)
+    internal static class StringMatcher
+    {
+        internal static readonly Func<string, string, bool> IgnoreCase = (a, b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+        internal static readonly Func<string, string, bool> Ordinal = (a, b) => string.Equals(a, b, StringComparison.Ordinal);
+        internal static readonly Func<string, string, bool> mD = (a, b) => !string.Equals(a, b, StringComparison.Ordinal);
+
+        internal static bool AreEqual(string a, string b, Func<string, string, bool> selector) => selector(a, b);
+    }
+}

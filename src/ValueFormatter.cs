@@ -1,0 +1,15 @@
+using System;
+
+namespace Privitia
+{
+    // obfuscator proxy: number ToString
+    internal static class ValueFormatter
+    {
+        internal static readonly Func<object, string> Default = value => value.ToString();
+        internal static readonly Func<object, string> Instance = value => value.ToString();
+        internal static readonly Func<object, string> o8C = value => value.ToString();
+
+        internal static string Format<T>(ref T value, Func<object, string> selector) => selector(value);
+        internal static string b8<T>(ref T value, Func<object, string> selector) => selector(value);
+    }
+}

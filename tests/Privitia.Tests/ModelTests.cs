@@ -1,0 +1,137 @@
+using System;
+using Privitia;
+using Xunit;
+
+namespace Privitia.Tests
+{
+    // the model's static tables are shared: these tests run one after the other
+    [Collection("model statics")]
+    public class ModelTests
+    {
+        [Fact]
+        public void Register_label_description_and_use_for_bit_and_word()
+        {
+            Memory_alluction.creat_memory_list();
+            Memory_alluction.used_element_clear();
+
+            Memory_alluction.set_variable_lable_("Start", "X3");
+            Memory_alluction.set_variable_description_("start button", "X3");
+            Memory_alluction.set_variable_lable_("Speed", "D100");
+            Memory_alluction.set_variable_description_("motor speed", "D100");
+
+            Assert.Equal("Start", Memory_alluction.get_variable_lable_("X3"));
+            Assert.Equal("start button", Memory_alluction.get_variable_description_("X3"));
+            Assert.Equal("Speed", Memory_alluction.get_variable_lable_("D100"));
+            Assert.Equal("motor speed", Memory_alluction.get_variable_description_("D100"));
+
+            Memory bit = new Memory { memory_ = "X3" };
+            Memory word = new Memory { memory_ = "D100" };
+            Memory_alluction.used_mem_true(bit);
+            Memory_alluction.used_mem_true(word);
+            Assert.True(Memory_alluction.MemoryBlockX[3].used_inproject);
+            Assert.False(Memory_alluction.MemoryBlockX[4].used_inproject);
+            Assert.True(Memory_alluction.Reg_D[100].used_inproject);
+            Assert.Equal(1, Memory_alluction.get_total_used_memory(bit));
+            Assert.Equal(1, Memory_alluction.get_total_used_memory(word));
+
+            // an address past the block: not valid, no label
+            Memory past = new Memory { valid = new[] { "X", "D" } };
+            Assert.True(past.chek_valid_range("X" + (vars_main.max_MB_X - 1)));
+            Assert.False(past.chek_valid_range("X" + vars_main.max_MB_X));
+            Assert.False(past.chek_valid_range("D" + vars_main.max_Reg_D));
+            Assert.Equal("", Memory_alluction.get_variable_lable_("D" + vars_main.max_Reg_D));
+        }
+
+        [Fact]
+        public void Tags_to_bytes_and_back()
+        {
+            project_data proj_data = new project_data();
+            proj_data.tags.Add(new tags_reg { tag_name = "pump", Variable = "bit", Registry_number = "Y2" });
+            proj_data.tags.Add(new tags_reg { tag_name = "speed", Variable = "word", Registry_number = "D10" });
+
+            tag_compil_decompil.creat_byte(proj_data);
+            project_data opened = new project_data();
+            tag_compil_decompil.upside_down(opened);
+
+            Assert.Equal(2, opened.tags.Count);
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Equal(proj_data.tags[i].tag_name, opened.tags[i].tag_name);
+                Assert.Equal(proj_data.tags[i].Variable, opened.tags[i].Variable);
+                Assert.Equal(proj_data.tags[i].Registry_number, opened.tags[i].Registry_number);
+            }
+        }
+
+        [Fact]
+        public void Labels_and_descriptions_to_bytes_and_back()
+        {
+            Memory_alluction.creat_memory_list();
+            Memory_alluction.label_description_clear();
+            Memory_alluction.set_variable_lable_("Start", "X3");
+            Memory_alluction.set_variable_description_("start button", "X3");
+            Memory_alluction.set_variable_lable_("Speed", "D100");
+            Memory_alluction.set_variable_description_("motor speed", "D100");
+
+            creat_byte_label_description_and_upside_down.creat_byte();
+            Memory_alluction.creat_memory_list();
+            creat_byte_label_description_and_upside_down.upside_down();
+
+            Assert.Equal("Start", Memory_alluction.get_variable_lable_("X3"));
+            Assert.Equal("start button", Memory_alluction.get_variable_description_("X3"));
+            Assert.Equal("Speed", Memory_alluction.get_variable_lable_("D100"));
+            Assert.Equal("motor speed", Memory_alluction.get_variable_description_("D100"));
+        }
+
+        [Fact]
+        public void Cpu_configuration_to_bytes_and_back()
+        {
+            hardware.plc_series = 1;
+            hardware.cpu_model = hardware.get_hardware_cpu_object(1);
+            hardware.cpu_model.ethernet_have = true;
+            hardware.cpu_model.ethernet_ip = "192.168.1.20";
+            hardware.cpu_model.ethernet_subnetmasck = "255.255.255.0";
+            hardware.cpu_model.ethernet_gateway = "192.168.1.1";
+            hardware.cpu_model.ethernet_open_ftp_password = "ftp";
+            hardware.cpu_model.Reg_setting[0].memory_ = "200";
+
+            compil_and_decompile_hardware cmp = new compil_and_decompile_hardware();
+            cmp.compile_cpu();
+            Assert.Empty(publice_cpu_confiq_variable.chap_function);
+
+            hardware.cpu_model.ethernet_ip = "";
+            hardware.cpu_model.Reg_setting[0].memory_ = "";
+            cmp.decompile_cpu(false);
+
+            Assert.Equal(1, hardware.cpu_model.cpu_model_number);
+            Assert.Equal("192.168.1.20", hardware.cpu_model.ethernet_ip);
+            Assert.Equal("255.255.255.0", hardware.cpu_model.ethernet_subnetmasck);
+            Assert.Equal("192.168.1.1", hardware.cpu_model.ethernet_gateway);
+            Assert.Equal("ftp", hardware.cpu_model.ethernet_open_ftp_password);
+            Assert.Equal("200", hardware.cpu_model.Reg_setting[0].memory_);
+        }
+
+        [Fact]
+        public void Module_configuration_to_bytes_and_back()
+        {
+            // module objects carry their icon (BitmapImage_proj): WPF, so Windows only
+            if (!OperatingSystem.IsWindows())
+            {
+                return;
+            }
+            hardware.plc_series = 1;
+            hardware.cpu_model = hardware.get_hardware_cpu_object(1);
+            hardware.list_maduls.Clear();
+            hardware.list_maduls.Add(hardware.get_hardware_madul_object(2));
+            hardware.list_maduls[0].Reg_setting[1].memory_ = "150";
+
+            compil_and_decompile_hardware cmp = new compil_and_decompile_hardware();
+            cmp.compile_madul();
+            hardware.list_maduls.Clear();
+            cmp.decompile_madul(false);
+
+            Assert.Single(hardware.list_maduls);
+            Assert.Equal(2, hardware.list_maduls[0].madul_model_number);
+            Assert.Equal("150", hardware.list_maduls[0].Reg_setting[1].memory_);
+        }
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.Linq;
+using System.Text;
+using Privitia;
+using Xunit;
+
+namespace Privitia.Tests
+{
+    // Programs laid out as compilee writes them: page header 0xC1 (main page), name length, name; then networks.
+    // The scan runs as MainWindow's simulation tick runs it: new simulation, ORG = 1, run over vars_main.buf.
+    public class SimulationTests
+    {
+        static readonly byte[] main_page = new byte[] { 0xC1, 4 }.Concat(Encoding.UTF8.GetBytes("main")).ToArray();
+
+        static int load(params byte[] networks)
+        {
+            byte[] program = main_page.Concat(networks).ToArray();
+            Array.Clear(vars_main.buf, 0, vars_main.buf.Length);
+            Array.Copy(program, vars_main.buf, program.Length);
+            vars_main.flash_read_write_lenght[vars_main.number_lader_buf] = program.Length;
+            return program.Length;
+        }
+
+        static void scan(int end)
+        {
+            simulation hv = new simulation();
+            hv.ORG = 1;
+            hv.run(vars_main.buf, 0, end, -1, -1);
+        }
+
+        [Fact]
+        public void contact_X3_drives_output_Y3()
+        {
+            int end = load(
+                0x02, 0, 0, 3,      // network start, NO contact X3
+                0x41, 0,            // line
+                0x49, 1, 0, 3);     // output Y3
+
+            vars_main.MB_X[3] = 1;
+            scan(end);
+            Assert.Equal(1, vars_main.MB_Y[3]);
+
+            vars_main.MB_X[3] = 0;
+            scan(end);
+            Assert.Equal(0, vars_main.MB_Y[3]);
+        }
+
+        [Fact]
+        public void on_delay_timer_reaches_its_preset_over_scans()
+        {
+            int end = load(
+                0x02, 0, 0, 4,                  // row 0: X4 drives the timer
+                0x20, 0, 0, 0, 0,               // row 1 open (not retentive)
+                0x20, 0, 0, 0, 0,               // row 2 open (no reset)
+                0xAC, 0, 40, 9, 0, 5,           // function 40 on T5
+                21, 0x50, 0xC3,                 // preset KU16 50000
+                25, 1);                         // time base KU8 1
+
+            vars_main.MB_X[4] = 0;
+            scan(end);
+            Assert.Equal(0, vars_main.MB_T[5]);
+
+            vars_main.MB_X[4] = 1;
+            scan(end);
+            Assert.Equal(0, vars_main.MB_T[5]);
+
+            // the time of the preset passes
+            vars_main.Reg_T_h[5] -= 50000 * vars_main.rate_time_frimwer;
+            scan(end);
+            Assert.Equal(1, vars_main.MB_T[5]);
+            Assert.True(vars_main.Reg_T[5] >= 50000);
+        }
+
+        [Fact]
+        public void compare_enables_add_into_D_register()
+        {
+            int end = load(
+                0x0C, 0, 122, 7, 0, 20, 25, 10,         // D20 > 10
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0xAC, 0, 60, 7, 0, 20, 25, 5, 7, 0, 21); // D21 = D20 + 5
+
+            vars_main.Reg_D[21] = 0;
+            vars_main.Reg_D[20] = 5;
+            scan(end);
+            Assert.Equal(0, vars_main.Reg_D[21]);
+
+            vars_main.Reg_D[20] = 20;
+            scan(end);
+            Assert.Equal(25, vars_main.Reg_D[21]);
+        }
+
+        [Fact]
+        public void step_sequence_moves_from_step_M100_to_M101()
+        {
+            // addresses patched as compilee.used_function_creat_and_error patches them
+            const int select = 8;       // start steps at 6: its Index (6 + 2)
+            const int next_1 = 29;      // second step starts at 30
+            const int next_2 = 57;      // end of steps starts at 58
+            const int steps = select + 4;
+            int end = load(
+                0x0C, 0, 210, 7, 0, 30, 0, 0, 0, 0,                 // 6: start steps, step number in D30
+                0x0C, 0, 211, 2, 0, 100, 0, next_1, 0, select,      // 16: step M100
+                0x49, 1, 0, 10,                                     //     output Y10
+                0x0C, 0, 211, 2, 0, 101, 0, next_2, 0, select,      // 30: step M101
+                0x49, 1, 0, 11,                                     //     output Y11
+                0x0C, 0, 212, 7, 0, 31, 25, 100, 0, steps,          // 44: previous step -> D31, == 100
+                0x49, 1, 0, 12,                                     //     output Y12
+                0x0C, 0, 213);                                      // 58: end steps
+            vars_main.MB_M[100] = 0;
+            vars_main.MB_M[101] = 0;
+            vars_main.MB_Y[10] = 0;
+            vars_main.MB_Y[11] = 0;
+            vars_main.MB_Y[12] = 0;
+
+            vars_main.Reg_D[30] = 100;
+            scan(end);
+            Assert.Equal(1, vars_main.MB_M[100]);
+            Assert.Equal(1, vars_main.MB_Y[10]);
+            Assert.Equal(0, vars_main.MB_Y[11]);
+            Assert.Equal(0, vars_main.MB_Y[12]);
+
+            vars_main.Reg_D[30] = 101;
+            scan(end);
+            Assert.Equal(0, vars_main.MB_M[100]);
+            Assert.Equal(1, vars_main.MB_M[101]);
+            Assert.Equal(1, vars_main.MB_Y[11]);
+            Assert.Equal(100, vars_main.Reg_D[31]);
+            Assert.Equal(1, vars_main.MB_Y[12]);
+        }
+
+        [Fact]
+        public void unknown_function_number_sets_plc_error()
+        {
+            int end = load(0x0C, 0, 99);
+
+            vars_main.statuse_error_plc = 0;
+            scan(end);
+            Assert.Equal(1u, vars_main.statuse_error_plc);
+        }
+    }
+}
