@@ -35,6 +35,8 @@ namespace Privitia
         static int get_page_count(List<Page> pages) => CountPages(pages);
         static int list_count(List<byte> bytes) => CountBytes(bytes);
         static bool projecttree_is_null(project_data p) => p.pages_project.Count == 0;
+        static void fill_save_data(save_and_open_ver0 save, project_data p) => SaveParameters(save, p);
+        static int crc_update(byte bytcrc, int crc) => ComputeFlashCrc(bytcrc, crc);
         static int get_page_selected(project_data p) => GetSelectedPage(p);
         static int get_row_networknumber(Row r) => GetRowNetworkNumber(r);
         static bool is_row_selected(Row r) => IsNetworkSelected(r);

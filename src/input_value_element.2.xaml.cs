@@ -1,11 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Markup;
 
 namespace Privitia
 {
-	public partial class input_value_element : Window, IComponentConnector, IStyleConnector
+	public partial class input_value_element : Window
 	{
 		private void input_windows_function_PreviewKeyDown(object sender, KeyEventArgs e)
 		{
