@@ -24,6 +24,13 @@ namespace Privitia
             return clon;
         }
 
+        // names that some editor pieces use for the same values
+        public object Clone() => DeepCopy();
+        public bool selected { get { return cell_select; } set { cell_select = value; } }
+        public bool vert_selected { get { return vert_select; } set { vert_select = value; } }
+        public bool vert_visible => vert;
+        public int cell_type => Type_element;
+
         internal static object GetImageFunction(int number_fun)
         {
             return BitmapImage_proj.get_img_fun(number_fun);

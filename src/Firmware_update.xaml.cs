@@ -28,11 +28,18 @@ namespace Privitia
             public int mcu_model { get; set; }
             public int sum_data { get; set; }
             public int crc_data { get; set; }
+            public int data_checksum { get; set; }
             public file_fw()
             {
                 data = new List<byte>();
             }
         }
+        internal static object LoadResource(int id) => ResourceStrings.ResourceStrings.GetString(id);
+        private static int GetByteListCount(List<byte> e) => e.Count;
+        private static int GetSeriesCpu(file_fw e) => e.series_cpu;
+        private static int GetCpuModel(file_fw e) => e.cpu_model;
+        private static string plc_ip => Properties.Settings.Default.plc_ip;
+
         public class UdpState
         {
             public UdpClient u;

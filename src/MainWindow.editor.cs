@@ -84,6 +84,174 @@ namespace Privitia
         static int cell_parent_column(Cell cell) => cell.cell_parent_column;
         static int get_cell_parent_columnspan_value(Cell cell) => cell.cell_parent_column;
 
+        // cells
+        static int get_cell_links(Cell cell) => cell.element_number;
+        static bool cell_network_master(Cell cell) => cell.parent;
+        static void set_cell_network_master(Cell cell, bool value) => SetCellParent(cell, value);
+        static int get_cell_rows_size(Cell cell) => cell.rowspan;
+        static int get_cell_columns_size(Cell cell) => cell.columnspan;
+        static int element_count_cell(Cell cell) => cell.element_number;
+        static bool is_element_cell(Cell cell) => cell.element_number > 0;
+        static bool cell_selectable(Cell cell) => !cell.cell_select;
+        static int cell_function_type(Cell cell) => cell.element_number;
+        static int CellFunctionKind(Cell cell) => cell.Type_element;
+        static bool IsCellBusy(Cell cell) => cell.parent;
+        static bool is_cell_merged(Cell cell) => cell.parent;
+        static bool is_cell_connect_next_row(Cell cell) => cell.vert;
+        static bool HasVerticalLine(Cell cell) => cell.vert;
+        static void SetVerticalLine(Cell cell, bool value) => SetCellVertical(cell, value);
+        static void set_cell_flag(Cell cell, bool value) => SetCellVertical(cell, value);
+        static int CellRowReach(Cell cell) => cell.rowspan;
+        static int CellWidth(Cell cell) => cell.rowspan;
+        static int CellColumnSpan(Cell cell) => cell.columnspan;
+        static string CellPrefix(Cell cell) => cell.header_string;
+        static string CellSuffix(Cell cell) => cell.Sticker_element;
+        static void ApplyCellColumns(Cell cell, int element_number) => SetElementNumber(cell, element_number);
+        static object CloneCell(Cell cell) => CopyCell(cell);
+        static void SetParentRow(Cell cell, int value) => SetCellParentRow(cell, value);
+        static void set_cell_selection(Cell cell, bool value) => SetCellSelected(cell, value);
+        static int memory_count(List<Memory> list) => CountMemories(list);
+        static int get_cell_list_count(Cell cell) => cell.memory.Count;
+        static int get_cell_list_filled(Cell cell) => cell.tabel.Count;
+        // the element number that loading_data_laderelement draws each cell with
+        static int get_cell_width(Cell cell) => cell.element_number;
+        object setting_element_canvas(Cell cell, Grid grid, int canvase_chil_number, int canvase_chil_number_disp, int canvase_chil_number_vert, int _element_number, bool creat_canvase, bool memory_creat, bool value_creat) => CreateCellElement(cell, grid, canvase_chil_number, canvase_chil_number_disp, canvase_chil_number_vert, _element_number, creat_canvase, memory_creat, value_creat);
+
+        // rows and selections
+        static int get_row_position_in_network(Row r) => r.row_networknumber;
+        static int GetRowOffset(Row r) => r.row_networknumber;
+        static int GetRowNumber(Row r) => r.networknumber;
+        static int p1A(Row r) => r.total_row_networknumber;
+        static int RowSize(Row r) => r.total_row_networknumber;
+        static bool is_row_used(Row r) => r.select_network;
+        static void clear_rows(List<Row> rows) => ClearRows(rows);
+        static void m1y(List<Row> rows) => ClearRows(rows);
+        static void refresh_page_rows(List<Row> rows) => ClearRows(rows);
+        static void RefreshRows(List<Row> rows) => ClearRows(rows);
+        static int Ajm(row_column_number_vert_cell c) => c.column_select;
+        static bool LjM(row_column_number_vert_cell c) => c.Vertical;
+        static int CellRow(row_column_number_vert_cell c) => c.row_select;
+        static int CellColumn(row_column_number_vert_cell c) => c.column_select;
+        static void hightlight_cell_color(row_column_number_vert_cell c, bool value) => SetSelectionVertical(c, value);
+        static int Sum(List<row_column_number_vert_cell> list) => CountSelections(list);
+        static void H1X(List<row_column_number_vert_cell> list) => ClearSelections(list);
+        static int Ajg() => data_shared_program.row_select_auto_line;
+        static int njz() => data_shared_program.column_select_auto_line;
+        static int CountPositions(List<row_column_number_compil> list) => CountCompilSelections(list);
+        static int ParseAddress(row_column_number_compil position) => GetCompilPageSelect(position);
+        static void file_name_mq_load_xml(project_data p, int page) => SetSelectedPage(p, page);
+        // undo/redo leaves the restored cells unselected (the selection is built again from the page)
+        static void ununenble_cells_edit(project_data p, int row, List<Cell> cells)
+        {
+            foreach (Cell cell in cells)
+            {
+                cell.cell_select = false;
+                cell.vert_select = false;
+            }
+        }
+
+        // undo steps: a step is stored before an edit and dropped again when the rows came out the same
+        static void T1W(project_data p, int row_start_copy, int total_row_opration, int selec_twork, int total_z) => AddControlZ(p, row_start_copy, total_row_opration, selec_twork, total_z);
+        static void rows_prepare(project_data p, int row_start_copy, int total_row_opration, int selec_twork, int total_z) => AddControlZ(p, row_start_copy, total_row_opration, selec_twork, total_z);
+        static void SaveUndoStep(int total_z) => fun_tools.add_control_z(data_shared_program.proj_data, 0, data_shared_program.proj_data.pages_project[data_shared_program.proj_data.page_selected].rows_page.Count, 0, total_z);
+        static bool z1O(project_data p, int row_project, int total, int mode_remove) => RemoveRepeatedControlZ(p, row_project, total, mode_remove);
+        static bool check_rows_network(project_data p, int row_project, int total, int mode_remove) => RemoveRepeatedControlZ(p, row_project, total, mode_remove);
+        static bool rows_check(project_data p, int row_project, int total, int mode_remove) => RemoveRepeatedControlZ(p, row_project, total, mode_remove);
+        static void M12(project_data p, int row_project, int total) => RemoveControlZAt(p.pages_project[p.page_selected].control_z, p.pages_project[p.page_selected].control_z.Count - 1);
+        static void join_rows_network(project_data p, int row_project, int total) => M12(p, row_project, total);
+        static void RefreshRow(project_data p, int row_project, int total) => M12(p, row_project, total);
+        static void control_z_remove_at(List<control_z_y> list, int index) => RemoveControlZAt(list, index);
+        static int get_control_z_row(control_z_y z) => z.start;
+        static void rows_restore(project_data p, int rownumbert, int total_row) => SelectOnlineEditLine(p, rownumbert, total_row);
+        // the network numbers of the page are worked out again after rows were removed or added
+        void update_rows(project_data p, int row_start, int total_row) => number_network_update(false);
+
+        // drag: drag_visible = an element is carried, drag_lader = it was taken from the ladder
+        static bool is_grid_moving() => IsDragVisible();
+        static bool element_in_hand() => IsDragVisible();
+        static bool O1V() => IsDragVisible();
+        static void show_move_panel(bool value) => SetDragVisible(value);
+        static void set_element_in_hand(bool value) => SetDragVisible(value);
+        static void SetMovingState(bool value) => SetDragVisible(value);
+        static void drag_visible_set(bool value) => SetDragLader(value);
+        static bool element_moving() => IsDragLader();
+        static bool H1c() => IsDragLader();
+        static bool drag_target_valid() => IsDragLader();
+        static bool IsDragging() => IsDragLader();
+        static void set_element_moving(bool value) => SetDragLader(value);
+        static void L1v(bool value) => SetDragLader(value);
+        static void v19(bool value) => SetDragLader(value);
+        static void show_drag_elements(bool value) => SetDragLader(value);
+        static void ResetDrag(bool value) => SetDragLader(value);
+        static void standart_cursor(bool value) => SetDragLader(value);
+        static void Wre(bool value) => SetDragLader(value);
+        static void Mr8(bool value) => SetDragVisible(value);
+        static double grid_offset_x() => GetXHistoryMovePageOffset();
+        static double grid_offset_y() => GetYHistoryMovePageOffset();
+        static void set_grid_offset_y(double value) => SetYHistoryMovePageOffset(value);
+        static void move_rows_selected(int value) => SetRowSelectMoveHistory(value);
+        static void move_columns_selected(int value) => SetColumnSelectMoveHistory(value);
+        static int mouse_position_ladder() => GetColumnSelectMoveHistory();
+        static int moving_element_row() => GetRowSelectMoveHistory();
+        static int moving_element_column() => GetColumnSelectMoveHistory();
+        static int n16() => GetRowSelectMoveHistory();
+        static int e1p() => GetColumnSelectMoveHistory();
+        static void update_select_left(double value) => SetFirstSelectBorderX(value);
+        static void update_select_top(double value) => SetFirstSelectBorderY(value);
+        // an element waits in the moving page to be placed
+        bool element_can_add() => proj_data.page_move_element.rows_page.Count > 0;
+        bool X1Y() => element_can_add();
+
+        // online / simulation
+        static bool edit_mode_first() => IsOnlineRunning();
+        static bool edit_mode_second() => IsSimulationEnabled();
+        static bool is_connected() => IsOnlineRunning();
+        static bool IsEditLocked() => IsSimulationEnabled();
+
+        // status pages, memories
+        static bool is_valid_memory(Memory m, string text) => CheckValidRange(m, text);
+        static int last_memory_with_value(List<status_page> pages) => CountStatusPages(pages);
+        static void mrX(List<status_page> pages, int index) => RemoveStatusPageAt(pages, index);
+
+        // project data, files, hardware
+        static void RefreshProjectData(project_data p) => SetProjectData(p);
+        static void update_project_data(project_data p) => SetProjectData(p);
+        static void write_dinamic_backup(project_data p) => SetProjectData(p);
+        static bool vrG(project_data p) => CheckSave(p);
+        static int Mrq(List<byte> bytes) => CountBytes(bytes);
+        static int Oje(byte bytcrc, int crc) => ComputeFlashCrc(bytcrc, crc);
+        static void clear_project_data(project_data p, bool memory_reset) => ResetAllPlc(p, memory_reset);
+        static void project_data_load(project_data p) => ResetAllPlc(p, true);
+        static void nry(project_data p, bool memory_reset) => ResetAllPlc(p, memory_reset);
+        static void decompile_revers_data(save_and_open_ver0 open, project_data p) => OpenParameters(open, p);
+        // the program settings start from their defaults; start_up then reads the user's settings over them
+        static void project_dinamic_to_static(project_data p, bool value) => ApplyProgramDefaults();
+        static void CompileHardwareCpu(compil_and_decompile_hardware c) => CompileCpu(c);
+        static void CompileHardwareModules(compil_and_decompile_hardware c) => CompileModule(c);
+        static void DecompileHardwareCpu(compil_and_decompile_hardware c, bool upload) => DecompileCpu(c, upload);
+        static void DecompileLaderPages(decompilee d) => DecompileProject(d);
+        static void RefreshHardwareView() => CreateCpuList();
+        static void RefreshModuleView() => UpdateHeadersInformation();
+        static void Yrt(hardware_selection h) => CreateHardwareList(h);
+        static void ErV(input_value_element input, project_data p) => SetInputElementProjectData(input, p);
+        static object srE(input_value_element input) => GetInputElementProjectData(input);
+        static void IrR(find_replace f, int value) => SetFindReplaceButton(f, value);
+        static void nrW(int value) => SetFindReplaceIndexItem(value);
+        void project_data_show(project_data p)
+        {
+            SetProjectData(p);
+            loading_data_laderelement(true, true);
+        }
+        void update_ladder_display() => loading_data_laderelement(true, true);
+        void update_tag_display() => loding_Tag_name_refresh(program_setting.view_tag_Value);
+        void update_project_display() => loading_project_button_tree();
+        // an opened project without status pages gets its first one
+        void find_tag_add_status_pages(project_data p)
+        {
+            if (p.status_pages.Count == 0)
+                add_status_page();
+        }
+
         // link state
         static bool NjQ() => IsOnlineRunning();
         static bool qj9() => IsSimulationEnabled();

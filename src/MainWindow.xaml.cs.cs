@@ -136,13 +136,13 @@ namespace Privitia
 			}
 			if (string.Equals(password, "PASSWORD_PLACEHOLDER", StringComparison.OrdinalIgnoreCase) | !flag)
 			{
-				this.decompile(this.vars_main.buf, this.vars_main.flash_read_write_lenght[this.vars_main.number_lader_buf], false);
+				this.decompile(vars_main.buf, vars_main.flash_read_write_lenght[vars_main.number_lader_buf], false);
 				update_ladder_display();
 				update_tag_display();
 				update_project_display();
 				this.creat_project_grid.Visibility = System.Windows.Visibility.Hidden;
 				this.project_grid.Visibility = System.Windows.Visibility.Visible;
-				this.data_shared_program.save_allow = false;
+				data_shared_program.save_allow = false;
 				this.scrolbar_vertical_mainlader.Value = 0d;
 				this.scrolbar_horizantal_mainlader.Value = 0d;
 				this.Mesage_view.Items.Clear();
@@ -162,7 +162,7 @@ namespace Privitia
 				this.creat_project_grid.Visibility = System.Windows.Visibility.Hidden;
 				this.project_grid.Visibility = System.Windows.Visibility.Visible;
 				this.recent_file(Path.GetDirectoryName(FileName), Path.GetFileName(FileName));
-				this.data_shared_program.save_allow = true;
+				data_shared_program.save_allow = true;
 				this.Title = FileName;
 			}
 			this.compile_(false);

@@ -2,7 +2,7 @@ using Strings = ResourceStrings.ResourceStrings;
 
 namespace Privitia
 {
-	public partial class upload_download_disp : System.Windows.Window, System.Windows.Markup.IComponentConnector
+	public partial class upload_download_disp : System.Windows.Window
 	{
 		private void dispatcherTimer_Tick(object sender, System.EventArgs e)
 		{
@@ -200,6 +200,217 @@ namespace Privitia
 			catch
 			{
 			}
+		}
+
+		// a reply of the PLC is laid out like the request: [adres][255 x5][Random_rx_0 bytes][code + Random_rx_1 + Random_rx_0],
+		// then coded (data_decoder): status (1 = done, 0 = refused) and the bytes read; the reply to the start carries Random_rx_0..4 at 35..39
+		public void recive_byte()
+		{
+			send = false;
+			if (buf_rx[1] != plc_adres)
+			{
+				return;
+			}
+			string step = step_online;
+			bool is_step(int id) => step == Strings.qZdWvqGMnV(id);
+			bool upload = type_communaction == Strings.qZdWvqGMnV(12704);
+			if (is_step(12690))
+			{
+				Random_rx_0 = buf_rx[35];
+				Random_rx_1 = buf_rx[36];
+				Random_rx_2 = buf_rx[37];
+				Random_rx_3 = buf_rx[38];
+				Random_rx_4 = buf_rx[39];
+				step_online = Strings.qZdWvqGMnV(12860);
+				send_creat_byte();
+				return;
+			}
+			index_for_rx = 7 + Random_rx_0;
+			if (data_decoder(buf_rx) != 1)
+			{
+				// the PLC refused: a wrong password (or a failed step) stops the download/upload
+				closing_win = true;
+				if (is_step(12860))
+				{
+					System.Windows.Forms.MessageBox.Show("The password is not correct.");
+				}
+				return;
+			}
+			int word()
+			{
+				int high = data_decoder(buf_rx);
+				return high << 8 | data_decoder(buf_rx);
+			}
+			if (is_step(12860) || is_step(16064))
+			{
+				step_online = Strings.qZdWvqGMnV(upload ? 13044 : 12916);
+			}
+			// upload: the tables, the configurations, the ladder and the labels
+			else if (is_step(13044))
+			{
+				for (int i = 0; i < total_byte_write_1 / 2; i++)
+				{
+					vars_main.flash_read_write_startreg[i] = word();
+				}
+				step_online = Strings.qZdWvqGMnV(13208);
+			}
+			else if (is_step(13208))
+			{
+				for (int i = 0; i < total_byte_write_2 / 2; i++)
+				{
+					vars_main.flash_read_write_lenght[i] = word();
+				}
+				step_online = Strings.qZdWvqGMnV(13354);
+			}
+			else if (is_step(13354))
+			{
+				for (int i = 0; i < total_byte_write_3 / 2; i++)
+				{
+					vars_main.flash_sector_crc[i] = word();
+				}
+				step_online = Strings.qZdWvqGMnV(13484);
+			}
+			else if (is_step(13484))
+			{
+				for (int i = 0; i < total_byte_write_4; i++)
+				{
+					vars_main.run_stop_confiq[i] = data_decoder(buf_rx);
+				}
+				step_online = Strings.qZdWvqGMnV(13606);
+			}
+			else if (is_step(13606))
+			{
+				vars_main.slave_adrres = data_decoder(buf_rx);
+				for (int i = 0; i < vars_main.max_boadrate; i++)
+				{
+					int high = word();
+					vars_main.boadrate[i] = high << 16 | word();
+					vars_main.databit[i] = data_decoder(buf_rx);
+					vars_main.stopbit[i] = data_decoder(buf_rx);
+					vars_main.parity[i] = data_decoder(buf_rx);
+					vars_main.time_out_set[i] = word();
+					vars_main.replay_time_set[i] = word();
+				}
+				step_online = Strings.qZdWvqGMnV(13718);
+			}
+			else if (is_step(13718))
+			{
+				if (index_write_6 == 0)
+				{
+					vars_main.cpu_confiq.Clear();
+				}
+				for (int i = 0; i < total_byte_write_6; i++)
+				{
+					vars_main.cpu_confiq.Add(data_decoder(buf_rx));
+				}
+				index_write_6 += total_byte_write_6;
+				if (index_write_6 >= vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq])
+				{
+					step_online = Strings.qZdWvqGMnV(13830);
+				}
+			}
+			else if (is_step(13830))
+			{
+				if (index_write_7 == 0)
+				{
+					vars_main.madul_confiq.Clear();
+				}
+				for (int i = 0; i < total_byte_write_7; i++)
+				{
+					vars_main.madul_confiq.Add(data_decoder(buf_rx));
+				}
+				index_write_7 += total_byte_write_7;
+				if (index_write_7 >= vars_main.flash_read_write_lenght[vars_main.number_madul_confiq])
+				{
+					step_online = Strings.qZdWvqGMnV(14038);
+				}
+			}
+			else if (is_step(14038))
+			{
+				for (int i = 0; i < total_byte_write_9; i++)
+				{
+					vars_main.buf[index_write_9 + i] = data_decoder(buf_rx);
+				}
+				index_write_9 += total_byte_write_9;
+				if (index_write_9 >= vars_main.flash_read_write_lenght[vars_main.number_lader_buf])
+				{
+					step_online = Strings.qZdWvqGMnV(14150);
+				}
+			}
+			else if (is_step(14150))
+			{
+				for (int i = 0; i < total_byte_write_10; i++)
+				{
+					creat_byte_label_description_and_upside_down.byte_label_description[index_write_10 + i] = data_decoder(buf_rx);
+				}
+				index_write_10 += total_byte_write_10;
+				if (index_write_10 >= vars_main.flash_read_write_lenght[vars_main.number_element_comment])
+				{
+					step_online = Strings.qZdWvqGMnV(9950);
+				}
+			}
+			// download: each written step answered, the sectors in chunks, the tables last
+			else if (is_step(12916))
+			{
+				step_online = Strings.qZdWvqGMnV(13432);
+			}
+			else if (is_step(13432))
+			{
+				step_online = Strings.qZdWvqGMnV(13560);
+			}
+			else if (is_step(13560))
+			{
+				step_online = Strings.qZdWvqGMnV(13676);
+			}
+			else if (is_step(13676))
+			{
+				download_cpu_confiq_byte_send_index = download_cpu_confiq_byte_send_index_h;
+				if (download_cpu_confiq_byte_send_index >= vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq])
+				{
+					step_online = Strings.qZdWvqGMnV(13784);
+				}
+			}
+			else if (is_step(13784))
+			{
+				download_madul_confiq_byte_send_index = download_madul_confiq_byte_send_index_h;
+				if (download_madul_confiq_byte_send_index >= vars_main.flash_read_write_lenght[vars_main.number_madul_confiq])
+				{
+					step_online = Strings.qZdWvqGMnV(13902);
+				}
+			}
+			else if (is_step(13902))
+			{
+				step_online = Strings.qZdWvqGMnV(14004);
+			}
+			else if (is_step(14004))
+			{
+				download_ladder_byte_send_index = download_ladder_byte_send_index_h;
+				if (download_ladder_byte_send_index >= vars_main.flash_read_write_lenght[vars_main.number_lader_buf])
+				{
+					step_online = Strings.qZdWvqGMnV(14098);
+				}
+			}
+			else if (is_step(14098))
+			{
+				download_element_comment_byte_send_index = download_element_comment_byte_send_index_h;
+				if (download_element_comment_byte_send_index >= vars_main.flash_read_write_lenght[vars_main.number_element_comment])
+				{
+					step_online = Strings.qZdWvqGMnV(12972);
+				}
+			}
+			else if (is_step(12972))
+			{
+				step_online = Strings.qZdWvqGMnV(13140);
+			}
+			else if (is_step(13140))
+			{
+				step_online = Strings.qZdWvqGMnV(13300);
+			}
+			else if (is_step(13300))
+			{
+				step_online = Strings.qZdWvqGMnV(9950);
+			}
+			send_creat_byte();
 		}
 
 		private void data_coder(byte[] buf_tx, byte byte_in)

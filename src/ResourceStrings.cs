@@ -499,7 +499,7 @@ namespace ResourceStrings
 			{ 62096, "The module will be deleted from the hardware list. Registers used by the module in the program remain and must be changed by hand." },
 			{ 62620, "Delete this line" },
 			{ 62656, "Insert line below" },
-			{ 62694, "Insert line above" },
+			{ 62694, "Insert new line above" },
 			{ 62740, "Select the whole line" },
 			{ 62786, "Select everything" },
 			{ 62824, "Zoom IN" },

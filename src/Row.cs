@@ -60,6 +60,9 @@ namespace Privitia
             }
         }
 
+        // the row taken whole into a selection (as select_network)
+        public bool row_comment => select_network;
+
         public Row()
         {
             elements_row = new List<Cell>();

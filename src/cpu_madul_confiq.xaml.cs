@@ -40,11 +40,11 @@ namespace Privitia
             vars_main.flash_read_write_lenght[vars_main.number_Reg_T] = Convert.ToUInt16(Count_index_Reg_T.Text);
             vars_main.flash_read_write_lenght[vars_main.number_Reg_C] = Convert.ToUInt16(Count_index_Reg_C.Text);
 
-            vars_main.boadrate[0] = Convert.ToUInt32(buadrate0.Text);
-            vars_main.boadrate[1] = Convert.ToUInt32(buadrate1.Text);
-            vars_main.boadrate[2] = Convert.ToUInt32(buadrate2.Text);
-            vars_main.boadrate[3] = Convert.ToUInt32(buadrate3.Text);
-            vars_main.boadrate[4] = Convert.ToUInt32(buadrate4.Text);
+            vars_main.boadrate[0] = (int)Convert.ToUInt32(buadrate0.Text);
+            vars_main.boadrate[1] = (int)Convert.ToUInt32(buadrate1.Text);
+            vars_main.boadrate[2] = (int)Convert.ToUInt32(buadrate2.Text);
+            vars_main.boadrate[3] = (int)Convert.ToUInt32(buadrate3.Text);
+            vars_main.boadrate[4] = (int)Convert.ToUInt32(buadrate4.Text);
 
             vars_main.databit[0] = (byte)(databit0.SelectedIndex + 7);
             vars_main.databit[1] = (byte)(databit1.SelectedIndex + 7);

@@ -59,6 +59,8 @@ namespace Privitia
             set 
             { button_number = value; }
         }
+        // ok=1 (a search ran), cancel=0; read by MainWindow.show_search
+        public int ok_cancel => button_number;
 
         internal static string GetLocalizedText(int id)
         {
@@ -270,7 +272,7 @@ namespace Privitia
             TextBox t = e.Source as TextBox;
             Memory mem = new Memory();
             mem.memory_ = t.Text;
-            string[] valuse = new string[]{ "N-O-Cotact-label", "N-O-Cotact-memory", "N-O-Cotact-tag", "N-O-Cotact-discription", "N-O-Cotact-element_name", "N-O-Cotact-discription_element", "N-O-Cotact-element_name_discription", "N-O-Cotact-count", "N-O-Cotact-string" };
+            string[] valuse = new string[]{ "X", "Y", "M", "S", "T", "C", "W", "D", "F" };
             mem.valid = valuse;
             if (mem.chek_valid_range(t.Text))
             {
@@ -297,7 +299,7 @@ namespace Privitia
             int replace_count = 0;
             Memory mem = new Memory();
             mem.memory_ = Replace_find.Text;
-            string[] valuse = new string[]{ "N-O-Cotact-label", "N-O-Cotact-memory", "N-O-Cotact-tag", "N-O-Cotact-discription", "N-O-Cotact-element_name", "N-O-Cotact-discription_element", "N-O-Cotact-element_name_discription", "N-O-Cotact-count", "N-O-Cotact-string" };
+            string[] valuse = new string[]{ "X", "Y", "M", "S", "T", "C", "W", "D", "F" };
             mem.valid = valuse;
             uint length = 0;
             if (!(mem.chek_valid_range(Replace_find.Text) && mem.chek_valid_range(Replace_wiht.Text)

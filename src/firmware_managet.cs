@@ -92,7 +92,7 @@ namespace Privitia
             {
                 Ping pingSend = new Ping();
 
-                string ipAddres = "192.168.1.100";
+                string ipAddres = plc_ip;
                 PingReply reply = pingSend.Send(ipAddres, 4210);
                 if (reply.Status == IPStatus.Success)
                     return true;
@@ -122,7 +122,7 @@ namespace Privitia
                 if (ia == true)
                 {
 
-                    IPAddress ipAddress = IPAddress.Parse("192.168.1.100");
+                    IPAddress ipAddress = IPAddress.Parse(plc_ip);
                     IPEndPoint remoteIpEndPoint = new IPEndPoint(ipAddress, 4210);
 
                     u_client = new UdpClient();

@@ -10,6 +10,11 @@ namespace Privitia
 
     public partial class information : Window
     {
+        public information()
+        {
+            InitializeComponent();
+        }
+
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
 

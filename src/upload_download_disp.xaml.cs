@@ -7,6 +7,9 @@ namespace Privitia
     public partial class upload_download_disp : Window
 {
 
+private static int DyU(System.Collections.Generic.List<byte> e) => e.Count;
+private static void prepare_history_download() => creat_byte_label_description_and_upside_down.creat_byte();
+
 public void creat_and_lenght()//create byte data to send
 {
 

@@ -730,7 +730,7 @@ namespace Privitia
                 bool excel_installed = (Type.GetTypeFromProgID("Excel.Application") != null);
                 if (excel_installed)
                 {
-                    System.Diagnostics.Process.Start(file.FullName);
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file.FullName) { UseShellExecute = true });
                 }
             }
             catch

@@ -118,11 +118,11 @@ namespace Privitia
             if (fw_auto_download == true)
             {
 
-                if (string.Equals(type_communaction, "SERIAL", StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(type_communaction, (string)LoadResource(540), StringComparison.OrdinalIgnoreCase))
                 {
                     select_serial_wifi.SelectedIndex = 0;
                 }
-                else if (string.Equals(type_communaction, "WIFI", StringComparison.OrdinalIgnoreCase))
+                else if (string.Equals(type_communaction, (string)LoadResource(700), StringComparison.OrdinalIgnoreCase))
                 {
                     select_serial_wifi.SelectedIndex = 1;
                 }
@@ -229,11 +229,11 @@ namespace Privitia
 
                 if (select_serial_wifi.SelectedIndex == 0)
                 {
-                    type_communaction =  "SERIAL";
+                    type_communaction =  (string)LoadResource(540);
                 }
                 else if (select_serial_wifi.SelectedIndex == 1)
                 {
-                    type_communaction = "WIFI";
+                    type_communaction = (string)LoadResource(700);
                 }
 
             }
@@ -283,7 +283,7 @@ namespace Privitia
                 
                     fw_windows.Height = bar_graf.ActualHeight + canvas_buton.ActualHeight + canvas_browse.ActualHeight + canvas_serial.ActualHeight;
                
-                type_communaction = "SERIAL";
+                type_communaction = (string)LoadResource(540);
             }
             else
             {
@@ -294,7 +294,7 @@ namespace Privitia
 
 
 
-                type_communaction = "WIFI";
+                type_communaction = (string)LoadResource(700);
                 update_wifi(true);
             }
         }

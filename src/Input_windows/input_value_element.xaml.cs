@@ -14,7 +14,7 @@ namespace Privitia
         {
             Cell element_selected1 = new Cell();
             int index_selected_cell = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
-            int column_selected = proj_data.pages_project[proj_data.page_selected].cells_selected[index_selected_cell].collomn_select;
+            int column_selected = proj_data.pages_project[proj_data.page_selected].cells_selected[index_selected_cell].column_select;
             int row_selected = proj_data.pages_project[proj_data.page_selected].cells_selected[index_selected_cell].row_select;
             element_selected1 = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected];
 
@@ -67,7 +67,7 @@ namespace Privitia
         {
             Cell element_selected1 = new Cell();
             int index_selected_cell = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
-            int column_selected = proj_data.pages_project[proj_data.page_selected].cells_selected[index_selected_cell].collomn_select;
+            int column_selected = proj_data.pages_project[proj_data.page_selected].cells_selected[index_selected_cell].column_select;
             int row_selected = proj_data.pages_project[proj_data.page_selected].cells_selected[index_selected_cell].row_select;
             element_selected1 = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected];
 
@@ -83,7 +83,7 @@ namespace Privitia
             {
                 ListBoxItem item = new ListBoxItem();
                 item.Content = label_search[serh_index].name_label + GAGM.GAGM5210 + label_search[serh_index].description_tag;
-                item.Tag = label_search[serh_index].name_label;
+                item.Uid = label_search[serh_index].name_label;
                 item.Background = Brushes.LightBlue;
                 item.FontWeight = FontWeights.Bold;
                 output_listbox_search.Items.Add(item);
@@ -97,7 +97,7 @@ namespace Privitia
             {
                 ListBoxItem item = new ListBoxItem();
                 item.Content = tag_search[serh_index].name_label + GAGM.GAGM5210 + tag_search[serh_index].name_tag;
-                item.Tag = tag_search[serh_index].name_label;
+                item.Uid = tag_search[serh_index].name_label;
                 item.Background = Brushes.LightYellow;
                 item.FontWeight = FontWeights.Bold;
                 output_listbox_search.Items.Add(item);

@@ -149,7 +149,7 @@ namespace Privitia
             input_no.set_value(proj_data, 0, scrol_mainlader, (int)point_input.X + 40, (int)point_input.Y);
             input_no.Owner = this;
             input_no.Show();
-            loading_data_laderelement(sort: true, path: true);
+            loading_data_laderelement(true, true);
         }
         public void open_window_output_parametr()
         {
@@ -159,7 +159,7 @@ namespace Privitia
             input_no.set_value(proj_data, 1, scrol_mainlader, (int)point_input.X - 100, (int)point_input.Y);
             input_no.Owner = this;
             input_no.Show();
-            loading_data_laderelement(sort: true, path: true);
+            loading_data_laderelement(true, true);
         }
         public void open_window_function_parametr()
         {
@@ -170,7 +170,7 @@ namespace Privitia
             input_no.proj_data = proj_data;
             input_no.Show();
             proj_data = (project_data)srE(input_no);
-            loading_data_laderelement(sort: true, path: true);
+            loading_data_laderelement(true, true);
         }
     }
 }

@@ -77,7 +77,7 @@ namespace Privitia
                 Canvase.Children.Add(function_Content1);
                 Canvase.Children.Add(function_Content2);
 
-                Canvase.Tag = for_int.ToString();
+                Canvase.Uid = for_int.ToString();
                 Canvase.Height = canvase_input_register.ActualHeight;
 
                 input_windows_function_stak_reg.Children.Add(Canvase);

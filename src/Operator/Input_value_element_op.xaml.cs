@@ -26,8 +26,8 @@ namespace Privitia
             var row_numb = 0; var elem_numb = 0;
 
             sel_ind = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
-            row_numb = proj_data.pages_project[proj_data.page_selected].cells_selected[sel_ind].page_row_number;
-            elem_numb = proj_data.pages_project[proj_data.page_selected].cells_selected[sel_ind].element_number;
+            row_numb = proj_data.pages_project[proj_data.page_selected].cells_selected[sel_ind].row_select;
+            elem_numb = proj_data.pages_project[proj_data.page_selected].cells_selected[sel_ind].column_select;
 
             sel_cel = proj_data.pages_project[proj_data.page_selected].rows_page[row_numb].elements_row[elem_numb];
             elem_numb -= GetCellParentColumn(sel_cel);
@@ -43,7 +43,7 @@ namespace Privitia
             {
                 Canvas canwn_2__function = input_windows_function_stak_reg.Children[2] as Canvas;
                 ComboBox combobox_3 = canwn_2__function.Children[1] as ComboBox;
-                sel_cel.memory[1].Value = combo_box.SelectedIndex.ToString();
+                sel_cel.memory[1].memory_ = combo_box.SelectedIndex.ToString();
 
                 combobox_3.Items.Clear();
                 List<string_lenght_2> lenght_array_1 = fun_tools.list_st_memory_fun_combobox(sel_cel.memory, sel_cel.element_number, 2);
@@ -60,7 +60,7 @@ namespace Privitia
             {
                 Canvas canwn_1__function = input_windows_function_stak_reg.Children[1] as Canvas;
                 ComboBox combobox_2 = canwn_1__function.Children[1] as ComboBox;
-                sel_cel.memory[0].Value = combo_box.SelectedIndex.ToString();
+                sel_cel.memory[0].memory_ = combo_box.SelectedIndex.ToString();
 
                 combobox_2.Items.Clear();
                 List<string_lenght_2> lenght_array_1 = fun_tools.list_st_memory_fun_combobox(sel_cel.memory, sel_cel.element_number, 1);
@@ -81,7 +81,7 @@ namespace Privitia
             {
                 var were_memory = new List<Memory> { };
                 Memory memory = new Memory();
-                memory.Value = combo_box.SelectedIndex.ToString();
+                memory.memory_ = combo_box.SelectedIndex.ToString();
                 were_memory.Add(memory);
 
                 Canvas canwn_1__function = input_windows_function_stak_reg.Children[1] as Canvas;
@@ -109,7 +109,7 @@ namespace Privitia
 
                 var were_memory = new List<Memory> { };
                 Memory memory = new Memory();
-                memory.Value = combo_box.SelectedIndex.ToString();
+                memory.memory_ = combo_box.SelectedIndex.ToString();
                 were_memory.Add(memory);
 
                 List<string_lenght_2> lenght_array_1 = fun_tools.list_st_memory_fun_combobox(were_memory, sel_cel.element_number, 1);

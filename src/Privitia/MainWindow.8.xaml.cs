@@ -159,7 +159,7 @@ namespace Privitia
                 saveFileDialog.Filter = ResourceStrings.ResourceStrings.qZdWvqGMnV(61032);
                 if (program_setting.recent_directory.Count > 0)
                 {
-                    saveFileDialog.InitialDirectory = program_setting.recent_directory[0];
+                    saveFileDialog.InitialDirectory = System.Text.Encoding.UTF8.GetString(program_setting.recent_directory[0]);
                 }
                 saveFileDialog.DefaultExt = ResourceStrings.ResourceStrings.qZdWvqGMnV(61100);
                 if (File.Exists(saveFileDialog.FileName))

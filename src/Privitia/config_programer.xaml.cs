@@ -36,6 +36,7 @@ namespace Privitia
         private int time_refresh = 0;
         string type_communaction = "Serial Port";
         private static Wifi wifi_conection = new Wifi();
+        private static string plc_ip => Properties.Settings.Default.plc_ip;
         class file_fw
         {
             #region fw & Parameters
@@ -199,7 +200,7 @@ namespace Privitia
         public bool ping_ip()
         {
             bool ck = false;
-            string ipp = "192.168.1.50";
+            string ipp = plc_ip;
             try
             {
                 Ping pingSender = new Ping();
@@ -228,7 +229,7 @@ namespace Privitia
                 bool online_ping = ping_ip();
                 if (online_ping == true)
                 {
-                    IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse("192.168.1.50"), 4210);
+                    IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse(plc_ip), 4210);
                     UdpState ss = new UdpState();
                     client.Connect(endpoint);
                     endpoint = new IPEndPoint(System.Net.IPAddress.Any, 4210);

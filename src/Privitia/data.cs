@@ -8,6 +8,12 @@ namespace Privitia
         public int row_select { get; set; }
         public int column_select { get; set; }
         public Boolean Vertical { get; set; }
+        // names that some editor pieces use for the same values
+        public bool vert_select { get { return Vertical; } set { Vertical = value; } }
+        public bool vert { get { return Vertical; } set { Vertical = value; } }
+        public int row { get { return row_select; } set { row_select = value; } }
+        public int column { get { return column_select; } set { column_select = value; } }
+        public int number_column { get { return column_select; } set { column_select = value; } }
         public row_column_number_vert_cell DeepCopy()
         {
             row_column_number_vert_cell other = (row_column_number_vert_cell)this.MemberwiseClone();
@@ -39,6 +45,7 @@ namespace Privitia
         public double vertical_scrolbar { get; set; }
         public double horsental_scrolbar { get; set; }
 
+        public int row_index => start;
         public bool start_matches(int row_project, int total) => start == row_project && rows_page.Count == total;
 
 

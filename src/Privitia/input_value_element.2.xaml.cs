@@ -84,7 +84,7 @@ namespace Privitia
         {
             Cell takeCell = new Cell();
             int r = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
-            int index = proj_data.pages_project[proj_data.page_selected].cells_selected[r].element_select;
+            int index = proj_data.pages_project[proj_data.page_selected].cells_selected[r].column_select;
             int row = proj_data.pages_project[proj_data.page_selected].cells_selected[r].row_select;
             takeCell = proj_data.pages_project[proj_data.page_selected].rows_page[row].elements_row[index];
 
@@ -152,7 +152,7 @@ namespace Privitia
             електемент_еще_раз = new Cell();
 
             int r = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
-            int index = proj_data.pages_project[proj_data.page_selected].cells_selected[r].element_select;
+            int index = proj_data.pages_project[proj_data.page_selected].cells_selected[r].column_select;
             int row = proj_data.pages_project[proj_data.page_selected].cells_selected[r].row_select;
 
             електемент_еще_раз = proj_data.pages_project[proj_data.page_selected].rows_page[row].elements_row[index];

@@ -22,6 +22,11 @@ namespace Privitia
         Cell cell_comper_selected;
         bool select_combo;
         bool all_select_text;
+        public set_value_registers()
+        {
+            memory_combobox_ = new List<memory_combobox>();
+            InitializeComponent();
+        }
         public void Selected_element(int select_memory )
         {
             String memory_black = "";
@@ -36,17 +41,17 @@ namespace Privitia
 
                 memory_black = memory_.Substring(0, 1);
 
-                if (memory_black == "_internal_M" || memory_black == "_internal_SM" || memory_black == "_input_ADI_")
+                if (memory_.Length > 2 && !char.IsDigit(memory_[1]))
                 {
                     memory_black = memory_.Substring(0, 2);
                 }
 
                 Memory mem_ =new Memory();
                 mem_.memory_=memory_;
-                String[] Valid = { "_input_X_", "_input_Y_", "_input_C_", "_input_T_", "_input_TN_", "_input_CN_", "_internal_M", "_internal_SM","_input_ADI_", "_input_S_", "_Output_Y_", "_output_X_", "_input_T_", "_input_TN_"  };
+                String[] Valid = { "X", "Y", "M", "S", "T", "C", "W", "D", "F", "WX", "WY", "WM", "WS" };
                 mem_.valid=Valid;
 
-                value_textbox.Text = (string)Memory_alluction.Get_value(mem_, "_internal_M", 0);
+                value_textbox.Text = (string)Memory_alluction.Get_value(mem_, Memory_alluction.get_reg_mb(mem_.memory_), 0);
                 minimum.Content = "  :min" + Memory_alluction.get_minimum(memory_black);
                 maximum.Content = "  :Max" + Memory_alluction.get_maximum(memory_black);
 
@@ -92,7 +97,7 @@ namespace Privitia
                 if (!exists && cell_comper_selected_memory_.Length > 0)
                 {
                     String first_letter = cell_comper_selected_memory_.Substring(0, 1);
-                    add_item = first_letter == "_output_X_" || first_letter == "_input_S_" || first_letter == "_Output_Y_" || first_letter == "_input_T_" || first_letter == "_input_TN_" || first_letter == "_input_X_" || first_letter == "_input_Y_" || first_letter == "_input_C_" || first_letter == "_internal_M" || first_letter == "_internal_SM" || first_letter == "_input_ADI_";
+                    add_item = first_letter == "X" || first_letter == "Y" || first_letter == "M" || first_letter == "S" || first_letter == "T" || first_letter == "C" || first_letter == "W" || first_letter == "D" || first_letter == "F";
                 }
 
                 if (add_item)
@@ -165,12 +170,12 @@ namespace Privitia
                     memory_and_value mem_and_value = new memory_and_value();
                     mem_and_value.MemoryBuffer = mem;
                     mem_and_value.value = value_textbox.Text;
-                    mem_and_value.reg_mb = "_internal_M";
+                    mem_and_value.reg_mb = Memory_alluction.get_reg_mb(mem.memory_);
                     MainWindow.write_list.Add(mem_and_value);
                 }
                 else if (data_shared_program.simolation_enabel)
                 {
-                    Memory_alluction.Set_value(mem, value_textbox.Text, "_internal_M", -1);
+                    Memory_alluction.Set_value(mem, value_textbox.Text, Memory_alluction.get_reg_mb(mem.memory_), -1);
                 }
             }
         }
@@ -226,7 +231,7 @@ namespace Privitia
                 String memory_ = combo_item_.Content.ToString();
                 Memory mem = new Memory();
                 mem.memory_ = memory_;
-                String[] Valid = { "_input_X_", "_input_Y_", "_input_C_", "_input_T_", "_input_TN_", "_input_CN_", "_internal_M", "_internal_SM", "_input_ADI_", "_input_S_", "_Output_Y_", "_output_X_", "_input_T_", "_input_TN_" };
+                String[] Valid = { "X", "Y", "M", "S", "T", "C", "W", "D", "F", "WX", "WY", "WM", "WS" };
                 mem.valid = Valid;
                 bool sat_value = Memory_alluction.chek_value(mem, value_textbox.Text, Memory_alluction.get_reg_mb(mem.memory_), -1);
 

@@ -25,6 +25,22 @@ namespace Privitia
     {
         internal static upload_download_disp Instance;
 
+        public upload_download_disp()
+        {
+            InitializeComponent();
+            Instance = this;
+            closing_win = false;
+            buf_rx = new byte[300];
+            buf_tx = new byte[300];
+            udpState = new UdpState();
+            _socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            dispatcherTimer_show_dialog = new DispatcherTimer();
+            wifi_conection = new SimpleWifi.Wifi();
+        }
+
+        internal static object GetResourceText(int id) => ResourceStrings.ResourceStrings.GetString(id);
+        private static string plc_ip => Properties.Settings.Default.plc_ip;
+
         internal Label step_download_upload;
         internal Label Downloading_Uploading;
         internal ProgressBar progras_bar;
@@ -109,7 +125,7 @@ namespace Privitia
             try
             {
                 System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
-                PingReply reply = myPing.Send("192.168.4.1", 4210);
+                PingReply reply = myPing.Send(plc_ip, 4210);
                 if (reply.Status == IPStatus.Success)
                 {
                     ret = true;
@@ -151,7 +167,7 @@ namespace Privitia
                         return;
                         }
                     
-                System.Net.IPEndPoint u = new System.Net.IPEndPoint(IPAddress.Parse("192.168.4.1"), 4210);
+                System.Net.IPEndPoint u = new System.Net.IPEndPoint(IPAddress.Parse(plc_ip), 4210);
                     u_client = new UdpClient();
                     client = new UdpClient();
                     u_client = new UdpClient(4210);
@@ -225,7 +241,7 @@ namespace Privitia
             dispatcherTimer.Interval = TimeSpan.FromSeconds(0.01);
             dispatcherTimer.Start();
 
-            step_online = "disp_online"; send_creat_byte();
+            step_online = ResourceStrings.ResourceStrings.GetString(12690); send_creat_byte();
         }
 
         

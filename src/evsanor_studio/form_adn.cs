@@ -59,7 +59,7 @@ namespace Privitia
         public Wifi wifi = new Wifi();
         public int history_select_index_list_wifi = 0;
         public int time_refresh = 0;
-        public string type_communaction = "SERIAL";
+        public string type_communaction = (string)LoadResource(540);
         public string secection_hardware = "CPU";
         public string port_select_fw_auto_download = "NONE";
         public int buadrate_fw_auto_download = 9600;
@@ -173,6 +173,9 @@ namespace Privitia
             select_cpu_or_modaul = new System.Windows.Controls.ComboBox { Width = 150 };
             progras_bar = new System.Windows.Controls.ProgressBar { Width = 300, Height = 20, Visibility = Visibility.Hidden };
             parsent = new System.Windows.Controls.Label { Visibility = Visibility.Hidden };
+            select_serial_wifi.Items.Add(LoadResource(540));
+            select_serial_wifi.Items.Add(LoadResource(700));
+            foreach (string hardware_name in new[] { "CPU", "DIO0866", "DIO0868" }) select_cpu_or_modaul.Items.Add(hardware_name);
             add_to_canvas(bar_graf, select_serial_wifi, 10, 5);
             add_to_canvas(bar_graf, select_cpu_or_modaul, 170, 5);
             add_to_canvas(bar_graf, progras_bar, 10, 40);
@@ -192,6 +195,10 @@ namespace Privitia
             databit1 = new System.Windows.Controls.ComboBox { Width = 90 };
             stopbit1 = new System.Windows.Controls.ComboBox { Width = 90 };
             parity1 = new System.Windows.Controls.ComboBox { Width = 90 };
+            foreach (string rate in new[] { "1200", "2400", "4800", "9600", "19200", "38400", "57600", "115200" }) baudrate1.Items.Add(rate);
+            foreach (string value in new[] { "7", "8" }) databit1.Items.Add(value);
+            foreach (string value in new[] { "1", "2" }) stopbit1.Items.Add(value);
+            foreach (string value in new[] { "None", "Even", "Odd" }) parity1.Items.Add(value);
             add_to_canvas(canvas_serial, port_number, 10, 5);
             add_to_canvas(canvas_serial, baudrate1, 10, 35);
             add_to_canvas(canvas_serial, databit1, 107, 35);

@@ -28,6 +28,7 @@ using Point = System.Windows.Point;
 using System.Windows.Media.Animation;
 using System.IO.Ports;
 using Point2 = System.Drawing.Point;
+using Register_list_in_file = Privitia;
 using Rectangle = System.Drawing.Rectangle;
 using static Privitia.MainWindow;
 using Window = System.Windows.Window;

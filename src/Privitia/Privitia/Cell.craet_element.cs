@@ -35,6 +35,63 @@ namespace Privitia
             { 261, "PIDT" }, { 262, "ONOFF" },
         };
 
+        // per element: type (0 in line, 1 end of row, 2 in line over two cells, 3 block at the row end, 4 row start),
+        // rows (power-stack entries its simulator function reads), operands (b bit, o coil, w word/constant, t timer, c counter,
+        // s text), 2-byte fields kept free after them, table columns; read off the simulator's Fun_ methods and lahay
+        private static readonly Dictionary<int, object[]> element_layout = new Dictionary<int, object[]>
+        {
+            { 0, new object[] { 0, 1, "", 0, 0 } }, { 1, new object[] { 0, 1, "", 0, 0 } },
+            { 2, new object[] { 0, 1, "b", 0, 0 } }, { 3, new object[] { 0, 1, "b", 0, 0 } }, { 4, new object[] { 0, 1, "b", 0, 0 } },
+            { 5, new object[] { 0, 1, "b", 0, 0 } }, { 6, new object[] { 0, 1, "", 0, 0 } }, { 7, new object[] { 0, 1, "", 0, 0 } },
+            { 8, new object[] { 0, 1, "", 0, 0 } }, { 9, new object[] { 1, 1, "o", 0, 0 } }, { 10, new object[] { 1, 1, "o", 0, 0 } },
+            { 20, new object[] { 1, 1, "o", 0, 0 } }, { 21, new object[] { 1, 1, "o", 0, 0 } }, { 22, new object[] { 1, 1, "o", 0, 0 } },
+            { 23, new object[] { 1, 1, "", 0, 0 } }, { 24, new object[] { 1, 1, "", 0, 0 } }, { 25, new object[] { 3, 3, "www", 0, 0 } },
+            { 26, new object[] { 3, 3, "www", 0, 0 } }, { 27, new object[] { 3, 2, "wwww", 0, 0 } }, { 28, new object[] { 3, 3, "www", 0, 0 } },
+            { 29, new object[] { 3, 2, "ww", 0, 0 } }, { 30, new object[] { 3, 2, "ww", 0, 0 } }, { 31, new object[] { 3, 2, "wwwwww", 0, 0 } },
+            { 32, new object[] { 3, 2, "wwwwww", 0, 0 } }, { 33, new object[] { 3, 2, "w", 0, 0 } }, { 34, new object[] { 1, 1, "", 0, 0 } },
+            { 40, new object[] { 3, 3, "tww", 0, 0 } }, { 41, new object[] { 3, 3, "tww", 0, 0 } }, { 42, new object[] { 3, 4, "twww", 0, 0 } },
+            { 43, new object[] { 3, 4, "twww", 0, 0 } }, { 44, new object[] { 3, 2, "w", 0, 0 } }, { 45, new object[] { 3, 2, "ww", 0, 0 } },
+            { 46, new object[] { 3, 2, "ww", 0, 0 } }, { 50, new object[] { 3, 4, "cw", 0, 0 } }, { 51, new object[] { 3, 4, "wwww", 0, 0 } },
+            { 52, new object[] { 3, 2, "ww", 0, 0 } }, { 53, new object[] { 3, 2, "ww", 0, 0 } },
+            { 60, new object[] { 3, 3, "www", 0, 0 } }, { 61, new object[] { 3, 3, "www", 0, 0 } }, { 62, new object[] { 3, 3, "www", 0, 0 } },
+            { 63, new object[] { 3, 3, "www", 0, 0 } }, { 64, new object[] { 3, 3, "www", 0, 0 } }, { 65, new object[] { 3, 2, "w", 0, 0 } },
+            { 66, new object[] { 3, 2, "w", 0, 0 } }, { 67, new object[] { 3, 3, "www", 0, 0 } }, { 68, new object[] { 3, 3, "www", 0, 0 } },
+            { 69, new object[] { 3, 3, "ww", 0, 0 } }, { 70, new object[] { 3, 2, "ww", 0, 0 } }, { 71, new object[] { 3, 2, "ww", 0, 0 } },
+            { 72, new object[] { 3, 2, "ww", 0, 0 } }, { 73, new object[] { 3, 2, "ww", 0, 0 } }, { 74, new object[] { 3, 2, "ww", 0, 0 } },
+            { 75, new object[] { 3, 2, "ww", 0, 0 } }, { 76, new object[] { 3, 2, "ww", 0, 0 } }, { 77, new object[] { 3, 2, "ww", 0, 0 } },
+            { 78, new object[] { 3, 2, "ww", 0, 0 } }, { 79, new object[] { 3, 2, "ww", 0, 0 } }, { 80, new object[] { 3, 3, "www", 0, 0 } },
+            { 81, new object[] { 3, 2, "ww", 0, 0 } }, { 82, new object[] { 3, 2, "ww", 0, 0 } }, { 83, new object[] { 3, 2, "ww", 0, 0 } },
+            { 84, new object[] { 3, 2, "ww", 0, 0 } }, { 85, new object[] { 3, 2, "ww", 0, 0 } }, { 86, new object[] { 3, 2, "ww", 0, 0 } },
+            { 87, new object[] { 3, 3, "www", 0, 0 } }, { 88, new object[] { 3, 2, "ww", 0, 0 } }, { 89, new object[] { 3, 2, "ww", 0, 0 } },
+            { 90, new object[] { 3, 2, "ww", 0, 0 } }, { 91, new object[] { 3, 2, "wwwwww", 0, 0 } }, { 92, new object[] { 3, 4, "wwwwww", 4, 0 } },
+            { 120, new object[] { 2, 1, "ww", 0, 0 } }, { 121, new object[] { 2, 1, "ww", 0, 0 } }, { 122, new object[] { 2, 1, "ww", 0, 0 } },
+            { 123, new object[] { 2, 1, "ww", 0, 0 } }, { 124, new object[] { 2, 1, "ww", 0, 0 } }, { 125, new object[] { 2, 1, "ww", 0, 0 } },
+            { 126, new object[] { 3, 3, "www", 0, 0 } }, { 127, new object[] { 3, 3, "www", 0, 0 } }, { 128, new object[] { 3, 3, "www", 0, 0 } },
+            { 129, new object[] { 3, 3, "www", 0, 0 } }, { 130, new object[] { 3, 2, "ww", 0, 0 } }, { 131, new object[] { 3, 4, "wwww", 0, 0 } },
+            { 132, new object[] { 3, 4, "wwww", 0, 0 } }, { 140, new object[] { 3, 2, "ww", 0, 0 } }, { 141, new object[] { 3, 3, "www", 0, 0 } },
+            { 142, new object[] { 3, 3, "www", 0, 0 } }, { 143, new object[] { 3, 3, "www", 0, 0 } }, { 144, new object[] { 3, 3, "www", 0, 0 } },
+            { 145, new object[] { 3, 3, "ww", 0, 0 } }, { 146, new object[] { 3, 2, "ww", 0, 0 } }, { 147, new object[] { 3, 3, "www", 0, 0 } },
+            { 148, new object[] { 3, 3, "www", 0, 0 } }, { 149, new object[] { 3, 3, "www", 0, 0 } }, { 150, new object[] { 3, 3, "www", 0, 0 } },
+            { 151, new object[] { 3, 3, "www", 0, 0 } }, { 152, new object[] { 3, 3, "www", 0, 0 } }, { 153, new object[] { 3, 3, "www", 0, 0 } },
+            { 154, new object[] { 3, 3, "www", 0, 0 } }, { 155, new object[] { 3, 2, "wwww", 0, 0 } }, { 156, new object[] { 3, 2, "wwww", 0, 0 } },
+            { 157, new object[] { 3, 2, "wwww", 0, 0 } }, { 158, new object[] { 3, 3, "www", 0, 0 } }, { 159, new object[] { 3, 3, "www", 0, 0 } },
+            { 160, new object[] { 3, 3, "www", 0, 0 } }, { 161, new object[] { 3, 3, "www", 0, 0 } }, { 162, new object[] { 3, 3, "www", 0, 0 } },
+            { 163, new object[] { 3, 3, "www", 0, 0 } }, { 164, new object[] { 3, 3, "www", 0, 0 } }, { 165, new object[] { 3, 4, "wwww", 0, 0 } },
+            { 166, new object[] { 3, 4, "wwww", 0, 0 } }, { 167, new object[] { 3, 3, "www", 0, 0 } }, { 168, new object[] { 3, 5, "wwwww", 0, 0 } },
+            { 169, new object[] { 3, 5, "wwwww", 0, 0 } }, { 170, new object[] { 3, 3, "www", 0, 0 } }, { 180, new object[] { 3, 3, "ww", 0, 0 } },
+            { 181, new object[] { 3, 2, "ww", 0, 0 } },
+            { 200, new object[] { 4, 1, "s", 0, 0 } }, { 201, new object[] { 3, 1, "s", 1, 0 } }, { 202, new object[] { 4, 1, "w", 2, 0 } },
+            { 203, new object[] { 4, 1, "", 1, 0 } }, { 204, new object[] { 3, 1, "s", 1, 0 } }, { 205, new object[] { 4, 1, "s", 0, 0 } },
+            { 206, new object[] { 4, 1, "", 0, 0 } }, { 207, new object[] { 3, 3, "sww", 1, 0 } }, { 208, new object[] { 3, 2, "ww", 0, 0 } },
+            { 209, new object[] { 4, 1, "", 0, 0 } }, { 210, new object[] { 4, 1, "w", 2, 0 } }, { 211, new object[] { 4, 1, "w", 2, 0 } },
+            { 212, new object[] { 2, 1, "ww", 1, 0 } }, { 213, new object[] { 4, 1, "", 0, 0 } }, { 214, new object[] { 3, 1, "", 1, 0 } },
+            { 219, new object[] { 4, 1, "s", 0, 0 } }, { 220, new object[] { 3, 2, "w", 0, 5 } }, { 221, new object[] { 3, 2, "w", 0, 5 } },
+            { 222, new object[] { 3, 2, "www", 0, 0 } }, { 223, new object[] { 3, 2, "www", 0, 0 } }, { 224, new object[] { 3, 2, "ww", 0, 0 } },
+            { 225, new object[] { 3, 2, "ww", 0, 0 } }, { 241, new object[] { 3, 4, "www", 0, 6 } }, { 242, new object[] { 3, 3, "wwwww", 0, 0 } },
+            { 243, new object[] { 3, 3, "www", 0, 0 } }, { 244, new object[] { 1, 1, "w", 0, 0 } }, { 245, new object[] { 3, 3, "www", 0, 0 } },
+            { 260, new object[] { 3, 3, "wwwwwwww", 4, 0 } }, { 261, new object[] { 3, 3, "wwwwww", 4, 0 } }, { 262, new object[] { 3, 2, "wwww", 0, 0 } },
+        };
+
         /// <summary>
         /// gives the cell the element number _element_number: name, prefix, size, type and operands (memory);
         /// with creat_canvase the element's canvas is built on grid at child canvase_chil_number as the editor shows it
@@ -42,16 +99,27 @@ namespace Privitia
         public object craet_element(Grid grid, int canvase_chil_number, int canvase_chil_number_disp, int canvase_chil_number_vert, int _element_number, bool creat_canvase, bool memory_creat, bool value_creat)
         {
             string name;
+            object[] layout;
             element_number = _element_number;
             element_name = element_names.TryGetValue(_element_number, out name) ? name : "";
-            header_string = _element_number > 10 ? _element_number.ToString() : "";
-            rowspan = 1;
-            columnspan = 1;
+            header_string = _element_number > 10 ? GetText(760) + _element_number.ToString() : null;
+            if (!element_layout.TryGetValue(_element_number, out layout))
+            {
+                layout = new object[] { 0, 1, "", 0, 0 };
+            }
+            Type_element = (int)layout[0];
+            rowspan = (int)layout[1];
+            // blocks and the two-cell in-line/row-start elements take two cells, the rest one
+            columnspan = Type_element >= 2 ? 2 : 1;
+            free_memory = (int)layout[3];
+            tabel_column = (int)layout[4] > 0 ? (int)layout[4] : 5;
             total_input = _element_number == 0 ? 0 : 1;
             total_output = _element_number == 0 ? 0 : 1;
-            free_memory = 0;
-            tabel_column = 5;
-            Type_element = 0;
+            if (Type_element == 3)
+            {
+                total_input = rowspan;
+                total_output = rowspan;
+            }
 
             string[] bits = new string[] { GetText(712), GetText(718), GetText(724), GetText(730), GetText(736), GetText(742) };
             string[] coils = new string[] { GetText(718), GetText(724), GetText(730) };
@@ -59,47 +127,16 @@ namespace Privitia
 
             memory.Clear();
             tabel.Clear();
-            if (_element_number >= 2 && _element_number <= 7)
+            foreach (char operand in (string)layout[2])
             {
-                add_memory(bits, 0, 0);
-            }
-            else if (_element_number == 9 || _element_number == 10)
-            {
-                Type_element = 1;
-                add_memory(coils, 0, 0);
-            }
-            else if (_element_number > 10)
-            {
-                Type_element = 1;
-                if (_element_number == 20 || _element_number == 21 || _element_number == 22)
+                switch (operand)
                 {
-                    add_memory(coils, 0, 0);
-                }
-                else if (_element_number >= 40 && _element_number <= 43)
-                {
-                    add_memory(new string[] { GetText(736) }, 0, vars_main.max_Reg_T - 1);
-                    add_memory(words, 0, vars_main.tim_clk_max);
-                    add_memory(words, 0, 3);
-                }
-                else if (_element_number == 50)
-                {
-                    add_memory(new string[] { GetText(742) }, 0, vars_main.max_Reg_C - 1);
-                    add_memory(words, int.MinValue, int.MaxValue);
-                }
-                else if ((_element_number >= 60 && _element_number <= 64) || _element_number == 80 || (_element_number >= 126 && _element_number <= 129))
-                {
-                    add_memory(words, int.MinValue, int.MaxValue);
-                    add_memory(words, int.MinValue, int.MaxValue);
-                    add_memory(words, int.MinValue, int.MaxValue);
-                }
-                else if ((_element_number >= 120 && _element_number <= 125) || _element_number == 140 || (_element_number >= 69 && _element_number <= 90 && _element_number != 80) || _element_number == 130 || _element_number == 180 || _element_number == 181)
-                {
-                    add_memory(words, int.MinValue, int.MaxValue);
-                    add_memory(words, int.MinValue, int.MaxValue);
-                }
-                else if (_element_number == 65 || _element_number == 66 || _element_number == 200 || _element_number == 201 || _element_number == 204 || _element_number == 205)
-                {
-                    add_memory(words, 0, ushort.MaxValue);
+                    case 'b': add_memory(bits, 0, 0); break;
+                    case 'o': add_memory(coils, 0, 0); break;
+                    case 't': add_memory(new string[] { GetText(736) }, 0, vars_main.max_Reg_T - 1); break;
+                    case 'c': add_memory(new string[] { GetText(742) }, 0, vars_main.max_Reg_C - 1); break;
+                    case 's': add_memory(new string[] { GetText(4380) }, 0, ushort.MaxValue); break;
+                    default: add_memory(words, int.MinValue, int.MaxValue); break;
                 }
             }
 

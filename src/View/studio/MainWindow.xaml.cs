@@ -43,7 +43,7 @@ namespace Privitia
             Favorite_line.Items.Clear();
             if(program_setting.Favorite_functions != null)
             {
-                for (int i = 0; i < program_setting.Favorite_functions.Length; i++)
+                for (int i = 0; i < program_setting.Favorite_functions.Count; i++)
                 {
                     #region find position
 
@@ -130,14 +130,14 @@ namespace Privitia
             for (int i = stak_recet.Children.Count - 1; i >= 1; i--)
                  stak_recet.Children.RemoveAt(i);
             stak_recet.UpdateLayout();
-            for (int i = 0; i < program_setting.recent_file_name.Length; i++)
+            for (int i = 0; i < program_setting.recent_file_name.Count; i++)
             {
                 if (i >= 30)
                     break;
                 StackPanel stack = new StackPanel();
                 stack.Orientation = Orientation.Horizontal;
                 Label recent_dir = new Label();
-                recent_dir.Content = Path.Combine(Path.GetPathRoot(Environment.CurrentDirectory), program_setting.recent_directory[i]);
+                recent_dir.Content = Path.Combine(Path.GetPathRoot(Environment.CurrentDirectory), System.Text.Encoding.UTF8.GetString(program_setting.recent_directory[i]));
                 recent_dir.FontSize = 12;
                 stack.Children.Add(recent_dir);
                 Image recet_arow = new Image();
@@ -146,7 +146,7 @@ namespace Privitia
                 recet_arow.Height = 25;
                 stack.Children.Add(recet_arow);
                 Label recent_file = new Label();
-                recent_file.Content = Path.Combine(Path.GetPathRoot(Environment.CurrentDirectory), program_setting.recent_directory[i],@"?File=", program_setting.recent_file_name[i]);
+                recent_file.Content = Path.Combine(Path.GetPathRoot(Environment.CurrentDirectory), System.Text.Encoding.UTF8.GetString(program_setting.recent_directory[i]),@"?File=", System.Text.Encoding.UTF8.GetString(program_setting.recent_file_name[i]));
                 recent_file.FontSize = 18;
                 stack.Children.Add(recent_file);
                 stack.Width = 300;

@@ -34,6 +34,8 @@ namespace Privitia {
 		internal static void UpdateHeadersInformation() {
 			hardware.update_headers_information();
 		}
+		
+		internal static object ResolveByIndex(int id) => ResourceStrings.ResourceStrings.GetString(id);
 	}
 }
 

@@ -11,11 +11,11 @@ namespace Privitia
     /// </summary>
     public partial class memory_address : Window
     {
-        private const string binary_prefix = "BINARY_PREFIX";
+        private const string binary_prefix = "0B";
 
-        private const string hex_prefix = "HEX_PREFIX";
+        private const string hex_prefix = "0X";
 
-        private const string tag_separator = "TAG_SEPARATOR";
+        private const string tag_separator = "-";
 
         public memory_address()
         {
@@ -351,7 +351,7 @@ namespace Privitia
             Memory mymemory = new Memory();
 
 
-            string[] dict = { "BOOL", "BYTE", "WORD", "DWORD", "UINT", "INT", "REAL", "TIMES_MODBUS", "TIMER" };
+            string[] dict = { "X", "Y", "M", "S", "T", "C", "W", "D", "F" };
 
 
             mymemory.valid = dict;

@@ -16,6 +16,11 @@ namespace Privitia
         public string opration;
         public int select_index;
 
+        public tag_input()
+        {
+            InitializeComponent();
+        }
+
         private project_data _proj_data;
         public project_data proj_data
         {

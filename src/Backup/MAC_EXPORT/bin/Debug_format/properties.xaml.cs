@@ -18,8 +18,8 @@ namespace Privitia
 
         private void Ok_button_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            program_setting.Auto_save = (string)Auto_save.SelectedValue;
-            program_setting.text_number_bk = text_number_bk.Text;
+            program_setting.Auto_save = System.Convert.ToInt32((string)Auto_save.SelectedValue);
+            int.TryParse(text_number_bk.Text, out program_setting.text_number_bk);
             program_setting.auto_tag_add = chek_box_tag_auto_add.IsChecked.Value;
             
             this.Close();
@@ -35,7 +35,7 @@ namespace Privitia
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             Auto_save.SelectedValue = program_setting.Auto_save;
-            text_number_bk.Text = program_setting.text_number_bk;
+            text_number_bk.Text = program_setting.text_number_bk.ToString();
             chek_box_tag_auto_add.IsChecked = program_setting.auto_tag_add;
         }
         

@@ -1,3 +1,4 @@
+using Strings = ResourceStrings.ResourceStrings;
 using System;
 using System.Text;
 using System.Windows;
@@ -13,9 +14,9 @@ namespace Privitia
             byte[] temp_key;
 
             index_for_tx = 0;
-            if (type_communaction == "12704")
+            if (type_communaction == Strings.qZdWvqGMnV(12704))
             {
-                if (step_online == "12690")
+                if (step_online == Strings.qZdWvqGMnV(12690))
                 {
                     creat_and_lenght();
                     index_for_tx++;
@@ -52,7 +53,7 @@ namespace Privitia
                         buf_tx[index_for_tx] = (byte)random.Next(255);
                     }
                 }
-                else if (step_online == "12860")
+                else if (step_online == Strings.qZdWvqGMnV(12860))
                 {
                     if (!dispatcherTimer_show_dialog.IsEnabled)
                     {
@@ -66,11 +67,11 @@ namespace Privitia
                         dispatcherTimer.Start();
                         dispatcherTimer_show_dialog.Stop();
                         enter_pass = new enter_password();
-                        enter_pass.enter_password_box.Text = "";
+                        enter_pass.enter_password_box.Password = "";
                         enter_pass.Owner = this;
                         enter_pass.online_pass = true;
                         enter_pass.ShowDialog();
-                        temp_key = Encoding.ASCII.GetBytes(enter_pass.enter_password_box.Text);
+                        temp_key = Encoding.ASCII.GetBytes(enter_pass.enter_password_box.Password);
 
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;// adres modul
@@ -106,7 +107,7 @@ namespace Privitia
                         buf_tx[index_for_tx] = (byte)(65 - Random_tx_2 + Random_tx_0);
                     }
                 }
-                else if (step_online == "13044")
+                else if (step_online == Strings.qZdWvqGMnV(13044))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -135,7 +136,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == "13208")
+                else if (step_online == Strings.qZdWvqGMnV(13208))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -164,7 +165,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == "13354")
+                else if (step_online == Strings.qZdWvqGMnV(13354))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -193,7 +194,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == "13484")
+                else if (step_online == Strings.qZdWvqGMnV(13484))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -222,7 +223,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == "13606")
+                else if (step_online == Strings.qZdWvqGMnV(13606))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -251,7 +252,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == "13718")
+                else if (step_online == Strings.qZdWvqGMnV(13718))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -284,7 +285,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == "13830")
+                else if (step_online == Strings.qZdWvqGMnV(13830))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -317,7 +318,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == "14038")
+                else if (step_online == Strings.qZdWvqGMnV(14038))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -350,7 +351,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == "14150")
+                else if (step_online == Strings.qZdWvqGMnV(14150))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -384,10 +385,10 @@ namespace Privitia
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
             }
-            else if (type_communaction == "9950")
+            else if (type_communaction == Strings.qZdWvqGMnV(9950))
             {
                 bool step_done = true;
-                if (step_online == "12690")
+                if (step_online == Strings.qZdWvqGMnV(12690))
                 {
                     prepare_history_download();
                     creat_and_lenght();
@@ -430,7 +431,7 @@ namespace Privitia
                         buf_tx[index_for_tx] = (byte)random.Next(255);
                     }
                 }
-                else if (step_online == "12860")
+                else if (step_online == Strings.qZdWvqGMnV(12860))
                 {
                     if (!dispatcherTimer_show_dialog.IsEnabled)
                     {
@@ -450,14 +451,14 @@ namespace Privitia
                         enter_pass.ShowDialog();
                         if (enter_pass.stop_and_enterpass_download == 2)
                         {
-                            step_online = "16064";
+                            step_online = Strings.qZdWvqGMnV(16064);
                             step_done = false;
                         }
                         else
                         {
                             if (enter_pass.stop_and_enterpass_download == 0)
                                 closing_win = true;
-                            temp_key = Encoding.ASCII.GetBytes(enter_pass.enter_password_box.Text);
+                            temp_key = Encoding.ASCII.GetBytes(enter_pass.enter_password_box.Password);
 
                             index_for_tx++;
                             buf_tx[index_for_tx] = (byte)plc_adres;// adres modul
@@ -495,7 +496,7 @@ namespace Privitia
 
                 if (!step_done)
                 {
-                    if (step_online == "12916")
+                    if (step_online == Strings.qZdWvqGMnV(12916))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -617,7 +618,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(69 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "16064")
+                    else if (step_online == Strings.qZdWvqGMnV(16064))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -639,7 +640,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(66 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "13432")
+                    else if (step_online == Strings.qZdWvqGMnV(13432))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -677,7 +678,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "13560")
+                    else if (step_online == Strings.qZdWvqGMnV(13560))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -715,7 +716,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "13676")
+                    else if (step_online == Strings.qZdWvqGMnV(13676))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -733,7 +734,7 @@ namespace Privitia
                         }
                         buf_tx[index_for_tx] = (byte)(68 + Random_tx_1 + Random_tx_0);
                         data_coder(buf_tx, 6);//команда
-                        int start_index = download_madul_confiq_byte_send_index;
+                        int start_index = download_cpu_confiq_byte_send_index;
                         int end_index = vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq];
                         if (end_index - start_index > 200)
                             end_index = start_index + 200;
@@ -748,7 +749,7 @@ namespace Privitia
                             data_coder(buf_tx, (byte)((vars_main.flash_sector_crc[vars_main.number_cpu_confiq] >> 8) & 255));
                             data_coder(buf_tx, (byte)(vars_main.flash_sector_crc[vars_main.number_cpu_confiq] & 255));
                         }
-                        for (int i = 0; i < vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq]; i++)
+                        for (int i = start_index; i < end_index; i++)
                         {
                             data_coder(buf_tx, vars_main.cpu_confiq_byte_send[i]);
                         }
@@ -757,7 +758,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "13784")
+                    else if (step_online == Strings.qZdWvqGMnV(13784))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -799,7 +800,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "14004")
+                    else if (step_online == Strings.qZdWvqGMnV(14004))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -841,7 +842,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "14098")
+                    else if (step_online == Strings.qZdWvqGMnV(14098))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -884,7 +885,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "13902")
+                    else if (step_online == Strings.qZdWvqGMnV(13902))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -923,7 +924,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "12972")
+                    else if (step_online == Strings.qZdWvqGMnV(12972))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -961,7 +962,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "13140")
+                    else if (step_online == Strings.qZdWvqGMnV(13140))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -999,7 +1000,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == "13300")
+                    else if (step_online == Strings.qZdWvqGMnV(13300))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -1036,7 +1037,7 @@ namespace Privitia
                 }
             }
 
-            if (step_online == "9950")
+            if (step_online == Strings.qZdWvqGMnV(9950))
             {
                 closing_win = true;
                 return;
@@ -1049,7 +1050,7 @@ namespace Privitia
             buf_tx[index_for_tx] = (byte)((crc >> 8) & 255);
 
             if (!dispatcherTimer_show_dialog.IsEnabled
-                && start_communaction.type_communaction == "540"
+                && start_communaction.type_communaction == Strings.qZdWvqGMnV(540)
                 && serialPort1.IsOpen
                 && !closing_win)
             {
@@ -1061,7 +1062,7 @@ namespace Privitia
             }
 
             if (!dispatcherTimer_show_dialog.IsEnabled
-                && start_communaction.type_communaction == "700"
+                && start_communaction.type_communaction == Strings.qZdWvqGMnV(700)
                 && wifi_conection.ConnectionStatus == SimpleWifi.WifiStatus.Connected
                 && !closing_win)
             {

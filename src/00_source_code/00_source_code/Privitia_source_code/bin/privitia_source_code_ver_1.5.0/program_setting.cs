@@ -363,6 +363,30 @@ namespace Privitia
 
 
         }
+
+        // texts of the label window: used_unused_label_description reads program_lang.Rows[n]["fa"]
+        public static System.Data.DataTable program_lang = creat_program_lang();
+
+        static System.Data.DataTable creat_program_lang()
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add("fa", typeof(string));
+            for (int i = 0; i < 690; i++)
+            {
+                table.Rows.Add("");
+            }
+            table.Rows[7]["fa"] = "X";
+            table.Rows[21]["fa"] = "Clear all labels and descriptions?";
+            table.Rows[35]["fa"] = "Labels and descriptions";
+            table.Rows[49]["fa"] = "Excel files (*.xlsx)|*.xlsx";
+            table.Rows[110]["fa"] = "The file could not be saved.";
+            table.Rows[134]["fa"] = "Import labels and descriptions";
+            table.Rows[172]["fa"] = "Import";
+            table.Rows[176]["fa"] = "Clear the labels and descriptions before the import?";
+            table.Rows[177]["fa"] = "The file could not be imported.";
+            table.Rows[689]["fa"] = "Export labels and descriptions";
+            return table;
+        }
     }
 
 }

@@ -1,0 +1,156 @@
+using System;
+using System.Linq;
+using System.Text;
+using Privitia;
+using Xunit;
+
+namespace Privitia.Tests
+{
+    // Pages are built from the data fields that the editor gives each cell (Cell.craet_element, number_network_update);
+    // the compile runs as MainWindow.compile_ runs it: messages cleared, new compilee, proj_data, compile_().
+    [Collection("vars_main static state")]
+    public class CompilerTests
+    {
+        static string S(int id) => ResourceStrings.ResourceStrings.GetString(id);
+        static string[] bits => new[] { S(712), S(718), S(724), S(730), S(736), S(742) };
+        static string[] coils => new[] { S(718), S(724), S(730) };
+        static string[] words => new[] { S(748), S(754), S(760), S(4388), S(4396), S(4404), S(4412), S(4420) };
+
+        static Cell element(int number, int type, string name, string[] valid, params string[] operands)
+        {
+            Cell cell = new Cell { element_number = number, Type_element = type, element_name = name, rowspan = 1, columnspan = 1 };
+            foreach (string operand in operands)
+                cell.memory.Add(new Memory { valid = valid, memory_ = operand, minimum = 0, maximum = 60000 });
+            return cell;
+        }
+
+        static Cell empty => element(0, 0, "", null);
+        static Cell line => element(1, 0, "", null);
+        static Cell contact(string x) => element(2, 0, "LD", bits, x);
+        static Cell output(string y) => element(9, 1, "OUT", coils, y);
+
+        // a function block of rowspan x columnspan cells: each cell a copy that knows its place in the block
+        static Cell block(Cell first, int rowspan, int columnspan, int row, int column)
+        {
+            Cell cell = element(first.element_number, first.Type_element, first.element_name, null);
+            cell.memory = first.memory;
+            cell.rowspan = rowspan;
+            cell.columnspan = columnspan;
+            cell.parent = true;
+            cell.cell_parent_row = row;
+            cell.cell_parent_column = column;
+            cell.free_memory = first.free_memory;
+            return cell;
+        }
+
+        static Row row(int network, int row_in_network, int rows_in_network, params Cell[] cells)
+        {
+            Row row = new Row { networknumber = network, row_networknumber = row_in_network, total_row_networknumber = rows_in_network };
+            row.elements_row.AddRange(cells);
+            return row;
+        }
+
+        static byte[] compile(params Row[] rows)
+        {
+            project_data.column_disp = 6;
+            project_data proj_data = new project_data();
+            Page page = new Page { name_page = "P1", type_page = S(6584) };
+            page.rows_page.AddRange(rows);
+            proj_data.pages_project.Add(page);
+
+            publice_massage_variable.chap_fanction_postion.Clear();
+            publice_massage_variable.chap_function.Clear();
+            compilee compil_pircrss = new compilee();
+            compil_pircrss.proj_data = proj_data;
+            compil_pircrss.compile_();
+            return compilee.byte_compile.Take(compilee.index_byte_compile).ToArray();
+        }
+
+        static Row[] contact_X0_output_Y0 => new[] { row(0, 0, 1, contact("X0"), line, line, line, line, output("Y0")) };
+
+        [Fact]
+        public void page_with_a_contact_row_and_a_timer_row_compiles_to_its_bytes()
+        {
+            Cell ton = element(40, 3, "TON", words, "T0", "100", "1");
+            ton.memory[0].valid = new[] { S(736) };
+            Row[] rows = contact_X0_output_Y0.Concat(new[]
+            {
+                row(1, 0, 3, contact("X1"), line, block(ton, 3, 2, 0, 0), block(ton, 3, 2, 0, 1), line, output("Y1")),
+                row(1, 1, 3, contact("X2"), line, block(ton, 3, 2, 1, 0), block(ton, 3, 2, 1, 1), empty, empty),
+                row(1, 2, 3, contact("X3"), line, block(ton, 3, 2, 2, 0), block(ton, 3, 2, 2, 1), empty, empty),
+            }).ToArray();
+
+            byte[] expected = new byte[] { 0xC1, 2 }.Concat(Encoding.UTF8.GetBytes("P1")).Concat(new byte[]
+            {
+                0x02, 0, 0, 0,                  // network start, NO contact X0
+                0x41, 0, 0x41, 0, 0x41, 0,      // series lines (the one before the output is taken back)
+                0x49, 1, 0, 0,                  // output Y0
+                0x02, 0, 0, 1,                  // network start, X1
+                0x22, 0, 0, 2,                  // branch, X2
+                0x22, 0, 0, 3,                  // branch, X3 (lines before the block are taken back)
+                0xAC, 0, 40,                    // function, extended number 40 (on delay timer)
+                9, 0, 0,                        // T0 as timer register
+                reg_mb_select.KU8_select, 100,  // preset 100
+                reg_mb_select.KU8_select, 1,    // scale 1
+                0xE9, 1, 0, 1,                  // output after the function: Y1
+                0xE0, 0, 1, 0, 0,               // two empty cells after the function, one open
+                0xE0, 0, 1, 0, 0,
+            }).ToArray();
+
+            Assert.Equal(expected, compile(rows));
+            Assert.Empty(publice_massage_variable.chap_fanction_postion);
+        }
+
+        [Fact]
+        public void duplicate_output_and_jump_without_label_are_reported()
+        {
+            Cell jump(string label)
+            {
+                Cell cell = element(201, 3, "JMP", new[] { S(4380) }, label);
+                cell.free_memory = 1;
+                return block(cell, 1, 2, 0, 0);
+            }
+            Cell jump_end(Cell first) => block(first, 1, 2, 0, 1);
+            Cell label = element(200, 4, "LBL", new[] { S(4380) }, "L1");
+            Cell jump_l1 = jump("L1"), jump_l2 = jump("L2");
+
+            compile(contact_X0_output_Y0.Concat(new[]
+            {
+                row(1, 0, 1, contact("X1"), line, line, line, line, output("Y0")),
+                row(2, 0, 1, contact("X2"), line, jump_l1, jump_end(jump_l1), empty, empty),
+                row(3, 0, 1, contact("X3"), line, jump_l2, jump_end(jump_l2), empty, empty),
+                row(4, 0, 1, label, empty, empty, empty, empty, empty),
+            }).ToArray());
+
+            var messages = publice_massage_variable.chap_fanction_postion;
+            Assert.Equal(2, messages.Count);
+            Assert.Equal(string.Concat(S(5158), "OUT", S(5210), "Y0", S(5220), "P1"), messages[0].message);
+            Assert.Equal((1, 5), (messages[0].row_select, messages[0].column_select));
+            Assert.Equal(string.Concat(S(4516), "L2", S(4548), "P1"), messages[1].message);
+            Assert.Equal((3, 2), (messages[1].row_select, messages[1].column_select));
+        }
+
+        [Fact]
+        public void compiled_contact_X0_drives_Y0_in_the_simulator()
+        {
+            compile(contact_X0_output_Y0);
+            for (int ib = 0; ib < compilee.index_byte_compile; ib++)
+                vars_main.buf[ib] = compilee.byte_compile[ib];
+
+            void scan()
+            {
+                simulation hv = new simulation();
+                hv.ORG = 1;
+                hv.system_reg_mb_opration();
+                hv.run(vars_main.buf, 0, compilee.index_byte_compile, -1, -1);
+            }
+
+            vars_main.MB_X[0] = 0;
+            scan();
+            Assert.Equal(0, vars_main.MB_Y[0]);
+            vars_main.MB_X[0] = 1;
+            scan();
+            Assert.Equal(1, vars_main.MB_Y[0]);
+        }
+    }
+}
