@@ -30,6 +30,19 @@ namespace Privitia
         public bool vert_selected { get { return vert_select; } set { vert_select = value; } }
         public bool vert_visible => vert;
         public int cell_type => Type_element;
+        // offset of the cell in its element, and the element's inputs (a block's row has an input while ofset < Ofset_max)
+        public int ofset => cell_parent_row;
+        public int Ofset_max => total_input;
+        public int count_contact => cell_parent_row;
+        public int max_contact => total_input;
+        // column of the cell inside a two-column element (0 = its first cell)
+        public int tag => cell_parent_column;
+        // placing a carried element: the cell's place in it and its function number
+        public int column_number => cell_parent_column;
+        public int fun_number => element_number;
+        // all cells have the one size of project_data
+        public double element_width => project_data.width_cell;
+        public double element_height => project_data.height_cell;
 
         internal static object GetImageFunction(int number_fun)
         {

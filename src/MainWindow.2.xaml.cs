@@ -18,7 +18,7 @@ namespace Privitia
             Labe_value.Margin = new Thickness(0, 0, project_data.width_cell, 0);
             Labe_value.FontSize = 14;
             Labe_value.Background = (Brush)new BrushConverter().ConvertFrom("#ddd");
-            Labe_value.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(Labe_value_PreviewMouseLeftButtonDown);
+            Labe_value.PreviewMouseDown += new MouseButtonEventHandler(Labe_value_PreviewMouseLeftButtonDown);
             canvase_main_disp.Children.Add(Labe_value);
 
             Canvas value_canvase_sec = new Canvas();
@@ -144,7 +144,7 @@ namespace Privitia
             Labe_value.Margin = new Thickness(10, 0, 0, 0);
             Labe_value.FontSize = 12;
             Labe_value.Name = "label_value_registers_" + row_ + "_" + column_;
-            Labe_value.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(Labe_value_PreviewMouseLeftButtonDown);
+            Labe_value.PreviewMouseDown += new MouseButtonEventHandler(Labe_value_PreviewMouseLeftButtonDown);
 
             canvase_main.Children.Add(Labe_value);
 

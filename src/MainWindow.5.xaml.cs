@@ -127,8 +127,8 @@ namespace Privitia
                     int value = proj_data.status_pages[page].view_seting[r];
 
                     bool written = false;
-                    if (Memory_alluction.Get_value(mem) != null)
-                        written = Memory_alluction.Set_value(mem, text_box.Text, Memory_alluction.Get_value(mem).ToString(), value);
+                    if (Memory_alluction.get_reg_mb(mem.memory_) != null)
+                        written = Memory_alluction.Set_value(mem, text_box.Text, Memory_alluction.get_reg_mb(mem.memory_).ToString(), value);
 
                     if (!written)
                     {

@@ -302,6 +302,52 @@ namespace Privitia
             Canvas.SetTop(carried, p.Y - project_data.height_cell / 2);
         }
 
+        // placing a carried element (element_add_to_lader_new)
+        void elements_clear_lader_grid(int row_selected) => all_unselected(true, true);
+        static int Ej2(Cell cell) => cell.element_number > 0 | cell.vert ? 1 : 0;
+        static int i2a(List<control_z_y> list) => CountControlZ(list);
+        // the row after the last one that an undo step holds
+        static int i0t(control_z_y z) => z.start + z.rows_page.Count;
+        // the element taken from the ladder is set down by draq_sit_down_check_and_sit, not placed here
+        static bool j2r() => IsDragLader();
+        static void mj5(project_data p, int row, int column, int row_offset, Cell cell) => p.pages_project[p.page_selected].rows_page[row + row_offset].elements_row[column] = cell;
+        static Cell ekZ(Cell cell) => cell.DeepCopy();
+        static int rjf(project_data p) => GetSelectedPage(p);
+        // an undo step of the whole page (as SaveUndoStep), handed back to be added to control_z
+        control_z_y tjF(int page, int selec_twork, int total_z, Grid ladder, Grid moving)
+        {
+            List<control_z_y> steps = proj_data.pages_project[page].control_z;
+            fun_tools.add_control_z(proj_data, 0, proj_data.pages_project[page].rows_page.Count, selec_twork, total_z);
+            control_z_y step = steps[steps.Count - 1];
+            steps.RemoveAt(steps.Count - 1);
+            return step;
+        }
+        // the carried grid sits over the cell (row, column) of the ladder
+        void fun_update_pos_element(Grid grid, int row, int column, double cell_width, double cell_height)
+        {
+            Canvas.SetLeft(grid, column * cell_width);
+            Canvas.SetTop(grid, row * cell_height - up_height_ladder.ActualHeight);
+        }
+
+        // tag view: the operand's tag, and the element in the tree that shows the operand
+        static object find_DataContext_item(Memory memory) => memory.DataContext;
+        static FrameworkElement Find_element_context_ReX_tree(TreeView tree, Grid grid, Memory memory) => find_context_element(tree, memory) ?? find_context_element(grid, memory);
+        static FrameworkElement find_context_element(DependencyObject parent, Memory memory)
+        {
+            foreach (object child in LogicalTreeHelper.GetChildren(parent))
+            {
+                FrameworkElement element = child as FrameworkElement;
+                if (element == null)
+                    continue;
+                if (element.DataContext == memory)
+                    return element;
+                FrameworkElement found = find_context_element(element, memory);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         // Tools menu entries that have no window in this source
         private void cilick_Loader_cost(string event_sorce) => tool_not_available("Loader cost");
         private void cilick_Control_board(string event_sorce) => tool_not_available("Control board");

@@ -41,6 +41,8 @@ namespace Privitia
             set { scrolbar_state_h_ = value; }
         }
 
+        // "Main" or "Sub"
+        public string button_name => type_page;
         public double row_vertical_scrolbar => scrolbar_state_v;
         public double column_horizontal_scrolbar => scrolbar_state_h;
 

@@ -63,6 +63,10 @@ namespace Privitia
         // the row taken whole into a selection (as select_network)
         public bool row_comment => select_network;
 
+        // placing a carried element: the row's place in it (its cells' parent row) and the carried cell
+        public int row_number => elements_row.Count > 0 ? elements_row[0].cell_parent_row : 0;
+        public Cell Type_Tool => elements_row[0];
+
         public Row()
         {
             elements_row = new List<Cell>();

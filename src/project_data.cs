@@ -98,6 +98,13 @@ namespace Privitia
 
         public static int width_vert = 0;
 
+        // the page type of main pages (Page.type_page)
+        public static string name_main_button => ResourceStrings.ResourceStrings.GetString(6584);
+
+        // gaps between the cells of a grid: the vertical line's width across, none down
+        public static int Width_border => width_vert;
+        public static int Height_border => 0;
+
         //--pos 0 page----------------------------
 
         public static int row_firist = 0;

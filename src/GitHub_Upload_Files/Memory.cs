@@ -417,6 +417,13 @@ namespace Privitia
 
         public object Clone() => DeepCopy();
 
+        // the status pages: the registers a row may name, the row's register and its value read as reg_mb / mode_output
+        public void Fil_Memory(string[] valid_list) => valid = valid_list;
+        public void Set_value(string memory_name, int view_seting) => memory_ = memory_name;
+        public string Get_value(string reg_mb, int mode_output) => Memory_alluction.Get_value(this, reg_mb, mode_output);
+        // the tag that a node selection put on the operand (null: typed in)
+        public object DataContext { get; set; }
+
         // read by fun_tools.get_Tooltip: notes and codes of the operand, its bit width and owner function number
         public string[] description = new string[0];
         public string[] code = new string[0];

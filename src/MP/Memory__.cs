@@ -6,7 +6,7 @@ namespace Privitia
 {
     public partial class Memory_alluction
     {
-        public static void Set_value(Memory memory_input, string input_val, string reg_mb, int type_value)
+        public static bool Set_value(Memory memory_input, string input_val, string reg_mb, int type_value)
         {
             string memory;
             string memory_upper;
@@ -25,12 +25,12 @@ namespace Privitia
 
             if (memory.Length <= 1)
             {
-                return;
+                return false;
             }
 
             if (memory_input.chek_valid_range(memory) == false)
             {
-                return;
+                return false;
             }
 
             /* memory type and index */
@@ -114,7 +114,7 @@ namespace Privitia
 
             if (check_memory == false)
             {
-                return;
+                return false;
             }
 
             number = Convert.ToInt32(number_text);
@@ -242,6 +242,7 @@ namespace Privitia
                     i++;
                 }
             }
+            return true;
         }
     }
 }

@@ -18,6 +18,7 @@ namespace Privitia
         public static List<string> plc_series_disp = new List<string>();
         public static List<hardware_inf_cpu> cpu_list_disp = new List<hardware_inf_cpu>();
         public static List<hardware_inf_madul> madul_list_disp = new List<hardware_inf_madul>();
+        public static List<hardware_inf_cpu> list_cpu_model => cpu_list_disp;
 
         public static List<string> registers_used= new List<string>();
         public static int get__index_reg_start_memmory_(int filter_index)
@@ -490,6 +491,13 @@ namespace Privitia
             name_filter = LookupText(19354);
 
             plc_series_disp.Add(name_filter);
+        }
+
+        // the cpu and madul lists of the selected series (the hardware panel draws them)
+        public static void wrigh_default_s7_200smart()
+        {
+            creat_list_cpu();
+            creat_list_madul();
         }
 
         public static void creat_list_cpu()

@@ -14,12 +14,12 @@ namespace Privitia
 		public void element_add_to_lader_new(int row_selected, int column_selected, bool copy_elemnt)
 		{
 			elements_clear_lader_grid(row_selected);
-			int Type_element_move_tool = Ej1(proj_data.page_move_element.rows_page[0].elements_row[0]);
-			int index_tools_move = Ej1(proj_data.page_move_element.rows_page[0].Type_Tool);
+			int Type_element_move_tool = kjJ(proj_data.page_move_element.rows_page[0].elements_row[0]);
+			int index_tools_move = T1x(proj_data.page_move_element.rows_page[0].Type_Tool);
 			int type_row_move = Ej2(proj_data.page_move_element.rows_page[0].Type_Tool);
 			bool gud_add_fun = false;
 
-			if (project_data != null)
+			if (proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Count > 0)
 			{
 				if (row_selected >=i0t(proj_data.pages_project[CurrentPageIndex(proj_data)].control_z[i2a(proj_data.pages_project[proj_data.page_selected].control_z)-1]))
 				{

@@ -1,7 +1,10 @@
 // Stand-in for the SimpleWifi library: the Windows Wi-Fi scanner and connector that Privitia's firmware,
-// programmer-config and download windows call. It is not the real library and has no Wi-Fi adapter behind it:
-// it finds no access points, and the connection stays disconnected until an access point is connected.
+// programmer-config and download windows call. It is not the real library: it cannot scan, so it finds no access
+// points; the connection counts as connected while a wireless network interface of this machine is up, or after an
+// access point was connected through it.
 using System.Collections.Generic;
+using System.Linq;
+using System.Net.NetworkInformation;
 
 namespace SimpleWifi
 {
@@ -17,7 +20,11 @@ namespace SimpleWifi
 
         public WifiStatus ConnectionStatus
         {
-            get { return connected == null ? WifiStatus.Disconnected : WifiStatus.Connected; }
+            get
+            {
+                bool up = NetworkInterface.GetAllNetworkInterfaces().Any(n => n.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 && n.OperationalStatus == OperationalStatus.Up);
+                return connected == null && !up ? WifiStatus.Disconnected : WifiStatus.Connected;
+            }
         }
 
         public List<AccessPoint> GetAccessPoints()

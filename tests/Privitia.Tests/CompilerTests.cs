@@ -8,7 +8,6 @@ namespace Privitia.Tests
 {
     // Pages are built from the data fields that the editor gives each cell (Cell.craet_element, number_network_update);
     // the compile runs as MainWindow.compile_ runs it: messages cleared, new compilee, proj_data, compile_().
-    [Collection("vars_main static state")]
     public class CompilerTests
     {
         static string S(int id) => ResourceStrings.ResourceStrings.GetString(id);

@@ -5,7 +5,6 @@ namespace Privitia.Tests
 {
     // find_replace, used_unused_label_description, Compile_Option and properties keep their logic in Window members
     // (WPF): only the address lookup that memory_address hands to the model and fun_tools runs here.
-    [Collection("vars_main static state")]
     public class LabelWindowTests
     {
         static string S(int id) => ResourceStrings.ResourceStrings.GetString(id);

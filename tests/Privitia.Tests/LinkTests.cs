@@ -10,7 +10,6 @@ namespace Privitia.Tests
     // MainWindow, a WPF Window: the type does not load without WPF, so they are not reachable here.
     // The simulation tick is: new simulation, ORG = 1 (run) or 0 (stop), the system clock bits on run, one scan.
     // the scan reads vars_main.buf: run in one collection with SimulationTests (its default collection)
-    [Collection("Test collection for Privitia.Tests.SimulationTests")]
     public class LinkTests
     {
         // main page header, then: NO contact X5 -> output Y6 (own addresses: other tests share the register tables)

@@ -5,7 +5,6 @@ using Xunit;
 namespace Privitia.Tests
 {
     // the model's static tables are shared: these tests run one after the other
-    [Collection("model statics")]
     public class ModelTests
     {
         [Fact]

@@ -4,6 +4,9 @@ using System.Text;
 using Privitia;
 using Xunit;
 
+// the PLC's memory lives in static fields (vars_main): the tests run one at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Privitia.Tests
 {
     // Programs laid out as compilee writes them: page header 0xC1 (main page), name length, name; then networks.

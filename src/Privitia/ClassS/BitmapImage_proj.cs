@@ -41,6 +41,10 @@ namespace Privitia
             address_ = new BitmapImage(new Uri(@"pack://application:,,,/Privitia;component/Image/address.png"));
         }
 
+        // the picture of a cpu or madul (a cpu without one shows the cpu icon)
+        public static ImageSource Get_Image(hardware_inf_cpu cpu) => cpu.img_source ?? Ata2S14mIcon;
+        public static ImageSource Get_Image(hardware_inf_madul madul) => madul.img_source ?? Ata2S8xyIcon;
+
         // Bitmap을 BitmapImage로 변환하는 함수
         public static BitmapImage Convert_(Bitmap src)
         {

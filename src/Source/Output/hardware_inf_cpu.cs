@@ -64,6 +64,10 @@ namespace Privitia
 
         public ImageSource img_source { get; set; }
 
+        // the model's picture file under Image/cpu and its description
+        public string image_name => name + ".png";
+        public string describ_model => information;
+
         public hardware_inf_cpu()
         {
             serial_number_hardwer = new byte[12];

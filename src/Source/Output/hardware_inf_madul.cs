@@ -33,6 +33,8 @@ namespace Privitia
 
         public ImageSource img_source { get; set; }
 
+        public string describ_model => information;
+
         public hardware_inf_madul()
         {
             serial_number_hardwer = new byte[12];

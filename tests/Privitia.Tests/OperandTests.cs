@@ -1,0 +1,53 @@
+using Privitia;
+using Xunit;
+
+namespace Privitia.Tests
+{
+    // input_value_element keeps its logic in Window members (WPF): the operand rules it calls on Memory run here,
+    // with the valid letters that Cell.craet_element gives a coil and a word operand.
+    public class OperandTests
+    {
+        static string S(int id) => ResourceStrings.ResourceStrings.GetString(id);
+
+        // chek_box_output: an address the coil does not take turns the box red and is not stored
+        [Fact]
+        public void Coil_refuses_an_input_or_an_unknown_letter()
+        {
+            Memory coil = new Memory { valid = new[] { S(718), S(724), S(730) } };
+            Assert.True(coil.chek_valid_range("Y5"));
+            Assert.False(coil.chek_valid_range("X5"));
+            Assert.False(coil.chek_valid_range("Q5"));
+            Assert.False(coil.chek_valid_range("Y"));
+        }
+
+        // a two-letter word over the bit block (WM) ends 16 before the block itself
+        [Fact]
+        public void Word_over_bits_refused_past_its_block()
+        {
+            Memory word = new Memory
+            {
+                valid = new[] { S(748), S(754), S(760), S(736), S(742), S(766), S(774), S(782), S(790), S(4388), S(4396), S(4404), S(4412), S(4420) },
+                minimum = int.MinValue,
+                maximum = int.MaxValue
+            };
+            Assert.True(word.chek_valid_range("WM" + (vars_main.max_MB_M - 17)));
+            Assert.False(word.chek_valid_range("WM" + (vars_main.max_MB_M - 16)));
+            Assert.True(word.chek_valid_range("-25"));
+        }
+
+        // ok_input_windows_element_fun: a typed register that a tag stands for is found through check_name_in_tag_exist
+        [Fact]
+        public void Register_finds_its_tag()
+        {
+            project_data proj_data = new project_data();
+            proj_data.tags.Add(new tags_reg { tag_name = "pump", Variable = "Y", Registry_number = "2" });
+            proj_data.tags.Add(new tags_reg { tag_name = "count", Variable = S(7796), Registry_number = "D10" });
+            Memory memory = new Memory();
+
+            Assert.Equal(0, memory.check_name_in_tag_exist("Y2", proj_data));
+            Assert.Equal(1, memory.check_name_in_tag_exist("D10", proj_data));
+            Assert.Equal(-1, memory.check_name_in_tag_exist("pump", proj_data));
+            Assert.Equal(-1, memory.check_tag_exist("Y2", proj_data));
+        }
+    }
+}
