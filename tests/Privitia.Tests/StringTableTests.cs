@@ -9,8 +9,6 @@ namespace Privitia.Tests
         [Fact]
         public void Description_is_read_back_by_table_letters_and_unknown_letter_is_refused()
         {
-            vars_main.max_MB_X = 16;
-            vars_main.max_Reg_D = 200;
             Memory_alluction.creat_memory_list();
 
             Memory_alluction.set_variable_description_("start button", "X5");
