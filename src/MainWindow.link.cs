@@ -69,9 +69,7 @@ namespace Privitia
         private static void reset_plc_memory(int reset_step, object e) => ResetDefault(reset_step, e);
         private static void refresh_memory_address(object e) => SetProjectData(e);
 
-        // link: the frames are built and read by the download/upload window's engine
-        public void send_creat_byte() => upload_download_disp.Instance.send_creat_byte();
-        public void recive_byte() => upload_download_disp.Instance.recive_byte();
+        // link: send_creat_byte / recive_byte stand in MainWindow.online.cs
         private static void req_cI_whil(bool value) => SetOnlineRunning(value);
         private void Say(string text) => Mesage_view.Items.Add(text);
         private static string plc_ip => Properties.Settings.Default.plc_ip;
@@ -83,7 +81,7 @@ namespace Privitia.Properties
     {
         // the PLC's address on the UDP/Wi-Fi link
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("192.168.1.4")]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
         public string plc_ip
         {
             get

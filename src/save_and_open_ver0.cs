@@ -111,6 +111,9 @@ namespace Privitia
             hardware.cpu_model = hardware.get_hardware_cpu_object(hardware_bytes[index++]);
             vars_main.cpu_confiq = read_list(hardware_bytes, ref index);
             vars_main.madul_confiq = read_list(hardware_bytes, ref index);
+            compil_and_decompile_hardware decompiler = new compil_and_decompile_hardware();
+            decompiler.decompile_madul(false);
+            decompiler.decompile_cpu(false);
 
             // password
             byte[] password = read_block();

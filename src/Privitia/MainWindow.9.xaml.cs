@@ -69,7 +69,7 @@ namespace Privitia
             if (prj_page)
             {
                 bool online_connect_check = check_online_connect();
-                bool outrui = step_online_2 == "Step Reset" && step_online == "Step Reset" ? true : false;
+                bool outrui = step_online_2 == step_idle && step_online == step_idle ? true : false;
                 bool m = !online_connect_check | outrui;
 
                 if (!m)
@@ -193,7 +193,7 @@ namespace Privitia
         private void cilick_PLC_infromation(string event_sorce)
         {
             bool online_connect_check = check_online_connect();
-            bool outrui = step_online_2 == "Step Reset" && step_online == "Step Reset" ? true : false;
+            bool outrui = step_online_2 == step_idle && step_online == step_idle ? true : false;
             bool m = !online_connect_check | outrui;
             if (!m)
             {
@@ -215,7 +215,7 @@ namespace Privitia
             {
                 return;
             }
-            bool outrui = step_online_2 == "Step Reset" && step_online == "Step Reset" ? true : false;
+            bool outrui = step_online_2 == step_idle && step_online == step_idle ? true : false;
             bool m = !check_online_connect() | outrui;
 
             if (!m)

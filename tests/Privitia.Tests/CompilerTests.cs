@@ -49,7 +49,7 @@ namespace Privitia.Tests
             return row;
         }
 
-        static byte[] compile(params Row[] rows)
+        internal static byte[] compile(params Row[] rows)
         {
             project_data.column_disp = 6;
             project_data proj_data = new project_data();
@@ -65,7 +65,7 @@ namespace Privitia.Tests
             return compilee.byte_compile.Take(compilee.index_byte_compile).ToArray();
         }
 
-        static Row[] contact_X0_output_Y0 => new[] { row(0, 0, 1, contact("X0"), line, line, line, line, output("Y0")) };
+        internal static Row[] contact_X0_output_Y0 => new[] { row(0, 0, 1, contact("X0"), line, line, line, line, output("Y0")) };
 
         [Fact]
         public void page_with_a_contact_row_and_a_timer_row_compiles_to_its_bytes()
@@ -113,20 +113,39 @@ namespace Privitia.Tests
             Cell label = element(200, 4, "LBL", new[] { S(4380) }, "L1");
             Cell jump_l1 = jump("L1"), jump_l2 = jump("L2");
 
-            compile(contact_X0_output_Y0.Concat(new[]
+            Row[] rows = contact_X0_output_Y0.Concat(new[]
             {
                 row(1, 0, 1, contact("X1"), line, line, line, line, output("Y0")),
                 row(2, 0, 1, contact("X2"), line, jump_l1, jump_end(jump_l1), empty, empty),
                 row(3, 0, 1, contact("X3"), line, jump_l2, jump_end(jump_l2), empty, empty),
                 row(4, 0, 1, label, empty, empty, empty, empty, empty),
-            }).ToArray());
+            }).ToArray();
+            compile(rows);
 
             var messages = publice_massage_variable.chap_fanction_postion;
             Assert.Equal(2, messages.Count);
             Assert.Equal(string.Concat(S(5158), "OUT", S(5210), "Y0", S(5220), "P1"), messages[0].message);
             Assert.Equal((1, 5), (messages[0].row_select, messages[0].column_select));
-            Assert.Equal(string.Concat(S(4516), "L2", S(4548), "P1"), messages[1].message);
+            string jump_error = string.Concat(S(4516), "L2", S(4548), "P1");
+            Assert.Equal(jump_error, messages[1].message);
             Assert.Equal((3, 2), (messages[1].row_select, messages[1].column_select));
+
+            // Compile_Option: duplicate outputs allowed
+            program_setting.Duplicate_Output_tik = true;
+            compile(rows);
+            program_setting.Duplicate_Output_tik = false;
+            Assert.Equal(jump_error, Assert.Single(publice_massage_variable.chap_fanction_postion).message);
+        }
+
+        // cilick_lader_pages_export codes the compiled bytes for the file, cilick_lader_pages_import decodes them
+        // for the decompiler (longer than the coder's keys, so that every key takes part)
+        [Fact]
+        public void ladder_pages_export_then_import_gives_the_compiled_bytes_back()
+        {
+            byte[] compiled = compile(Enumerable.Range(0, 12)
+                .Select(i => row(i, 0, 1, contact("X" + i), line, line, line, line, output("Y" + i))).ToArray());
+
+            Assert.Equal(compiled, fun_tools.decode_data(fun_tools.coding_date(compiled.ToList())));
         }
 
         [Fact]

@@ -4,7 +4,8 @@ using Xunit;
 namespace Privitia.Tests
 {
     // find_replace, used_unused_label_description, Compile_Option and properties keep their logic in Window members
-    // (WPF): only the address lookup that memory_address hands to the model and fun_tools runs here.
+    // (WPF): only the address lookup that memory_address hands to the model and fun_tools runs here; what the
+    // duplicate-output option changes in the compiler is in CompilerTests.
     public class LabelWindowTests
     {
         static string S(int id) => ResourceStrings.ResourceStrings.GetString(id);

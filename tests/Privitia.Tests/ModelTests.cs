@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Text;
 using Privitia;
 using Xunit;
 
@@ -33,12 +35,13 @@ namespace Privitia.Tests
             Assert.Equal(1, Memory_alluction.get_total_used_memory(bit));
             Assert.Equal(1, Memory_alluction.get_total_used_memory(word));
 
-            // an address past the block: not valid, no label
+            // an address past the block: not valid, no label; an unknown letter: no description
             Memory past = new Memory { valid = new[] { "X", "D" } };
             Assert.True(past.chek_valid_range("X" + (vars_main.max_MB_X - 1)));
             Assert.False(past.chek_valid_range("X" + vars_main.max_MB_X));
             Assert.False(past.chek_valid_range("D" + vars_main.max_Reg_D));
             Assert.Equal("", Memory_alluction.get_variable_lable_("D" + vars_main.max_Reg_D));
+            Assert.Equal("", Memory_alluction.get_variable_description_("Q5"));
         }
 
         [Fact]
@@ -82,7 +85,7 @@ namespace Privitia.Tests
         }
 
         [Fact]
-        public void Cpu_configuration_to_bytes_and_back()
+        public void Cpu_configuration_to_bytes_and_back_and_an_invalid_value_refused()
         {
             hardware.plc_series = 1;
             hardware.cpu_model = hardware.get_hardware_cpu_object(1);
@@ -101,36 +104,62 @@ namespace Privitia.Tests
             hardware.cpu_model.Reg_setting[0].memory_ = "";
             cmp.decompile_cpu(false);
 
-            Assert.Equal(1, hardware.cpu_model.cpu_model_number);
+            Assert.Equal((1, 1), (hardware.plc_series, hardware.cpu_model.cpu_model_number));
             Assert.Equal("192.168.1.20", hardware.cpu_model.ethernet_ip);
             Assert.Equal("255.255.255.0", hardware.cpu_model.ethernet_subnetmasck);
             Assert.Equal("192.168.1.1", hardware.cpu_model.ethernet_gateway);
             Assert.Equal("ftp", hardware.cpu_model.ethernet_open_ftp_password);
             Assert.Equal("200", hardware.cpu_model.Reg_setting[0].memory_);
+
+            // a value the register does not take (a word below 0) is refused
+            hardware.cpu_model.Reg_setting[0].memory_ = "-5";
+            cmp.compile_cpu();
+            Assert.Single(publice_cpu_confiq_variable.chap_function);
         }
 
+        // MainWindow.get_byte_save: compile (ladder, cpu, modules) then save_parametr; MainWindow.open_file: the
+        // project cleared (reset_all_plc), then open_parametr (the ladder goes to vars_main.buf for the decompiler)
         [Fact]
-        public void Module_configuration_to_bytes_and_back()
+        public void Project_file_saved_then_opened_gives_the_project_back()
         {
-            // module objects carry their icon (BitmapImage_proj): WPF, so Windows only
-            if (!OperatingSystem.IsWindows())
-            {
-                return;
-            }
             hardware.plc_series = 1;
             hardware.cpu_model = hardware.get_hardware_cpu_object(1);
+            hardware.cpu_model.Reg_setting[0].memory_ = "300";
             hardware.list_maduls.Clear();
-            hardware.list_maduls.Add(hardware.get_hardware_madul_object(2));
-            hardware.list_maduls[0].Reg_setting[1].memory_ = "150";
+            Memory_alluction.creat_memory_list();
+            Memory_alluction.set_variable_lable_("Start", "X3");
+            Encoding.ASCII.GetBytes("secret").CopyTo(vars_main.pasword, 0);
+            project_data proj_data = new project_data();
+            proj_data.tags.Add(new tags_reg { tag_name = "pump", Variable = "bit", Registry_number = "Y2" });
+            status_page status = new status_page { name_page = "S1" };
+            status.memory.Add("D5");
+            status.value.Add("12");
+            status.view_seting.Add(2);
+            proj_data.status_pages.Add(status);
 
+            byte[] ladder = CompilerTests.compile(CompilerTests.contact_X0_output_Y0);
             compil_and_decompile_hardware cmp = new compil_and_decompile_hardware();
+            cmp.compile_cpu();
             cmp.compile_madul();
-            hardware.list_maduls.Clear();
-            cmp.decompile_madul(false);
+            save_and_open_ver0 saved = new save_and_open_ver0();
+            saved.save_parametr(proj_data);
 
-            Assert.Single(hardware.list_maduls);
-            Assert.Equal(2, hardware.list_maduls[0].madul_model_number);
-            Assert.Equal("150", hardware.list_maduls[0].Reg_setting[1].memory_);
+            vars_main.reset_all_plc(proj_data, true);
+            hardware.plc_series = 0;
+            save_and_open_ver0 opened = new save_and_open_ver0();
+            opened.byte_out.AddRange(saved.byte_out);
+            project_data opened_data = new project_data();
+            opened.open_parametr(opened_data);
+
+            Assert.Equal(ladder, vars_main.buf.Take(vars_main.flash_read_write_lenght[vars_main.number_lader_buf]));
+            Assert.Equal("Start", Memory_alluction.get_variable_lable_("X3"));
+            Assert.Equal("pump", Assert.Single(opened_data.tags).tag_name);
+            Assert.Equal("secret", Encoding.ASCII.GetString(vars_main.pasword, 0, 6));
+            Assert.Equal((1, 1), (hardware.plc_series, hardware.cpu_model.cpu_model_number));
+            Assert.Equal("300", hardware.cpu_model.Reg_setting[0].memory_);
+            status_page opened_status = Assert.Single(opened_data.status_pages);
+            Assert.Equal(("S1", "D5", "12", 2), (opened_status.name_page, opened_status.memory[0], opened_status.value[0], opened_status.view_seting[0]));
+            vars_main.reset_pasword();
         }
     }
 }

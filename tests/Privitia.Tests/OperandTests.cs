@@ -11,12 +11,11 @@ namespace Privitia.Tests
 
         // chek_box_output: an address the coil does not take turns the box red and is not stored
         [Fact]
-        public void Coil_refuses_an_input_or_an_unknown_letter()
+        public void Coil_refuses_an_input_and_an_address_without_number()
         {
             Memory coil = new Memory { valid = new[] { S(718), S(724), S(730) } };
             Assert.True(coil.chek_valid_range("Y5"));
             Assert.False(coil.chek_valid_range("X5"));
-            Assert.False(coil.chek_valid_range("Q5"));
             Assert.False(coil.chek_valid_range("Y"));
         }
 

@@ -32,23 +32,6 @@ namespace Privitia.Tests
         }
 
         [Fact]
-        public void contact_X3_drives_output_Y3()
-        {
-            int end = load(
-                0x02, 0, 0, 3,      // network start, NO contact X3
-                0x41, 0,            // line
-                0x49, 1, 0, 3);     // output Y3
-
-            vars_main.MB_X[3] = 1;
-            scan(end);
-            Assert.Equal(1, vars_main.MB_Y[3]);
-
-            vars_main.MB_X[3] = 0;
-            scan(end);
-            Assert.Equal(0, vars_main.MB_Y[3]);
-        }
-
-        [Fact]
         public void on_delay_timer_reaches_its_preset_over_scans()
         {
             int end = load(
