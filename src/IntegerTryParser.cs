@@ -1,5 +1,3 @@
-using System;
-
 namespace Privitia
 {
     // obfuscator proxy: int.TryParse

@@ -402,32 +402,14 @@ namespace Privitia
             }
             else if (is_step(13718))
             {
-                if (index_write_6 == 0)
-                {
-                    vars_main.cpu_confiq.Clear();
-                }
-                for (int i = 0; i < total_byte_write_6; i++)
-                {
-                    vars_main.cpu_confiq.Add(data_decoder(buf_rx));
-                }
-                index_write_6 += total_byte_write_6;
-                if (index_write_6 >= vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq])
+                if (online_read_part(vars_main.cpu_confiq, ref index_write_6, total_byte_write_6, vars_main.number_cpu_confiq))
                 {
                     step_online = Strings.GetString(13830);
                 }
             }
             else if (is_step(13830))
             {
-                if (index_write_7 == 0)
-                {
-                    vars_main.madul_confiq.Clear();
-                }
-                for (int i = 0; i < total_byte_write_7; i++)
-                {
-                    vars_main.madul_confiq.Add(data_decoder(buf_rx));
-                }
-                index_write_7 += total_byte_write_7;
-                if (index_write_7 >= vars_main.flash_read_write_lenght[vars_main.number_madul_confiq])
+                if (online_read_part(vars_main.madul_confiq, ref index_write_7, total_byte_write_7, vars_main.number_madul_confiq))
                 {
                     // the main loop opens the CPU setting window
                     data_shared_program.disp_cpu_confiq = true;
@@ -559,7 +541,7 @@ namespace Privitia
         void online_end(int code)
         {
             index_for_tx++;
-            buf_tx[index_for_tx] = (byte)(code - upload_download_disp.Random_tx_3 + upload_download_disp.Random_tx_3);
+            buf_tx[index_for_tx] = (byte)code;
             index_for_tx++;
             buf_tx[index_for_tx] = (byte)(code - upload_download_disp.Random_tx_2 + upload_download_disp.Random_tx_0);
         }
@@ -588,6 +570,21 @@ namespace Privitia
             online_word(start_index);
             online_word(total);
             online_end(70);
+        }
+
+        // a part of a config sector read; true when the whole sector is in
+        static bool online_read_part(List<byte> data, ref int index_write, int total, int sector)
+        {
+            if (index_write == 0)
+            {
+                data.Clear();
+            }
+            for (int i = 0; i < total; i++)
+            {
+                data.Add(data_decoder(buf_rx));
+            }
+            index_write += total;
+            return index_write >= vars_main.flash_read_write_lenght[sector];
         }
 
         // a write of a sector (code 68), as the download sends it; the sector crc leads the first part (crc_sector -1: none)

@@ -520,7 +520,7 @@ namespace ResourceStrings
 			{ 64376, "Do you want to delete this module?" },
 			{ 64456, "Not allowed while online." },
 			{ 64506, "Status page " },
-			{ 65104, "canvase_function_call" },
+			{ 65104, "inputno_select" },
 			{ 65350, "ldpages" },
 			{ 65368, "File (*." },
 			{ 65388, ")|*." },

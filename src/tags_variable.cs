@@ -58,10 +58,10 @@ namespace Privitia
             tag_input.Owner = this;
             tag_input.proj_data = proj_data;
             tag_input.select_index = index;
-            tag_input.opration = data_shared_program.add_opration;
+            // the name box is open only in update: a new tag is an update of no row (select_index -1)
+            tag_input.opration = data_shared_program.update_opration;
             if (index >= 0)
             {
-                tag_input.opration = data_shared_program.update_opration;
                 tag_input.tag_name.Text = proj_data.tags[index].tag_name;
                 tag_input.variable.Text = proj_data.tags[index].Variable;
                 tag_input.Registry_number.Text = proj_data.tags[index].Registry_number;

@@ -36,7 +36,7 @@ namespace Privitia
                 return;
             }
 
-            if (canvase_function_source.Name == "inputno_select")
+            if (canvase_function_source.Name == (string)wNg(65104))
             {
                 index_select_function = 2;
             }

@@ -57,12 +57,10 @@ namespace SimpleWifi
 
     public class AuthRequest
     {
-        public AccessPoint AccessPoint { get; }
         public string Password { get; set; }
 
         public AuthRequest(AccessPoint accessPoint)
         {
-            AccessPoint = accessPoint;
         }
     }
 }

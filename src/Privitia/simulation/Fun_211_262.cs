@@ -112,16 +112,9 @@ namespace Privitia
         // 220: port, table count (2 bytes), table rows of 5 columns x 5 bytes
         private void Fun_220_Modbus_Master()
         {
-            int port_type = buf[Index + 1];
-            int port_address = buf[Index + 2] << 8 | buf[Index + 3];
-            Index += 3;
-            double port = get_value_double(port_type, port_address);
+            port_function(1);
             int table_count = (buf[Index + 1] << 8 | buf[Index + 2]) / 5;
-            Index += 2;
-            Index += table_count * 25;
-
-            stack_power[index_stack_power] = stack_power[index_stack_power - 1];
-            stack_power[index_stack_power - 1] = 0;
+            Index += 2 + table_count * 25;
         }
 
         // 221: same operands and table as 220

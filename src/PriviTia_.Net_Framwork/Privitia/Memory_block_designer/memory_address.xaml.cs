@@ -15,7 +15,7 @@ namespace Privitia
 
         private const string hex_prefix = "0X";
 
-        private const string tag_separator = "-";
+        private const string tag_separator = "TAG_SEPARATOR";
 
         public memory_address()
         {
