@@ -263,6 +263,15 @@ namespace Privitia
         static void program_setting_statics_translate(program_setting_dinamic settings) => CopyDynamicToStatic(settings);
         static program_setting_dinamic program_setting_statics_translate() => (program_setting_dinamic)CopyStaticToDynamic();
 
+        // the ladder grid: rows and columns shown and given to a new page; its cells, network numbers,
+        // moving grid and status rows are built once (creat_new_project's new_open part) before any project is shown
+        void creat_ladder_grid()
+        {
+            project_data.row_disp = project_data.row_firist = 30;
+            project_data.column_disp = project_data.column_firist = 10;
+            creat_new_project(true, project_data.height_cell, project_data.width_cell, project_data.row_disp, project_data.column_disp);
+        }
+
         // tool bars shown as the View > Tool bar items say
         void Loading_Tools_bar()
         {

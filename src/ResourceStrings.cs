@@ -49,7 +49,7 @@ namespace ResourceStrings
 			{ 1686, "1000" },
 			{ 1698, "500" },
 			{ 1708, "Write CPU Setting" },
-			{ 1746, "The settings are saved." },
+			{ 1746, "Some values are invalid" },
 			{ 1796, "(Y" },
 			{ 1804, "-Y" },
 			{ 1812, ") reserved" },

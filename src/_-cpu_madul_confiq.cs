@@ -179,7 +179,7 @@ namespace Privitia
                         TextBox c_memory = el.Children[1] as TextBox;
 
                         if (c_memory != null)
-                            c_memory.Text = (string)GetMemoryValue(hardware.cpu_list_disp[GetCpuModelNumber(hardware.cpu_model)].Reg_setting[i]);
+                            c_memory.Text = (string)GetMemoryValue(hardware.get_hardware_cpu_object(GetCpuModelNumber(hardware.cpu_model)).Reg_setting[i]);
                     }
                 }
                 else

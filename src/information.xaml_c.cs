@@ -23,7 +23,7 @@ namespace Privitia
 
             
             cpu_model.Content = hardware.cpu_model.name;
-            seriasl_number.Content = Encoding.Default.GetString(hardware.cpu_model.serial_number_hardwer).Substring(0, 12);
+            seriasl_number.Content = Encoding.Latin1.GetString(hardware.cpu_model.serial_number_hardwer).Substring(0, 12);
 
             bool have_madule = hardware.list_maduls.Count > 0;
 
@@ -36,7 +36,7 @@ namespace Privitia
                 {
                     ListViewItem item = new ListViewItem();
 
-                    item.Content = hardware.list_maduls[i].name + " | fw_ver: " + hardware.list_maduls[i].fw_version.ToString() + "  |  s/n: " + Encoding.Default.GetString(hardware.list_maduls[i].serial_number_hardwer).Substring(0, 12);
+                    item.Content = hardware.list_maduls[i].name + " | fw_ver: " + hardware.list_maduls[i].fw_version.ToString() + "  |  s/n: " + Encoding.Latin1.GetString(hardware.list_maduls[i].serial_number_hardwer).Substring(0, 12);
 
                     list_view_serial_maduls.Items.Add(item);
                 }

@@ -83,6 +83,7 @@ namespace Privitia
             // main loop (online, simulation, auto save): auto_save_time counts 100 ms ticks
             dispatcherTimer_main.Tick += dispatcherTimer_Tick_main;
             dispatcherTimer_main.Interval = System.TimeSpan.FromMilliseconds(100);
+            creat_ladder_grid();
             start_up();
             dispatcherTimer_main.Start();
         }

@@ -363,9 +363,9 @@ namespace Privitia
 
                 drag_visible_set(false);
 
-                creat_page("main_page", project_data.row_firist, project_data.column_firist);
+                creat_page(ResourceStrings.ResourceStrings.GetString(6584), project_data.row_firist, project_data.column_firist);
 
-                creat_page("second_page", project_data.row_firist, project_data.column_firist);
+                creat_page(ResourceStrings.ResourceStrings.GetString(5796), project_data.row_firist, project_data.column_firist);
 
                 loading_project_button_tree();
 

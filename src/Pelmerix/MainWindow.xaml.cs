@@ -74,7 +74,7 @@ namespace Privitia
                     canvase_main_creat_disp(add_page_row, 0, 0);
                     canvase_main_creat(add_page_back, 0, 0);
 
-                    Image img_stop = add_page_row.Children[1] as Image;
+                    Image img_stop = add_page_row.Children[3] as Image;
                     Canvas.SetLeft(img_stop, project_data.width_cell / 2);
                     Canvas.SetTop(img_stop, 0d);
 

@@ -80,11 +80,11 @@ namespace Privitia
             {
                 cilick_Help(lang_data.instensions_lang[21]);
             }
-            else if (e.Key == Key.F10)
+            else if (e.SystemKey == Key.F10 && Keyboard.Modifiers == ModifierKeys.None)
             {
                 cilick_Simulation(lang_data.instensions_lang[147]);
             }
-            else if ((Keyboard.IsKeyDown(Key.RightAlt) || Keyboard.IsKeyDown(Key.LeftAlt)) && e.Key == Key.F10)
+            else if ((Keyboard.IsKeyDown(Key.RightAlt) || Keyboard.IsKeyDown(Key.LeftAlt)) && e.SystemKey == Key.F10)
             {
                 cilick_End_Simulation(lang_data.instensions_lang[149]);
             }

@@ -91,7 +91,7 @@ namespace Privitia
             Canvas canvase_diplay = new Canvas();
             canvase_main_creat_disp(canvase_function, 0, 0);
             canvase_main_creat(canvase_diplay, 0, 0);
-            Image image_function = canvase_function.Children[1] as Image;
+            Image image_function = canvase_function.Children[3] as Image;
             Canvas.SetTop(image_function, project_data.width_cell / 2);
             Canvas.SetLeft(image_function, 0d);
             canvase_function.Tag = index_select_function.ToString();

@@ -12,7 +12,7 @@ namespace Privitia
     {
         public static int plc_series;
 
-        public static hardware_inf_cpu cpu_model = null;
+        public static hardware_inf_cpu cpu_model = new hardware_inf_cpu();
         public static List<hardware_inf_madul> list_maduls = new List<hardware_inf_madul>();
 
         public static List<string> plc_series_disp = new List<string>();

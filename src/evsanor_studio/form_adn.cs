@@ -176,6 +176,7 @@ namespace Privitia
             select_serial_wifi.Items.Add(LoadResource(540));
             select_serial_wifi.Items.Add(LoadResource(700));
             foreach (string hardware_name in new[] { "CPU", "DIO0866", "DIO0868" }) select_cpu_or_modaul.Items.Add(hardware_name);
+            select_serial_wifi.SelectedIndex = 0; select_cpu_or_modaul.SelectedIndex = 0; // serial, CPU: the field defaults
             add_to_canvas(bar_graf, select_serial_wifi, 10, 5);
             add_to_canvas(bar_graf, select_cpu_or_modaul, 170, 5);
             add_to_canvas(bar_graf, progras_bar, 10, 40);
@@ -199,6 +200,7 @@ namespace Privitia
             foreach (string value in new[] { "7", "8" }) databit1.Items.Add(value);
             foreach (string value in new[] { "1", "2" }) stopbit1.Items.Add(value);
             foreach (string value in new[] { "None", "Even", "Odd" }) parity1.Items.Add(value);
+            baudrate1.SelectedIndex = 3; databit1.SelectedIndex = 1; stopbit1.SelectedIndex = 0; parity1.SelectedIndex = 0; // 9600 8 1 None: open_port parses these texts
             add_to_canvas(canvas_serial, port_number, 10, 5);
             add_to_canvas(canvas_serial, baudrate1, 10, 35);
             add_to_canvas(canvas_serial, databit1, 107, 35);

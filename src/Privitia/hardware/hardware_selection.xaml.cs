@@ -64,7 +64,7 @@ namespace Privitia
 
                 Label cpu_label = new Label();
                 cpu_label.Tag = madul_index_madul.ToString();
-                cpu_label.Content = hardware.cpu_list_disp[hardware.cpu_model.cpu_model_number].name;
+                cpu_label.Content = hardware.cpu_model.name;
                 cpu_label.Foreground = Media.Brushes.Black;
                 plc_series_cpu_grid.Items.Add(cpu_label);
                 plc_series_cpu_grid.SelectedIndex = madul_selection;

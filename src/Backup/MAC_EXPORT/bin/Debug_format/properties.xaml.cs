@@ -34,7 +34,7 @@ namespace Privitia
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            Auto_save.SelectedValue = program_setting.Auto_save;
+            Auto_save.SelectedValue = program_setting.Auto_save.ToString();
             text_number_bk.Text = program_setting.text_number_bk.ToString();
             chek_box_tag_auto_add.IsChecked = program_setting.auto_tag_add;
         }
