@@ -25,7 +25,7 @@ namespace Privitia
                 if (row < project_data.total_row_status_page)
                 {
                     //to know literal charecters
-                    mem.valid = new string[] { "0x00", "0x08", "0x04", "0x80", "0x88", "0x84", "0x08", "0x84", "0x88", "0x08", "0x0c", "0x10", "0x14" };
+                    mem.valid = new string[] { "X", "Y", "M", "S", "T", "C", "W", "D", "F", "WX", "WY", "WM", "WS" };
 
                     int space = text_box.Text.IndexOf(" ");
                     string first = text_box.Text;
@@ -116,7 +116,7 @@ namespace Privitia
                     TextBox address_box = status_pages.Children[row - project_data.total_row_status_page] as TextBox;
 
                     //to know literal charecters
-                    string[] valid = new string[] { "0x00", "0x08", "0x04", "0x80", "0x88", "0x84", "0x08", "0x84", "0x88", "0x08", "0x0c", "0x10", "0x14" };
+                    string[] valid = new string[] { "X", "Y", "M", "S", "T", "C", "W", "D", "F", "WX", "WY", "WM", "WS" };
                     mem.valid = valid;
 
                     if (is_valid_memory(mem, address_box.Text))

@@ -88,6 +88,9 @@ namespace Privitia
                     }
                     draw_cell(cell, render_grid, 1, 0, 0, id_, true, false, false);
                     render_grid.Children.Clear();
+                    creat_moving_page_rows();
+                    proj_data.page_move_element.rows_page[0].elements_row[0] = cell;
+                    set_element_in_hand(true);
 
                     Canvas.SetLeft(add_page_row, left_creat);
                     Canvas.SetTop(add_page_row, top_creat);

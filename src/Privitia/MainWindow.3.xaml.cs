@@ -116,9 +116,11 @@ namespace Privitia
              int j = list_statuse_pages.SelectedIndex;
                Memory m = new Memory();
               
-            m.Fil_Memory(new string[] { "%M", "%MW", "%MWW", "%MD", "%MDD", "%C", "%CC", "%CN", "%CNN", "%T", "%TT", "%TNT", "%TNTT" });
+            m.Fil_Memory(new string[] { "X", "Y", "M", "S", "T", "C", "W", "D", "F", "WX", "WY", "WM", "WS" });
                     for (int k = 0; k < project_data.total_row_status_page; k++)
                     {
+                    // the row being typed in keeps its text until Enter stores it
+                    if (status_pages.Children[k].IsKeyboardFocused || status_pages.Children[project_data.total_row_status_page + k].IsKeyboardFocused) continue;
                     if (j >= 0)
                     {
                         if (proj_data.status_pages[j].memory.Count > k)
@@ -127,37 +129,37 @@ namespace Privitia
                             {
                                 m.Set_value(proj_data.status_pages[j].memory[k], 0);
 
-                                ((status_pages.Children[k] as Grid).Children[0] as TextBox).Text = m.Get_value("%M", 0) + " " + m.Get_value("%MW", 1) + " " + m.Get_value("%MW", 2) + " " + m.Get_value("%MD", 3) + " " + m.Get_value("%MD", 4);
-                                ((status_pages.Children[k] as Grid).Children[2] as ComboBox).SelectedIndex = proj_data.status_pages[j].view_seting[k];
+                                (status_pages.Children[k] as TextBox).Text = proj_data.status_pages[j].memory[k];
+                                (status_pages.Children[2 * project_data.total_row_status_page + k] as ComboBox).SelectedIndex = proj_data.status_pages[j].view_seting[k];
 
-                                ((status_pages.Children[project_data.total_row_status_page + k] as Grid).Children[1] as TextBox).Text = "";
+                                (status_pages.Children[project_data.total_row_status_page + k] as TextBox).Text = m.Get_value(Memory_alluction.get_reg_mb(m.memory_), proj_data.status_pages[j].view_seting[k]);
                            
-                                ((status_pages.Children[k] as Grid).Children[0] as TextBox).IsEnabled = true && data_shared_program.erase_list_view == false;
-                                ((status_pages.Children[k] as Grid).Children[2] as ComboBox).IsEnabled = true && data_shared_program.erase_list_view == false;
-                                ((status_pages.Children[project_data.total_row_status_page + k] as Grid).Children[0] as TextBox).IsEnabled =  true && data_shared_program.erase_list_view == false;
-                                ((status_pages.Children[project_data.total_row_status_page + k] as Grid).Children[1] as TextBox).IsEnabled = true && data_shared_program.erase_list_view == false;
+                                (status_pages.Children[k] as TextBox).IsEnabled = true && data_shared_program.erase_list_view == false;
+                                (status_pages.Children[2 * project_data.total_row_status_page + k] as ComboBox).IsEnabled = true && data_shared_program.erase_list_view == false;
+                                (status_pages.Children[project_data.total_row_status_page + k] as TextBox).IsEnabled =  true && data_shared_program.erase_list_view == false;
+                                (status_pages.Children[project_data.total_row_status_page + k] as TextBox).IsEnabled = true && data_shared_program.erase_list_view == false;
                                 status_pages.Visibility = Visibility.Visible;
                             }else
                             {
-                                ((status_pages.Children[k] as Grid).Children[0] as TextBox).Text = "";
-                                ((status_pages.Children[k] as Grid).Children[1] as TextBox).Text = "";
-                                ((status_pages.Children[project_data.total_row_status_page + k] as Grid).Children[1] as TextBox).Text = "";
+                                (status_pages.Children[k] as TextBox).Text = "";
+                                (status_pages.Children[project_data.total_row_status_page + k] as TextBox).Text = "";
+                                (status_pages.Children[project_data.total_row_status_page + k] as TextBox).Text = "";
 
                             }
                         }
                         else
                         {
-                            ((status_pages.Children[k] as Grid).Children[0] as TextBox).Text = "";
-                            ((status_pages.Children[k] as Grid).Children[1] as TextBox).Text = "";
-                            ((status_pages.Children[project_data.total_row_status_page + k] as Grid).Children[1] as TextBox).Text = "";
+                            (status_pages.Children[k] as TextBox).Text = "";
+                            (status_pages.Children[project_data.total_row_status_page + k] as TextBox).Text = "";
+                            (status_pages.Children[project_data.total_row_status_page + k] as TextBox).Text = "";
                         }
 
                     }
                     else
                     {
-                        ((status_pages.Children[k] as Grid).Children[0] as TextBox).Text = "";
-                        ((status_pages.Children[k] as Grid).Children[1] as TextBox).Text = "";
-                        ((status_pages.Children[project_data.total_row_status_page + k] as Grid).Children[1] as TextBox).Text = "";
+                        (status_pages.Children[k] as TextBox).Text = "";
+                        (status_pages.Children[project_data.total_row_status_page + k] as TextBox).Text = "";
+                        (status_pages.Children[project_data.total_row_status_page + k] as TextBox).Text = "";
                     }
                 }
 

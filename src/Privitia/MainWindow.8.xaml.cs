@@ -99,6 +99,9 @@ namespace Privitia
             grid_totall_function.Children.Add(canvase_diplay);
             tjU(cell_b, grid_totall_function, 1, 0, 0, index_select_function, true, false, false);
             grid_totall_function.Children.Clear();
+            creat_moving_page_rows();
+            proj_data.page_move_element.rows_page[0].elements_row[0] = cell_b;
+            set_element_in_hand(true);
             Canvas.SetTop(canvase_function, buuton_hight);
             Canvas.SetLeft(canvase_function, buuton_width);
             canvase_all.Children.Add(canvase_function);

@@ -117,6 +117,7 @@ namespace Privitia
 							int i1 = 0;
 							foreach (Cell element_move in page_move.elements_row)
 							{
+								if (Ej2(element_move) == 0) continue;
 								if (i1 > 0)
 								{
 									add_row(row_selected + (element_move.rowspan-1), element_move.rowspan, false, true);
@@ -127,7 +128,7 @@ namespace Privitia
 									if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].fun_number > 0)
 									{
 										mj5(proj_data, row_selected + page_move.row_number, column_selected + element_move.column_number, 0, (Cell)p1K(element_move));
-									tjU(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number], main_grid_ladder, 0, 0, 0, 1, false, false, false);
+									tjU(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number], main_grid_ladder, 0, 0, 0, element_move.element_number, false, false, false);
 									if (j2r())
 									{
 										return;
@@ -139,7 +140,7 @@ namespace Privitia
 								}
 								else
 								{
-											proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = ekZ(proj_data.page_move_element.rows_page[i1].elements_row[i1]);
+											proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = ekZ(element_move);
 											proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Add(tjF(rjf(proj_data),0,1, main_grid_ladder, main_grid_moving));
 
 											if (j2r())

@@ -216,6 +216,7 @@ namespace Privitia
             {
                 list_statuse_pages.Items.Add(proj_data.status_pages[i].name_page);
             }
+            data_shared_program.erase_list_view = false;
 
             loading_statuse_pages();
         }
