@@ -17,20 +17,20 @@ namespace Privitia
 				Mouse.OverrideCursor = Cursors.Wait;
 			}
 			System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
-			saveFileDialog.Filter = "Pelmerix project files (.pelmerix)|*.pelmerix";
+			saveFileDialog.Filter = GetResourceString(61032);
 			if (program_setting.recent_directory.Count > 0)
 			{
 				saveFileDialog.InitialDirectory = Encoding.UTF8.GetString(program_setting.recent_directory[0]);
 			}
 			else
 			{
-				if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\\ufffd\ufffdc\ufffd\ufffd\ufffd\ufffd\ufffd"))
+				if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + GetResourceString(61078)))
 				{
-					Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\\ufffd\ufffdc\ufffd\ufffd\ufffd\ufffd\ufffd");
+					Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + GetResourceString(61078));
 				}
-				saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\\ufffd\ufffdc\ufffd\ufffd\ufffd\ufffd\ufffd";
+				saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + GetResourceString(61078);
 			}
-			saveFileDialog.DefaultExt = ".pelmerix";
+			saveFileDialog.DefaultExt = GetResourceString(61100);
 			try
 			{
 				if (!data_shared_program.save_allow)
@@ -50,7 +50,7 @@ namespace Privitia
 				}
 				else if (!fbk_file)
 				{
-					saveFileDialog.FileName = string.Concat(Encoding.UTF8.GetString(program_setting.recent_directory[0]), "\\", Encoding.UTF8.GetString(program_setting.recent_file_name[0]), ".pelmerix");
+					saveFileDialog.FileName = string.Concat(Encoding.UTF8.GetString(program_setting.recent_directory[0]), "\\", Encoding.UTF8.GetString(program_setting.recent_file_name[0]), GetResourceString(61100));
 					File.WriteAllBytes(saveFileDialog.FileName, get_byte_save());
 					recent_file(Path.GetDirectoryName(saveFileDialog.FileName), Path.GetFileName(saveFileDialog.FileName));
 					base.Title = saveFileDialog.FileName;
@@ -67,7 +67,7 @@ namespace Privitia
 							Encoding.UTF8.GetString(program_setting.recent_file_name[0]),
 							"#",
 							text_number_bk,
-							".pelmerix"
+							GetResourceString(61100)
 						});
 						string newer_backup = saveFileDialog.FileName;
 						string older_backup = string.Concat(new string[]
@@ -77,7 +77,7 @@ namespace Privitia
 							Encoding.UTF8.GetString(program_setting.recent_file_name[0]),
 							"#",
 							(text_number_bk - 1).ToString(),
-							".pelmerix"
+							GetResourceString(61100)
 						});
 						if (File.Exists(newer_backup) && text_number_bk == program_setting.text_number_bk)
 						{
@@ -89,7 +89,7 @@ namespace Privitia
 						}
 						text_number_bk--;
 					}
-					saveFileDialog.FileName = string.Concat(Encoding.UTF8.GetString(program_setting.recent_directory[0]), "\\", Encoding.UTF8.GetString(program_setting.recent_file_name[0]), "#0.pelmerix");
+					saveFileDialog.FileName = string.Concat(Encoding.UTF8.GetString(program_setting.recent_directory[0]), "\\", Encoding.UTF8.GetString(program_setting.recent_file_name[0]), "#0", GetResourceString(61100));
 					if (program_setting.text_number_bk > 0)
 					{
 						File.WriteAllBytes(saveFileDialog.FileName, get_byte_save());
@@ -123,7 +123,7 @@ namespace Privitia
 			reset_project();
 			string password = Encoding.UTF8.GetString(vars_main.pasword, 0, 16);
 			bool flag = true;
-			if (string.Equals(password, "PASSWORD_PLACEHOLDER", StringComparison.Ordinal))
+			if (!string.Equals(password, new string(' ', 16), StringComparison.Ordinal))
 			{
 				enter_password enter_password_window = new enter_password();
 				enter_password_window.disp_button_stop_and_download = false;
@@ -134,7 +134,7 @@ namespace Privitia
 					flag = false;
 				}
 			}
-			if (string.Equals(password, "PASSWORD_PLACEHOLDER", StringComparison.OrdinalIgnoreCase) | !flag)
+			if (string.Equals(password, new string(' ', 16), StringComparison.OrdinalIgnoreCase) | !flag)
 			{
 				this.decompile(vars_main.buf, vars_main.flash_read_write_lenght[vars_main.number_lader_buf], false);
 				update_ladder_display();
@@ -167,6 +167,7 @@ namespace Privitia
 			}
 			this.compile_(false);
 			this.find_tag_add_status_pages(this.proj_data);
+			SaveParameterCheck(this.proj_data);
 		}
 
 		public void open()
@@ -189,7 +190,7 @@ namespace Privitia
 			if (this.project_grid.Visibility == System.Windows.Visibility.Hidden | flag)
 			{
 				System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
-				openFileDialog.Filter = "Pelmerix Project Files (.pelmerix)|*.pelmerix";
+				openFileDialog.Filter = GetResourceString(61032);
 				if (program_setting.recent_directory.Count > 0)
 				{
 					openFileDialog.InitialDirectory = Encoding.UTF8.GetString(program_setting.recent_directory[0]);

@@ -21,6 +21,7 @@ namespace Privitia
             save_and_open_ver0 save_and_open_ver0 = new save_and_open_ver0();
 
             fill_save_data(save_and_open_ver0, proj_data);
+            SaveParameterCheck(proj_data);
 
             byte[] byte_save = new byte[list_count(save_and_open_ver0.byte_out) + 6];
 

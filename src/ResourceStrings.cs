@@ -404,7 +404,7 @@ namespace ResourceStrings
 			{ 57930, "Online Edit" },
 			{ 57956, "Online edit written " },
 			{ 57996, "Online edit failed" },
-			{ 58036, "Connecting" },
+			{ 58036, "Simulation" },
 			{ 58060, "STOP" },
 			{ 58072, "RUN" },
 			{ 58082, "Watchdog timer over time " },

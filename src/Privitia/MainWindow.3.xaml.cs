@@ -24,9 +24,12 @@ namespace Privitia
         public void loading_project_button_tree()
         {
             Label ls;
+            Main_program.Items.Clear(); add_submain.Items.Clear();
          for (int i = 0; i < proj_data.pages_project.Count; i++)
          {
                 ls = new Label() {Content= proj_data.pages_project[i].name_page ,Style=this.Resources["label_item_treeviev"] as Style };
+                // page index: Tag for selecting (submain_Main_MouseDoubleClick), Padding.Left for delete/rename (their menu opens on the label)
+                ls.Tag = i; ls.Padding = new Thickness(i, 2, 2, 2); ls.ContextMenu = Main_program.ContextMenu;
                  
                 if (proj_data.pages_project[i].button_name == project_data.name_main_button)
                 {

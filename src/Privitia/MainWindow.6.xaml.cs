@@ -155,7 +155,7 @@ namespace Privitia
                     }
                 }
                 Clipboard.Clear();
-                Clipboard.SetData(" ", proj_data.page_copy_element);
+                Clipboard.SetData((string)wNg(61660), proj_data.page_copy_element);
                 if (!proj_data.write_line_online_edite)
                 {
                     Mouse.OverrideCursor = null;

@@ -142,7 +142,7 @@ namespace Privitia
             menu_icons_visibil_update();
             this.Title = (string)wNg(63516);
             Label label_programe = new Label();
-            label_programe.Content = (string)wNg(64158);
+            label_programe.Name = new_project.Name;
             Label_PreviewMouseLeftButtonDown(label_programe, new MouseButtonEventArgs(Mouse.PrimaryDevice, 0, MouseButton.Left));
         }
 
@@ -212,7 +212,7 @@ namespace Privitia
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             string data = (string)wNg(65350);
-            saveFileDialog.Filter = string.Format((string)wNg(65368), data, (string)wNg(65388), data);
+            saveFileDialog.Filter = string.Concat((string)wNg(65368), data, (string)wNg(65388), data);
             saveFileDialog.DefaultExt = data;
             if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {

@@ -47,7 +47,7 @@ namespace Privitia
             MenuItem _temp = sender as MenuItem;
             ContextMenu _context = _temp.Parent as ContextMenu;
             StackPanel _temp2 = _context.PlacementTarget as StackPanel;
-            if(_temp.Header == (Application.Current.FindResource("ST_Button_Add") as string))
+            if(_temp.Header as string == (Application.Current.FindResource("ST_Button_Add") as string))
             {
                 for (int i = 0; i < program_setting.Favorite_functions.Count; i++)
                 {
@@ -57,7 +57,7 @@ namespace Privitia
                     }
                 }
             }
-            else if (_temp.Header == (Application.Current.FindResource("ST_Menu_Raise") as string))
+            else if (_temp.Header as string == (Application.Current.FindResource("ST_Menu_Raise") as string))
             {
                 for (int i = 0; i < program_setting.Favorite_functions.Count; i++)
                 {
@@ -68,7 +68,7 @@ namespace Privitia
                     }
                 }
             }
-            else if (_temp.Header == (Application.Current.FindResource("ST_Menu_Descend") as string))
+            else if (_temp.Header as string == (Application.Current.FindResource("ST_Menu_Descend") as string))
             {
                 for (int i = 0; i < program_setting.Favorite_functions.Count; i++)
                 {

@@ -98,6 +98,8 @@ namespace Privitia
         {
             string name;
             object[] layout;
+            // a cell drawn again with its own element keeps its operands
+            bool keep_memory = element_number == _element_number && memory.Count > 0;
             element_number = _element_number;
             element_name = element_names.TryGetValue(_element_number, out name) ? name : "";
             header_string = _element_number > 10 ? GetText(760) + _element_number.ToString() : null;
@@ -123,9 +125,12 @@ namespace Privitia
             string[] coils = new string[] { GetText(718), GetText(724), GetText(730) };
             string[] words = new string[] { GetText(748), GetText(754), GetText(760), GetText(736), GetText(742), GetText(766), GetText(774), GetText(782), GetText(790), GetText(4388), GetText(4396), GetText(4404), GetText(4412), GetText(4420) };
 
-            memory.Clear();
-            tabel.Clear();
-            foreach (char operand in (string)layout[2])
+            if (!keep_memory)
+            {
+                memory.Clear();
+                tabel.Clear();
+            }
+            foreach (char operand in keep_memory ? "" : (string)layout[2])
             {
                 switch (operand)
                 {
@@ -138,7 +143,8 @@ namespace Privitia
                 }
             }
 
-            if (!creat_canvase)
+            // online/simulation (value_creat without creat_canvase) the element is drawn again with its values
+            if (!creat_canvase && !value_creat)
             {
                 return null;
             }
@@ -165,7 +171,7 @@ namespace Privitia
             canvase_elemnt.Children.Add(output_cell);
             canvase_elemnt.Children.Add(canvas_rez);
             canvase_elemnt.Children.Add(canvase_entrances_or_exits);
-            if (value_creat && memory.Count > 0 && (IsOnlineRun() || IsSimulationEnabled()))
+            if (value_creat && memory.Count > 0 && !string.IsNullOrEmpty(memory[0].memory_) && (IsOnlineRun() || IsSimulationEnabled()))
             {
                 Label value__ = new Label();
                 value__.Content = (string)GetCellValue(memory[0], Memory_alluction.get_reg_mb(memory[0].memory_), program_setting.view_value_dec_hex_bin);
@@ -177,6 +183,11 @@ namespace Privitia
 
             if (canvase_chil_number < grid.Children.Count)
             {
+                // the element takes the cell (row, column, layer) of the canvas it replaces
+                System.Windows.UIElement replaced = grid.Children[canvase_chil_number];
+                Grid.SetRow(canvase_elemnt, Grid.GetRow(replaced));
+                Grid.SetColumn(canvase_elemnt, Grid.GetColumn(replaced));
+                Panel.SetZIndex(canvase_elemnt, Panel.GetZIndex(replaced));
                 grid.Children.RemoveAt(canvase_chil_number);
                 grid.Children.Insert(canvase_chil_number, canvase_elemnt);
             }

@@ -73,6 +73,7 @@ namespace Privitia
                         favorite_stack.Height = 30;
                     favorite_stack.Orientation = Orientation.Horizontal;
                     favorite_stack.ToolTip = element.ToolTip.ToString();
+                    favorite_stack.Name = element.Name;
 
                     Image Lable_image = element.Children[0] as Image;
                     Label Lable_symbol = element.Children[0] as Label;
@@ -139,6 +140,7 @@ namespace Privitia
                 Label recent_dir = new Label();
                 recent_dir.Content = Path.Combine(Path.GetPathRoot(Environment.CurrentDirectory), System.Text.Encoding.UTF8.GetString(program_setting.recent_directory[i]));
                 recent_dir.FontSize = 12;
+                recent_dir.Tag = i;
                 stack.Children.Add(recent_dir);
                 Image recet_arow = new Image();
                 recet_arow.Source = MVVM.assets.image_source_IN.left;
@@ -148,6 +150,7 @@ namespace Privitia
                 Label recent_file = new Label();
                 recent_file.Content = Path.Combine(Path.GetPathRoot(Environment.CurrentDirectory), System.Text.Encoding.UTF8.GetString(program_setting.recent_directory[i]),@"?File=", System.Text.Encoding.UTF8.GetString(program_setting.recent_file_name[i]));
                 recent_file.FontSize = 18;
+                recent_file.Tag = i;
                 stack.Children.Add(recent_file);
                 stack.Width = 300;
                 stack.Height = 50;
