@@ -9,7 +9,6 @@ namespace Privitia.Tests
     // MainWindow's serial frame coder (data_coder/data_decoder, ModRTU_CRC) and chek_online_edit_bytes are members of
     // MainWindow, a WPF Window: the type does not load without WPF, so they are not reachable here.
     // The simulation tick is: new simulation, ORG = 1 (run) or 0 (stop), the system clock bits on run, one scan.
-    // the scan reads vars_main.buf: run in one collection with SimulationTests (its default collection)
     public class LinkTests
     {
         // main page header, then: NO contact X5 -> output Y6 (own addresses: other tests share the register tables)
