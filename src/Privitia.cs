@@ -409,6 +409,7 @@ namespace Privitia
 			else if (is_step(13300))
 			{
 				step_online = Strings.qZdWvqGMnV(9950);
+				data_shared_program.online_run = true; // the program is in the PLC: cilick_Online goes on to the online poll
 			}
 			send_creat_byte();
 		}

@@ -179,7 +179,7 @@ namespace Privitia
                         TextBox c_memory = el.Children[1] as TextBox;
 
                         if (c_memory != null)
-                            c_memory.Text = (string)GetMemoryValue(hardware.get_hardware_cpu_object(GetCpuModelNumber(hardware.cpu_model)).Reg_setting[i]);
+                            c_memory.Text = (string)GetMemoryValue(hardware.get_hardware_cpu_object(hardware.get_model_cpu_number_of_name((string)GetCpuName(hardware.cpu_model))).Reg_setting[i]);
                     }
                 }
                 else
@@ -217,7 +217,7 @@ namespace Privitia
                         timeout0.Text = (string)GetLocalizedText(1512);
                         timeout1.Text = (string)GetLocalizedText(1512);
                         timeout2.Text = (string)GetLocalizedText(1512);
-                        timeout2.Text = (string)GetLocalizedText(1512);
+                        timeout4.Text = (string)GetLocalizedText(1512);
                         timeout3.Text = (string)GetLocalizedText(1512);
                         //-------
                         replaytime0.Text = (string)GetLocalizedText(1524);

@@ -41,7 +41,7 @@ namespace Privitia
             // hardware: plc series, cpu model, configuration bytes of the cpu and modules
             List<byte> hardware_bytes = new List<byte>();
             hardware_bytes.Add((byte)hardware.plc_series);
-            hardware_bytes.Add((byte)(hardware.cpu_model == null ? 0 : hardware.cpu_model.cpu_model_number));
+            hardware_bytes.Add((byte)(hardware.cpu_model == null ? 0 : hardware.get_model_cpu_number_of_name(hardware.cpu_model.name)));
             add_list(hardware_bytes, vars_main.cpu_confiq);
             add_list(hardware_bytes, vars_main.madul_confiq);
             add_block(hardware_bytes.ToArray(), hardware_bytes.Count);

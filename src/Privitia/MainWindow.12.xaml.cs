@@ -96,14 +96,14 @@ namespace Privitia
                         if (isChanget == false)
                         {
                             main_windos.Title = programe_name;
-                            e.Cancel = true;
+                            e.Cancel = true; main_windos.Name = "cancel";
                         }
                     }
                     bool temp5 = result == System.Windows.Forms.DialogResult.Cancel;
                     if (temp5)
                     {
                         main_windos.Title = programe_name;
-                        e.Cancel = true;
+                        e.Cancel = true; main_windos.Name = "cancel";
                     }
                 }
             }

@@ -64,10 +64,12 @@ namespace Privitia
         }
         public void loading_hardware_list()
         {
-           
+            canvas_madul_hardware.Children.Clear();
             for (int i = 0; i < hardware.list_maduls.Count; i++)
             {
-                Canvas c = new Canvas { Style = this.Resources["hardware_canvas"] as Style, Width = 300 ,Height=60};
+                // Uid: the module index that canvse_hardware_cpu_PreviewMouseLeftButtonDown reads
+                Canvas c = new Canvas { Style = this.Resources["hardware_canvas"] as Style, Width = 300 ,Height=60, Uid = i.ToString()};
+                c.PreviewMouseLeftButtonDown += this.canvse_hardware_cpu_PreviewMouseLeftButtonDown; c.MouseEnter += this.canvse_hardware_cpu_MouseEnter; c.MouseLeave += this.canvse_hardware_cpu_MouseLeave;
                 Image image = new Image { Source = BitmapImage_proj.Get_Image(hardware.list_maduls[i]), Width = 50 };
                 Label l = new Label {Content=hardware.list_maduls[i].describ_model, Width = 55 ,Style=this.Resources["all_program_label"] as Style};
                 c.Children.Add(image);

@@ -83,6 +83,7 @@ namespace Privitia
                     return;
                 }
 
+                plc_adres = start_communaction.plc_adres;
                 _socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 
                 ip_get_config();

@@ -382,6 +382,7 @@ namespace Privitia
                     close_wifi = true;
                     _socket.Close();
                     client.Close();
+                    u_client.Close(); // frees UDP port 4210 for MainWindow's link
                 }
                 catch
                 {

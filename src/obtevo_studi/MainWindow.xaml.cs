@@ -48,7 +48,7 @@ namespace Privitia
         private void canvse_hardware_cpu_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // الدالة تستقبل الزر المرسل أي حدث وتقوم بتحديد الزر المقابل له
-            System.Windows.Controls.Button element = e.OriginalSource as System.Windows.Controls.Button;
+            System.Windows.Controls.Button element = e.Source as System.Windows.Controls.Button;
             bool element_true = element != null;
 
             if (element_true)

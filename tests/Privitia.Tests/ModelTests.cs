@@ -161,5 +161,35 @@ namespace Privitia.Tests
             Assert.Equal(("S1", "D5", "12", 2), (opened_status.name_page, opened_status.memory[0], opened_status.value[0], opened_status.view_seting[0]));
             vars_main.reset_pasword();
         }
+
+        // new project: the CPU is taken by its list name (ok_select_hardware), then reset_all_plc clears the
+        // PLC's model number (nry); the saved project still opens with that CPU
+        [Fact]
+        public void Cpu_chosen_for_a_new_project_is_kept_by_save_and_open()
+        {
+            hardware.plc_series = 1;
+            hardware.creat_list_cpu();
+            string name = hardware.cpu_list_disp[0].name;
+            hardware.cpu_model = hardware.get_hardware_cpu_object(hardware.get_model_cpu_number_of_name(name));
+            hardware.list_maduls.Clear();
+            project_data proj_data = new project_data();
+            vars_main.reset_all_plc(proj_data, true);
+
+            CompilerTests.compile(CompilerTests.contact_X0_output_Y0);
+            compil_and_decompile_hardware cmp = new compil_and_decompile_hardware();
+            cmp.compile_cpu();
+            cmp.compile_madul();
+            save_and_open_ver0 saved = new save_and_open_ver0();
+            saved.save_parametr(proj_data);
+
+            vars_main.reset_all_plc(proj_data, true);
+            save_and_open_ver0 opened = new save_and_open_ver0();
+            opened.byte_out.AddRange(saved.byte_out);
+            opened.open_parametr(new project_data());
+
+            Assert.Equal(name, hardware.cpu_model.name);
+            Assert.Equal(8, hardware.cpu_model.Reg_setting.Count);
+            vars_main.reset_pasword();
+        }
     }
 }

@@ -443,6 +443,7 @@ namespace Privitia
             button.Height = 30.0;
             button.Width = 30.0;
             button.Content = "edit";
+            button.Name = ResourceStrings.ResourceStrings.GetString(20538);
             System.Windows.Controls.Button button2 = new System.Windows.Controls.Button();
             button2.ToolTip = "Property";
             System.Windows.Media.ImageBrush backgr = new System.Windows.Media.ImageBrush();
@@ -452,6 +453,7 @@ namespace Privitia
             button2.Height = 30.0;
             button2.Width = 30.0;
             button2.Content = "property";
+            button2.Name = ResourceStrings.ResourceStrings.GetString(20590);
             System.Windows.Controls.Button button3 = new System.Windows.Controls.Button();
             button3.ToolTip = "remove";
             System.Windows.Media.ImageBrush backgr2 = new System.Windows.Media.ImageBrush();
@@ -461,6 +463,7 @@ namespace Privitia
             button3.Height = 30.0;
             button3.Width = 30.0;
             button3.Content = "remove";
+            button3.Name = ResourceStrings.ResourceStrings.GetString(20652);
             System.Windows.Controls.Button button5 = new System.Windows.Controls.Button();
             button5.ToolTip = "UP POSIT";
             System.Windows.Media.ImageBrush backgr4 = new System.Windows.Media.ImageBrush();
@@ -470,6 +473,7 @@ namespace Privitia
             button5.Height = 30.0;
             button5.Width = 30.0;
             button5.Content = "up";
+            button5.Name = ResourceStrings.ResourceStrings.GetString(20680);
             System.Windows.Controls.Button button4 = new System.Windows.Controls.Button();
             button4.ToolTip = "DOW POSIT";
             System.Windows.Media.ImageBrush backgr3 = new System.Windows.Media.ImageBrush();
@@ -479,6 +483,7 @@ namespace Privitia
             button4.Height = 30.0;
             button4.Width = 30.0;
             button4.Content = "down";
+            button4.Name = ResourceStrings.ResourceStrings.GetString(20710);
             canvas.Children.Add(button);
             canvas.Children.Add(button2);
             bool flag = cpu_madul_select == 1;

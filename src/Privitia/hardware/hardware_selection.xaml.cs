@@ -82,7 +82,7 @@ namespace Privitia
             bool is_close = true;
             ok_cancel = 1;
 
-            bool cpu_select = ( cpu_or_madul_selection == 0 && list_hardware.Items.Count > 0 );
+            bool cpu_select = ( cpu_or_madul_selection == 0 && list_hardware.SelectedItem != null );
             bool madul_select = ( cpu_or_madul_selection == 1 );
 
             if ( cpu_select )
