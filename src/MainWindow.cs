@@ -213,6 +213,7 @@ namespace Privitia
             if (can_edit)
             {
                 SaveUndoStep(1);
+                nrW(1);
                 find_replace.proj_data = fun_tools.project_clon(proj_data);
                 RefreshProjectData(proj_data);
                 find_replace replace_window = new find_replace();

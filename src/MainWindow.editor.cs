@@ -153,7 +153,7 @@ namespace Privitia
         // undo steps: a step is stored before an edit and dropped again when the rows came out the same
         static void T1W(project_data p, int row_start_copy, int total_row_opration, int selec_twork, int total_z) => AddControlZ(p, row_start_copy, total_row_opration, selec_twork, total_z);
         static void rows_prepare(project_data p, int row_start_copy, int total_row_opration, int selec_twork, int total_z) => AddControlZ(p, row_start_copy, total_row_opration, selec_twork, total_z);
-        static void SaveUndoStep(int total_z) => fun_tools.add_control_z(data_shared_program.proj_data, 0, data_shared_program.proj_data.pages_project[data_shared_program.proj_data.page_selected].rows_page.Count, 0, total_z);
+        void SaveUndoStep(int total_z) => fun_tools.add_control_z(proj_data, 0, proj_data.pages_project[proj_data.page_selected].rows_page.Count, 0, total_z);
         static bool z1O(project_data p, int row_project, int total, int mode_remove) => RemoveRepeatedControlZ(p, row_project, total, mode_remove);
         static bool check_rows_network(project_data p, int row_project, int total, int mode_remove) => RemoveRepeatedControlZ(p, row_project, total, mode_remove);
         static bool rows_check(project_data p, int row_project, int total, int mode_remove) => RemoveRepeatedControlZ(p, row_project, total, mode_remove);

@@ -475,6 +475,7 @@ namespace Privitia
             }
             else
             {
+                tab_fin_rep.SelectedIndex = 1;
                 Replace_find.SelectAll();
             }
 

@@ -23,6 +23,7 @@ namespace Privitia
             row = proj_data.pages_project[proj_data.page_selected].rows_page[row_start].elements_row[column_start];
             column_start -= GetCellParentColumn(row);
             row_start -= GetCellParentRow(row);
+            row = proj_data.pages_project[proj_data.page_selected].rows_page[row_start].elements_row[column_start];
             int column_cell_width = 0;
             int row_cell_height = 0;
             Cell element_creat;

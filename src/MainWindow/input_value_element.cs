@@ -993,6 +993,7 @@ namespace Privitia
                 table_button.Content = GetResource(7840);
                 table_button.ToolTip = GetResource(7854);
                 table_button.Background = Brushes.Transparent;
+                table_button.Style = new Style(typeof(Button)); // not the register rows' implicit style (reads the row canvas Uid)
 
                 Canvas.SetLeft(table_button, 60);
                 Canvas.SetTop(table_button, 5);

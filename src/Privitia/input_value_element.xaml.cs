@@ -223,7 +223,7 @@ namespace Privitia
                 this.input_popup.IsOpen = true;
             }
 
-            int order_function_cell = CheckTagExist(element_id, this.input_text_element.Text, data_shared_program.proj_data);
+            int order_function_cell = CheckTagExist(element_id, this.input_text_element.Text, proj_data);
 
             bool someBool = order_function_cell >= 0;
             if (someBool)

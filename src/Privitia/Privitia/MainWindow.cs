@@ -37,7 +37,7 @@ namespace Privitia
             for (int i = 0; i < publice_massage_variable.chap_fanction_postion.Count; i++)
             {
                 ListViewItem lvi_ = new ListViewItem();
-                lvi_.Content = publice_massage_variable.chap_fanction_postion[i].ToString();
+                lvi_.Content = publice_massage_variable.chap_fanction_postion[i].message;
                 Mesage_view.Items.Add(lvi_);
             }
             if (publice_massage_variable.chap_fanction_postion.Count > 0)
