@@ -1,5 +1,3 @@
-using System;
-
 namespace Privitia
 {
     partial class simulation : vars_main
@@ -148,13 +146,12 @@ namespace Privitia
         }
 
         //-------------------Tempreture
-        // 261: set point, temperature, output (0-1000), kp, ki, kd, then 8 bytes (last temperature, integral) as Fun_260_PID
+        // 261: set point, temperature, output (0-1000), kp, ki, kd, then 8 bytes (last temperature, integral):
+        // Fun_260_PID with span and output maximum 1000, where its scaling leaves the values as they are
         private void Fun_261_PID_tempature()
         {
             int SP_m, SP_res, PV_m, PV_res, out_m, out_res, kp_m, kp_res, ki_m, ki_res, kd_m, kd_res;
-            double target, variable, out_, kp, ki, kd, e, proportional, integral, diff;
-            float pv_last, integral_last;
-            byte[] pv_buf, integral_buf;
+            double target, variable, kp, ki, kd;
 
             SP_m = buf[Index + 1];
             SP_res = buf[Index + 2] << 8 | buf[Index + 3];
@@ -180,92 +177,7 @@ namespace Privitia
             Index += 3;
             kd = get_value_double(kd_m, kd_res);
 
-            Index += 2;
-            pv_last = (float)get_value_double(18, 0);
-            if (float.IsNaN(pv_last))
-            {
-                pv_last = 0f;
-            }
-            Index += 2;
-            integral_last = (float)get_value_double(18, 0);
-            if (float.IsNaN(integral_last))
-            {
-                integral_last = 0f;
-            }
-
-            stack_power[index_stack_power] = stack_power[index_stack_power - 2];
-            stack_power[index_stack_power - 1] = 0;
-            stack_power[index_stack_power - 2] = 0;
-
-            if (stack_power[index_stack_power] == 1)
-            {
-                if (kp >= 0 && ki >= 0 && kd >= 0)
-                {
-                    e = target - variable;
-                    proportional = e * kp;
-                    diff = (pv_last - variable) * kd;
-                    integral = e * ki + integral_last;
-
-                    if (proportional > 1000)
-                    {
-                        proportional = 1000;
-                        integral = 0;
-                        diff = 0;
-                    }
-                    if (proportional < -1000)
-                    {
-                        proportional = -1000;
-                        integral = 0;
-                        diff = 0;
-                    }
-                    if (diff > 1000)
-                    {
-                        diff = 1000;
-                    }
-                    if (diff < -1000)
-                    {
-                        diff = -1000;
-                    }
-                    if (proportional + integral + diff > 1000)
-                    {
-                        integral = 1000 - proportional - diff;
-                    }
-
-                    out_ = proportional + integral + diff;
-                    if (out_ < 0)
-                    {
-                        out_ = 0;
-                    }
-                    else if (out_ > 1000)
-                    {
-                        out_ = 1000;
-                    }
-                    set_value_double(out_m, out_res, out_);
-
-                    pv_buf = BitConverter.GetBytes((float)variable);
-                    buf[Index - 7] = pv_buf[0];
-                    buf[Index - 6] = pv_buf[1];
-                    buf[Index - 5] = pv_buf[2];
-                    buf[Index - 4] = pv_buf[3];
-                    integral_buf = BitConverter.GetBytes((float)integral);
-                    buf[Index - 3] = integral_buf[0];
-                    buf[Index - 2] = integral_buf[1];
-                    buf[Index - 1] = integral_buf[2];
-                    buf[Index] = integral_buf[3];
-                }
-                else
-                {
-                    stack_power[index_stack_power - 1] = 1;
-                }
-            }
-
-            if (ORG == 0)
-            {
-                for (int i = 0; i < 8; i++)
-                {
-                    buf[Index - i] = 0;
-                }
-            }
+            pid_scan(target, variable, out_m, out_res, kp, ki, kd, 1000, 1000);
         }
 
         // 262: set point, temperature, hysteresis, output; on below set point - hysteresis, off at set point

@@ -155,10 +155,6 @@ namespace Privitia
         {
             int SP_m, SP_res, PV_m, PV_res, out_m, out_res, kp_m, kp_res, ki_m, ki_res, kd_m, kd_res, span_m, span_res, max_m, max_res;
             double target, variable, out_, kp, ki, kd, span, outmax;
-            double pv_scaled, sp_scaled, e, proportional, integral, diff;
-            float pv_last, integral_last;
-            byte[] pv_buf, integral_buf;
-            bool Flag_param;
 
             SP_m = buf[Index + 1];
             SP_res = buf[Index + 2] << 8 | buf[Index + 3];
@@ -192,6 +188,17 @@ namespace Privitia
             max_res = buf[Index + 2] << 8 | buf[Index + 3];
             Index += 3;
             outmax = get_value_double(max_m, max_res);
+            pid_scan(target, variable, out_m, out_res, kp, ki, kd, span, outmax);
+        }
+
+        // one PID scan: set point and temperature scaled 0..span -> 0..1000, output 0..1000 -> 0..outmax;
+        // the last temperature and the integral stay in the 8 bytes after the operands
+        void pid_scan(double target, double variable, int out_m, int out_res, double kp, double ki, double kd, double span, double outmax)
+        {
+            double out_, pv_scaled, sp_scaled, e, proportional, integral, diff;
+            float pv_last, integral_last;
+            byte[] pv_buf, integral_buf;
+            bool Flag_param;
 
             Index += 2;
             pv_last = (float)get_value_double(18, 0);
