@@ -9,16 +9,22 @@ namespace Privitia.Tests
     // the model's static tables are shared: these tests run one after the other
     public class ModelTests
     {
+        // a bit and a word with a label and a description
+        static void set_labels()
+        {
+            Memory_alluction.set_variable_lable_("Start", "X3");
+            Memory_alluction.set_variable_description_("start button", "X3");
+            Memory_alluction.set_variable_lable_("Speed", "D100");
+            Memory_alluction.set_variable_description_("motor speed", "D100");
+        }
+
         [Fact]
         public void Register_label_description_and_use_for_bit_and_word()
         {
             Memory_alluction.creat_memory_list();
             Memory_alluction.used_element_clear();
 
-            Memory_alluction.set_variable_lable_("Start", "X3");
-            Memory_alluction.set_variable_description_("start button", "X3");
-            Memory_alluction.set_variable_lable_("Speed", "D100");
-            Memory_alluction.set_variable_description_("motor speed", "D100");
+            set_labels();
 
             Assert.Equal("Start", Memory_alluction.get_variable_lable_("X3"));
             Assert.Equal("start button", Memory_alluction.get_variable_description_("X3"));
@@ -69,10 +75,7 @@ namespace Privitia.Tests
         {
             Memory_alluction.creat_memory_list();
             Memory_alluction.label_description_clear();
-            Memory_alluction.set_variable_lable_("Start", "X3");
-            Memory_alluction.set_variable_description_("start button", "X3");
-            Memory_alluction.set_variable_lable_("Speed", "D100");
-            Memory_alluction.set_variable_description_("motor speed", "D100");
+            set_labels();
 
             creat_byte_label_description_and_upside_down.creat_byte();
             Memory_alluction.creat_memory_list();
