@@ -18,6 +18,25 @@ namespace Privitia.Tests
             Memory_alluction.set_variable_description_("motor speed", "D100");
         }
 
+        // the hardware compiled and the project saved as get_byte_save does, the project cleared as open_file does
+        // (series 0 until the file says otherwise), then opened
+        static project_data save_and_open(project_data proj_data)
+        {
+            compil_and_decompile_hardware cmp = new compil_and_decompile_hardware();
+            cmp.compile_cpu();
+            cmp.compile_madul();
+            save_and_open_ver0 saved = new save_and_open_ver0();
+            saved.save_parametr(proj_data);
+
+            vars_main.reset_all_plc(proj_data, true);
+            hardware.plc_series = 0;
+            save_and_open_ver0 opened = new save_and_open_ver0();
+            opened.byte_out.AddRange(saved.byte_out);
+            project_data opened_data = new project_data();
+            opened.open_parametr(opened_data);
+            return opened_data;
+        }
+
         [Fact]
         public void Register_label_description_and_use_for_bit_and_word()
         {
@@ -141,18 +160,7 @@ namespace Privitia.Tests
             proj_data.status_pages.Add(status);
 
             byte[] ladder = CompilerTests.compile(CompilerTests.contact_X0_output_Y0);
-            compil_and_decompile_hardware cmp = new compil_and_decompile_hardware();
-            cmp.compile_cpu();
-            cmp.compile_madul();
-            save_and_open_ver0 saved = new save_and_open_ver0();
-            saved.save_parametr(proj_data);
-
-            vars_main.reset_all_plc(proj_data, true);
-            hardware.plc_series = 0;
-            save_and_open_ver0 opened = new save_and_open_ver0();
-            opened.byte_out.AddRange(saved.byte_out);
-            project_data opened_data = new project_data();
-            opened.open_parametr(opened_data);
+            project_data opened_data = save_and_open(proj_data);
 
             Assert.Equal(ladder, vars_main.buf.Take(vars_main.flash_read_write_lenght[vars_main.number_lader_buf]));
             Assert.Equal("Start", Memory_alluction.get_variable_lable_("X3"));
@@ -179,16 +187,7 @@ namespace Privitia.Tests
             vars_main.reset_all_plc(proj_data, true);
 
             CompilerTests.compile(CompilerTests.contact_X0_output_Y0);
-            compil_and_decompile_hardware cmp = new compil_and_decompile_hardware();
-            cmp.compile_cpu();
-            cmp.compile_madul();
-            save_and_open_ver0 saved = new save_and_open_ver0();
-            saved.save_parametr(proj_data);
-
-            vars_main.reset_all_plc(proj_data, true);
-            save_and_open_ver0 opened = new save_and_open_ver0();
-            opened.byte_out.AddRange(saved.byte_out);
-            opened.open_parametr(new project_data());
+            save_and_open(proj_data);
 
             Assert.Equal(name, hardware.cpu_model.name);
             Assert.Equal(8, hardware.cpu_model.Reg_setting.Count);
