@@ -290,7 +290,7 @@ namespace Privitia
                             column = (publice_massage_variable.chap_fanction_postion[index].column_select);
                         }
 
-                        Button tesx = ItemContainerGetter.Get(ListItemsAccessor.Get(main_sub_tab_stakpanel, ListItemsAccessor.Instance), address_1, ItemContainerGetter.Instance) as Button;
+                        Button tesx = new Button { Tag = address_1 }; // submain_Main_MouseDoubleClick reads the page from Tag
                         submain_Main_MouseDoubleClick(tesx, e);
 
                         file_name_mq_load_xml(proj_data, address_1);
