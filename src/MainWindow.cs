@@ -231,13 +231,22 @@ namespace Privitia
         private void cilick_Go_line(string event_sorce)
         {
             int line_number = 0;
+            input_value vvod = new input_value();
+            vvod.massage_disp = Go_line.Header.ToString();
+            vvod.Owner = this;
+            vvod.ShowDialog();
+            if (vvod.number_button != 1 || !int.TryParse(vvod.value_s[0], out line_number))
+                return;
             for (int i = 0; i < proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count; i++)
             {
                 if (GetRowNumber(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[i]) == line_number)
                 {
+                    network_select(i);
+                    scrolbar_vertical_mainlader.Value = i * project_data.height_cell * (program_setting.zoom / 100d);
                     i = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count;
                 }
             }
+            loading_data_laderelement(true, true);
         }
     }
 }
