@@ -85,6 +85,7 @@ namespace Privitia
             dispatcherTimer_main.Interval = System.TimeSpan.FromMilliseconds(100);
             creat_ladder_grid();
             start_up();
+            menu_icons_visibil_update();
             dispatcherTimer_main.Start();
         }
     }
