@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Media;
 
 namespace Privitia
 {
@@ -179,54 +178,9 @@ namespace Privitia
             }
         }
 
-        // marks each value of the shown module that is out of its range (as chek_inputs_box does for the CPU)
         private bool chek_valideate_maduls_setting()
         {
-            // text boxes of each madul_model_number, in the order of its Reg_setting (as loaded_confiq fills them)
-            TextBox[][] model_boxes = new TextBox[][]
-            {
-                new TextBox[] { X0_input_filter_tim_16XY, X1_input_filter_tim_16XY, X2_input_filter_tim_16XY, X3_input_filter_tim_16XY, X4_input_filter_tim_16XY, X5_input_filter_tim_16XY, X6_input_filter_tim_16XY, X7_input_filter_tim_16XY },
-                new TextBox[] { X0_input_filter_tim_8XY, X1_input_filter_tim_8XY, X2_input_filter_tim_8XY, X3_input_filter_tim_8XY },
-                new TextBox[] { X0_input_filter_tim_16X, X1_input_filter_tim_16X, X2_input_filter_tim_16X, X3_input_filter_tim_16X, X4_input_filter_tim_16X, X5_input_filter_tim_16X, X6_input_filter_tim_16X, X7_input_filter_tim_16X, X8_input_filter_tim_16X, X9_input_filter_tim_16X, X10_input_filter_tim_16X, X11_input_filter_tim_16X, X12_input_filter_tim_16X, X13_input_filter_tim_16X, X14_input_filter_tim_16X, X15_input_filter_tim_16X },
-                new TextBox[] { X0_input_filter_tim_8X, X1_input_filter_tim_8X, X2_input_filter_tim_8X, X3_input_filter_tim_8X, X4_input_filter_tim_8X, X5_input_filter_tim_8X, X6_input_filter_tim_8X, X7_input_filter_tim_8X },
-                new TextBox[] { },
-                new TextBox[] { },
-                new TextBox[] { ch0_ADC_Read_6AD, ch1_ADC_Read_6AD, ch2_ADC_Read_6AD, ch3_ADC_Read_6AD, ch4_ADC_Read_6AD, ch5_ADC_Read_6AD },
-                new TextBox[] { ch0_ADC_Read_2AD, ch1_ADC_Read_2AD },
-                new TextBox[] { ch0_ADC_Read_2ADH, ch1_ADC_Read_2ADH },
-                new TextBox[] { ch0_ADC_Read_2A2D, ch1_ADC_Read_2A2D, ch0_output_2A2D, ch1_output_2A2D },
-                new TextBox[] { ch0_output_4DAC, ch1_output_4DAC, ch2_output_4DAC, ch3_output_4DAC },
-                new TextBox[] { ch0_read_register_2TC, ch1_read_register_2TC },
-                new TextBox[] { ch0_read_register_6TC, ch1_read_register_6TC, ch2_read_register_6TC, ch3_read_register_6TC, ch4_read_register_6TC, ch5_read_register_6TC },
-                new TextBox[] { ch0_read_register_2RTD, ch1_read_register_2RTD },
-                new TextBox[] { ch0_read_register_6RTD, ch1_read_register_6RTD, ch2_read_register_6RTD, ch3_read_register_6RTD, ch4_read_register_6RTD, ch5_read_register_6RTD },
-                new TextBox[] { ch0_read_register_2PT, ch1_read_register_2PT },
-                new TextBox[] { ch0_read_register_6PT, ch1_read_register_6PT, ch2_read_register_6PT, ch3_read_register_6PT, ch4_read_register_6PT, ch5_read_register_6PT },
-                new TextBox[] { ch0_read_register_2NTC, ch1_read_register_2NTC },
-                new TextBox[] { ch0_read_register_1LC },
-                new TextBox[] { ch0_read_register_2LC, ch1_read_register_2LC, Scan_rate_ch0_2LC, Scan_rate_ch1_2LC },
-            };
-
-            Brush normal_brush = Brushes.Transparent;
-            Brush error_brush = new SolidColorBrush(Color.FromArgb(0xff, 0xff, 0xdc, 0xdc));
-
-            bool valid = true;
-            hardware_inf_madul madul = hardware.list_maduls[madul_number_selection];
-            TextBox[] boxes = model_boxes[GetModelNumber(madul)];
-
-            for (int i = 0; i < boxes.Length; i++)
-            {
-                if (IsValidRange(madul.Reg_setting[i], boxes[i].Text))
-                {
-                    boxes[i].Background = normal_brush;
-                }
-                else
-                {
-                    boxes[i].Background = error_brush;
-                    valid = false;
-                }
-            }
-            return valid;
+            return chek_valid_maduls();
         }
         #endregion
     }

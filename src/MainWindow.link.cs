@@ -75,23 +75,3 @@ namespace Privitia
         private static string plc_ip => Properties.Settings.Default.plc_ip;
     }
 }
-namespace Privitia.Properties
-{
-    internal sealed partial class Settings
-    {
-        // the PLC's address on the UDP/Wi-Fi link
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
-        public string plc_ip
-        {
-            get
-            {
-                return ((string)(this["plc_ip"]));
-            }
-            set
-            {
-                this["plc_ip"] = value;
-            }
-        }
-    }
-}

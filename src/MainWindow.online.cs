@@ -41,7 +41,6 @@ namespace Privitia
 
             index_for_tx = 0;
             string step = step_online;
-            bool is_step(int id) => step == Strings.GetString(id);
 
             if (step == store.Actived)
             {
@@ -181,7 +180,7 @@ namespace Privitia
             else if (step == "Password_change")
             {
                 online_head(68);
-                data_coder(buf_tx, 8); // the password sector, as the download; old and new password: a guess
+                data_coder(buf_tx, 17); // command number: a guess (8 is the download's password sector); old and new password
                 for (int i = 0; i < vars_main.max_pasword; i++)
                 {
                     data_coder(buf_tx, vars_main.old_password_changepas[i]);
@@ -296,7 +295,6 @@ namespace Privitia
                 return;
             }
             string step = step_online;
-            bool is_step(int id) => step == Strings.GetString(id);
             index_for_rx = 7 + upload_download_disp.Random_rx_0;
             if (data_decoder(buf_rx) != 1)
             {
@@ -519,6 +517,12 @@ namespace Privitia
             send_creat_byte();
         }
 
+        // the job on the wire is the step of that string id
+        bool is_step(int id)
+        {
+            return step_online == Strings.GetString(id);
+        }
+
         void online_head(int code)
         {
             index_for_tx++;
@@ -605,8 +609,8 @@ namespace Privitia
             online_end(68);
         }
 
-        // the registers in vars_main's numbering (number_Reg_W = 0 ... number_MB_C = 9); S has no number
-        static Array online_memory(int number) => new Array[] { vars_main.Reg_W, vars_main.Reg_D, vars_main.Reg_F, vars_main.Reg_T, vars_main.Reg_C, vars_main.MB_M, vars_main.MB_X, vars_main.MB_Y, vars_main.MB_T, vars_main.MB_C }[number];
+        // the registers in vars_main's numbering (number_Reg_W = 0 ... number_MB_C = 9); S, which has no number there, 10
+        static Array online_memory(int number) => new Array[] { vars_main.Reg_W, vars_main.Reg_D, vars_main.Reg_F, vars_main.Reg_T, vars_main.Reg_C, vars_main.MB_M, vars_main.MB_X, vars_main.MB_Y, vars_main.MB_T, vars_main.MB_C, vars_main.MB_S }[number];
 
         static int online_size(int number) => online_memory(number) is byte[] ? 1 : online_memory(number) is short[] ? 2 : 4;
 
@@ -623,18 +627,18 @@ namespace Privitia
         static int online_get(int number, int index)
         {
             Array memory = online_memory(number);
-            if (memory is float[] f) return BitConverter.SingleToInt32Bits(f[index]);
-            if (memory is short[] w) return w[index];
-            if (memory is int[] d) return d[index];
+            if (memory is float[]) return BitConverter.SingleToInt32Bits(((float[])memory)[index]);
+            if (memory is short[]) return ((short[])memory)[index];
+            if (memory is int[]) return ((int[])memory)[index];
             return ((byte[])memory)[index];
         }
 
         static void online_set(int number, int index, int value)
         {
             Array memory = online_memory(number);
-            if (memory is float[] f) f[index] = BitConverter.Int32BitsToSingle(value);
-            else if (memory is short[] w) w[index] = (short)value;
-            else if (memory is int[] d) d[index] = value;
+            if (memory is float[]) ((float[])memory)[index] = BitConverter.Int32BitsToSingle(value);
+            else if (memory is short[]) ((short[])memory)[index] = (short)value;
+            else if (memory is int[]) ((int[])memory)[index] = value;
             else ((byte[])memory)[index] = (byte)value;
         }
 
@@ -667,6 +671,7 @@ namespace Privitia
             else if (prefix == "M") number = vars_main.number_MB_M;
             else if (prefix == "X") number = vars_main.number_MB_X;
             else if (prefix == "Y") number = vars_main.number_MB_Y;
+            else if (prefix == "S") number = 10;
             return number >= 0 && index + count <= online_memory(number).Length;
         }
     }

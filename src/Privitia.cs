@@ -211,8 +211,6 @@ namespace Privitia
 			{
 				return;
 			}
-			string step = step_online;
-			bool is_step(int id) => step == Strings.qZdWvqGMnV(id);
 			bool upload = type_communaction == Strings.qZdWvqGMnV(12704);
 			if (is_step(12690))
 			{
@@ -235,11 +233,6 @@ namespace Privitia
 					System.Windows.Forms.MessageBox.Show("The password is not correct.");
 				}
 				return;
-			}
-			int word()
-			{
-				int high = data_decoder(buf_rx);
-				return high << 8 | data_decoder(buf_rx);
 			}
 			if (is_step(12860) || is_step(16064))
 			{
@@ -412,6 +405,19 @@ namespace Privitia
 				data_shared_program.online_run = true; // the program is in the PLC: cilick_Online goes on to the online poll
 			}
 			send_creat_byte();
+		}
+
+		// the download/upload job on the wire is the step of that string id
+		private bool is_step(int id)
+		{
+			return step_online == Strings.qZdWvqGMnV(id);
+		}
+
+		// two coded bytes of a reply, the high one first
+		private int word()
+		{
+			int high = data_decoder(buf_rx);
+			return high << 8 | data_decoder(buf_rx);
 		}
 
 		private void data_coder(byte[] buf_tx, byte byte_in)

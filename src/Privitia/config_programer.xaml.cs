@@ -274,6 +274,7 @@ namespace Privitia
             send = false;
             Socket _socket_temp = new Socket(AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Dgram, ProtocolType.Udp);
             _socket = _socket_temp;
+            type_communaction = "Modbus Tcp/ip"; // the window talks to the programmer over UDP only (ip_get_config)
             ip_get_config();
             dispatcherTimer_online.Tick += new EventHandler(dispatcherTimer_Tick_onlnie);
             dispatcherTimer_online.Interval = new TimeSpan((long)(10000 * 10));
@@ -299,7 +300,7 @@ namespace Privitia
                 if (w_)
                 {
                     online_run = false;
-                    _socket.Shutdown(SocketShutdown.Both);
+                    u_client.Close(); // frees UDP port 4210; _socket is never connected, so Shutdown would throw
                     _socket.Close();
                 }
             }

@@ -1,7 +1,7 @@
 // Stand-in for the SimpleWifi library: the Windows Wi-Fi scanner and connector that Privitia's firmware,
 // programmer-config and download windows call. It is not the real library: it cannot scan, so it finds no access
-// points; the connection counts as connected while a wireless network interface of this machine is up, or after an
-// access point was connected through it.
+// points and cannot connect to one (Connect returns false); the connection counts as connected while a wireless
+// network interface of this machine is up.
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -16,14 +16,12 @@ namespace SimpleWifi
 
     public class Wifi
     {
-        internal static AccessPoint connected;
-
         public WifiStatus ConnectionStatus
         {
             get
             {
                 bool up = NetworkInterface.GetAllNetworkInterfaces().Any(n => n.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 && n.OperationalStatus == OperationalStatus.Up);
-                return connected == null && !up ? WifiStatus.Disconnected : WifiStatus.Connected;
+                return up ? WifiStatus.Connected : WifiStatus.Disconnected;
             }
         }
 
@@ -34,7 +32,6 @@ namespace SimpleWifi
 
         public void Disconnect()
         {
-            connected = null;
         }
     }
 
@@ -47,11 +44,7 @@ namespace SimpleWifi
 
         public bool Connect(AuthRequest request, bool overwriteProfile)
         {
-            if (IsSecure && string.IsNullOrEmpty(request.Password))
-                return false;
-            Wifi.connected = this;
-            HasProfile = true;
-            return true;
+            return false;
         }
     }
 

@@ -553,6 +553,21 @@ namespace Privitia.Properties
                 this["user_data"] = value;
             }
         }
+        // the PLC's address on the UDP/Wi-Fi link
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string plc_ip
+        {
+            get
+            {
+                return ((string)(this["plc_ip"]));
+            }
+            set
+            {
+                this["plc_ip"] = value;
+            }
+        }
         internal static object GetStringAt(int e)
         {
             return ResourceStrings.ResourceStrings.qZdWvqGMnV(e);
