@@ -269,6 +269,8 @@ namespace Privitia
         {
             project_data.row_disp = project_data.row_firist = 30;
             project_data.column_disp = project_data.column_firist = 10;
+            // a function block's columns at the row end: its two cells, the line after it and the output
+            project_data.end_ofFset_pos_element = 4;
             creat_new_project(true, project_data.height_cell, project_data.width_cell, project_data.row_disp, project_data.column_disp);
         }
 

@@ -124,7 +124,7 @@ namespace Privitia.Tests
 
             var messages = publice_massage_variable.chap_fanction_postion;
             Assert.Equal(2, messages.Count);
-            Assert.Equal(string.Concat(S(5158), "OUT", S(5210), "Y0", S(5220), "P1"), messages[0].message);
+            Assert.Equal("Output used twice in : OUT : Y0, P1", messages[0].message);
             Assert.Equal((1, 5), (messages[0].row_select, messages[0].column_select));
             string jump_error = string.Concat(S(4516), "L2", S(4548), "P1");
             Assert.Equal(jump_error, messages[1].message);

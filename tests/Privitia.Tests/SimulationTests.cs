@@ -24,10 +24,10 @@ namespace Privitia.Tests
             return program.Length;
         }
 
-        static void scan(int end)
+        static void scan(int end, byte org = 1)
         {
             simulation hv = new simulation();
-            hv.ORG = 1;
+            hv.ORG = org;
             hv.run(vars_main.buf, 0, end, -1, -1);
         }
 
@@ -113,6 +113,12 @@ namespace Privitia.Tests
             Assert.Equal(1, vars_main.MB_Y[11]);
             Assert.Equal(100, vars_main.Reg_D[31]);
             Assert.Equal(1, vars_main.MB_Y[12]);
+
+            // stop: the step left (M100) and the last step (M101) drive their outputs and bits off
+            scan(end, 0);
+            Assert.Equal(0, vars_main.MB_Y[10]);
+            Assert.Equal(0, vars_main.MB_Y[11]);
+            Assert.Equal(0, vars_main.MB_M[101]);
         }
 
         [Fact]

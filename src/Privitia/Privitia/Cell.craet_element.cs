@@ -81,7 +81,7 @@ namespace Privitia
             { 200, new object[] { 4, 1, "s", 0, 0 } }, { 201, new object[] { 3, 1, "s", 1, 0 } }, { 202, new object[] { 4, 1, "w", 2, 0 } },
             { 203, new object[] { 4, 1, "", 1, 0 } }, { 204, new object[] { 3, 1, "s", 1, 0 } }, { 205, new object[] { 4, 1, "s", 0, 0 } },
             { 206, new object[] { 4, 1, "", 0, 0 } }, { 207, new object[] { 3, 3, "sww", 1, 0 } }, { 208, new object[] { 3, 2, "ww", 0, 0 } },
-            { 209, new object[] { 4, 1, "", 0, 0 } }, { 210, new object[] { 4, 1, "w", 2, 0 } }, { 211, new object[] { 4, 1, "w", 2, 0 } },
+            { 209, new object[] { 4, 1, "", 0, 0 } }, { 210, new object[] { 4, 1, "w", 2, 0 } }, { 211, new object[] { 4, 1, "o", 2, 0 } },
             { 212, new object[] { 2, 1, "ww", 1, 0 } }, { 213, new object[] { 4, 1, "", 0, 0 } }, { 214, new object[] { 3, 1, "", 1, 0 } },
             { 219, new object[] { 4, 1, "s", 0, 0 } }, { 220, new object[] { 3, 2, "w", 0, 5 } }, { 221, new object[] { 3, 2, "w", 0, 5 } },
             { 222, new object[] { 3, 2, "www", 0, 0 } }, { 223, new object[] { 3, 2, "www", 0, 0 } }, { 224, new object[] { 3, 2, "ww", 0, 0 } },

@@ -22,7 +22,11 @@ namespace Privitia
             bool active = ORG == 1 && get_operand(select) == step;
             if (!active)
             {
-                Index = next_step;
+                // on a stop scan every step runs its body unpowered (its outputs go off) and clears its bit
+                if (ORG == 1)
+                    Index = next_step;
+                else if (step_type < 6)
+                    set_bit_state(step_type, step_address, 0);
                 return;
             }
 
