@@ -141,8 +141,8 @@ namespace Privitia
 				tags_reg tags_reg = new tags_reg();
 				SetTag(memory, SingletonHolder38.Invoke((string)GetRegistryVariable(tags_reg), (string)GetRegistryNumber(tags_reg), SingletonHolder38.Instance1));
 				SetRegistryTagName(tags_reg, SingletonHolder28.Invoke(tag_input.tag_name, SingletonHolder28.Instance2));
-				SetRegistryVariable(tags_reg, SingletonHolder28.Invoke(tag_input.variable, SingletonHolder28.Instance3));
-				tags_reg.Registry_number = SingletonHolder28.Invoke(tag_input.Registry_number, SingletonHolder28.Instance2);
+				SetRegistryVariable(tags_reg, data_shared_program.tag_type_bit_or_word);
+				tags_reg.Registry_number = SingletonHolder28.Invoke(tag_input.variable, SingletonHolder28.Instance3) + SingletonHolder28.Invoke(tag_input.Registry_number, SingletonHolder28.Instance2);
 				proj_data.tags.Add(tags_reg);
 				if (type_input == 0)
 				{

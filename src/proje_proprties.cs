@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -8,12 +9,23 @@ namespace Privitia
     /// </summary>
     public static class proje_proprties
     {
-        // the register that a tag names ("Variable" tags hold the whole register in Registry_number)
+        // the register that a tag names, as the operand windows read it: Registry_number holds it, only a
+        // "Variable" tag splits it into Variable + Registry_number
         public static object tags_value_format(tags_reg tag)
         {
-            if (tag.Variable != ResourceStrings.ResourceStrings.GetString(7796))
+            if (tag.Variable == ResourceStrings.ResourceStrings.GetString(7796))
                 return tag.Variable + tag.Registry_number;
             return tag.Registry_number;
+        }
+
+        // the operand uses the tag when it shows the tag's name or holds its register; it keeps the tag for the tag view
+        public static bool tag_used(Memory memory, tags_reg tag)
+        {
+            if (!string.Equals(memory.memory_, tag.tag_name, StringComparison.OrdinalIgnoreCase)
+                && !string.Equals(memory.Tag ?? memory.memory_, (string)tags_value_format(tag), StringComparison.OrdinalIgnoreCase))
+                return false;
+            memory.DataContext = tag.tag_name;
+            return true;
         }
 
         // tag view: the operand keeps its register in Tag and shows the tag it was picked under

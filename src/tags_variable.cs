@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -5,7 +6,8 @@ using System.Windows.Input;
 namespace Privitia
 {
     /// <summary>
-    /// Text library: the project's tags (name -> register), added and edited through tag_input
+    /// Text library: the project's tags (name -> register), added and edited through tag_input.
+    /// A tag keeps its type in Variable ("bit" / "word", as the tag codec writes it) and its whole register in Registry_number.
     /// </summary>
     public partial class tags_variable : Window
     {
@@ -47,7 +49,7 @@ namespace Privitia
             list_tags.Items.Clear();
             for (int i = 0; i < proj_data.tags.Count; i++)
             {
-                list_tags.Items.Add(proj_data.tags[i].tag_name + " = " + proj_data.tags[i].Variable + proj_data.tags[i].Registry_number);
+                list_tags.Items.Add(proj_data.tags[i].tag_name + " = " + proje_proprties.tags_value_format(proj_data.tags[i]));
             }
         }
 
@@ -63,8 +65,9 @@ namespace Privitia
             if (index >= 0)
             {
                 tag_input.tag_name.Text = proj_data.tags[index].tag_name;
-                tag_input.variable.Text = proj_data.tags[index].Variable;
-                tag_input.Registry_number.Text = proj_data.tags[index].Registry_number;
+                // tag_input asks the register letter and its number apart
+                tag_input.variable.Text = proj_data.tags[index].Registry_number.Substring(0, 1);
+                tag_input.Registry_number.Text = proj_data.tags[index].Registry_number.Substring(1);
             }
             tag_input.ShowDialog();
             if (tag_input.button_cilik != "Ok")
@@ -73,8 +76,8 @@ namespace Privitia
             }
             tags_reg tag = index >= 0 ? proj_data.tags[index] : new tags_reg();
             tag.tag_name = tag_input.tag_name.Text.Trim();
-            tag.Variable = tag_input.variable.Text;
-            tag.Registry_number = tag_input.Registry_number.Text;
+            tag.Variable = Array.IndexOf(new[] { "X", "Y", "M", "S", "T", "C" }, tag_input.variable.Text) >= 0 ? "bit" : "word";
+            tag.Registry_number = tag_input.variable.Text + tag_input.Registry_number.Text;
             if (index < 0)
             {
                 proj_data.tags.Add(tag);

@@ -335,7 +335,7 @@ namespace Privitia
             int return_var_int;
             for (i = 0; i <= proj_data.tags.Count - 1; i++)
             {
-                check_name = proj_data.tags[i].tag_name == input_st;
+                check_name = string.Equals(proj_data.tags[i].tag_name, input_st, StringComparison.OrdinalIgnoreCase);
 
                 if (check_name)
                 {
@@ -360,7 +360,7 @@ namespace Privitia
             for (i = 0; i <= proj_data.tags.Count - 1; i++)
             {
 
-                if (proj_data.tags[i].Variable != LookupString(7796))
+                if (proj_data.tags[i].Variable == LookupString(7796))
                 {
                     check_name = (proj_data.tags[i].Variable + proj_data.tags[i].Registry_number) == input_st;
                 }

@@ -125,54 +125,54 @@ namespace Privitia
 
         public static string get_variabelOf_adres(int address, string bit_or_reg)
         {
-            if (bit_or_reg == "adr_Coils")
+            if (bit_or_reg == (string)BoxInt(8564))
             {
                 if (address > 0 && address <= vars_main.max_MB_X)
                 {
-                    return "adr_MB_X[" + (address - 1).ToString();
+                    return (string)BoxInt(712) + (address - 1).ToString();
                 }
                 else if (address > 256 && address <= vars_main.max_MB_Y + 256)
                 {
-                    return "adr_MB_Y[" + (address - 257).ToString();
+                    return (string)BoxInt(718) + (address - 257).ToString();
                 }
                 else if (address > 512 && address <= vars_main.max_MB_M + 512)
                 {
-                    return "adr_MB_M[" + (address - 513).ToString();
+                    return (string)BoxInt(724) + (address - 513).ToString();
                 }
                 else if (address > 4608 && address <= 4608 + vars_main.max_MB_S)
                 {
-                    return "adr_MB_S[" + (address - 4609).ToString();
+                    return (string)BoxInt(730) + (address - 4609).ToString();
                 }
                 else if (address > 5120 && address <= 5120 + vars_main.max_MB_T)
                 {
-                    return "adr_Reg_T[" + (address - 5121).ToString();
+                    return (string)BoxInt(736) + (address - 5121).ToString();
                 }
                 else if (address > 5632 && address <= 5632 + vars_main.max_MB_C)
                 {
-                    return "adr_Reg_C[" + (address - 5633).ToString();
+                    return (string)BoxInt(742) + (address - 5633).ToString();
                 }
             }
-            else if (bit_or_reg == "adr_Holding_register")
+            else if (bit_or_reg == (string)BoxInt(8570))
             {
                 if (address > 0 && address <= vars_main.max_Reg_D * 2)
                 {
-                    return "adr_Reg_D[" + ((address - 1) / 2).ToString();
+                    return (string)BoxInt(754) + ((address - 1) / 2).ToString();
                 }
                 else if (address > 4096 && address <= 4096 + vars_main.max_Reg_F * 2)
                 {
-                    return "adr_Reg_F[" + ((address - 4097) / 2).ToString();
+                    return (string)BoxInt(760) + ((address - 4097) / 2).ToString();
                 }
                 else if (address > 8192 && address <= 8192 + vars_main.max_Reg_W)
                 {
-                    return "adr_Reg_W[" + (address - 8193).ToString();
+                    return (string)BoxInt(748) + (address - 8193).ToString();
                 }
                 else if (address > 16384 && address <= 16384 + vars_main.max_Reg_T * 2)
                 {
-                    return "adr_Reg_T[" + ((address - 16385) / 2).ToString();
+                    return (string)BoxInt(736) + ((address - 16385) / 2).ToString();
                 }
                 else if (address > 17408 && address <= 17408 + vars_main.max_Reg_C * 2)
                 {
-                    return "adr_Reg_C[" + ((address - 17409) / 2).ToString();
+                    return (string)BoxInt(742) + ((address - 17409) / 2).ToString();
                 }
             }
             return null;

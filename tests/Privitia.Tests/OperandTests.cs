@@ -1,3 +1,4 @@
+using System.Linq;
 using Privitia;
 using Xunit;
 
@@ -34,19 +35,35 @@ namespace Privitia.Tests
             Assert.True(word.chek_valid_range("-25"));
         }
 
-        // ok_input_windows_element_fun: a typed register that a tag stands for is found through check_name_in_tag_exist
+        // ok_input_windows_element_fun: a typed register that a tag stands for is found through check_name_in_tag_exist,
+        // a tag name as the upper-case box types it through check_tag_exist (tags as the Text Library keeps them)
         [Fact]
-        public void Register_finds_its_tag()
+        public void Register_and_typed_name_find_their_tag()
         {
             project_data proj_data = new project_data();
-            proj_data.tags.Add(new tags_reg { tag_name = "pump", Variable = "Y", Registry_number = "2" });
-            proj_data.tags.Add(new tags_reg { tag_name = "count", Variable = S(7796), Registry_number = "D10" });
+            proj_data.tags.Add(new tags_reg { tag_name = "pump", Variable = "bit", Registry_number = "Y2" });
+            proj_data.tags.Add(new tags_reg { tag_name = "speed", Variable = "word", Registry_number = "D10" });
             Memory memory = new Memory();
 
             Assert.Equal(0, memory.check_name_in_tag_exist("Y2", proj_data));
             Assert.Equal(1, memory.check_name_in_tag_exist("D10", proj_data));
             Assert.Equal(-1, memory.check_name_in_tag_exist("pump", proj_data));
+            Assert.Equal(0, memory.check_tag_exist("PUMP", proj_data));
             Assert.Equal(-1, memory.check_tag_exist("Y2", proj_data));
+        }
+
+        // the search list of an operand box: a label of a register the operand takes, and a tag by its register
+        [Fact]
+        public void Label_and_tag_search_find_the_register()
+        {
+            Memory_alluction.creat_memory_list();
+            Memory_alluction.set_variable_lable_("Pump on", "Y4");
+            project_data proj_data = new project_data();
+            proj_data.tags.Add(new tags_reg { tag_name = "pump", Variable = "bit", Registry_number = "Y2" });
+            string[] coil = { S(718), S(724), S(730) };
+
+            Assert.Equal("Y4", fun_tools.get_search_label("pump", proj_data, coil).Single().Name);
+            Assert.Equal("Y2", fun_tools.get_search_tag("pump", proj_data, coil).Single().Name);
         }
     }
 }

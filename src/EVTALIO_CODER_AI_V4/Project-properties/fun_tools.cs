@@ -21,7 +21,7 @@ namespace Privitia
         {
             List<mamory_name_label_tag> list = new List<mamory_name_label_tag>();
             input_string = input_string.ToUpper();
-            bool flag = Array.IndexOf<string>(valid, "MB") >= 0;
+            bool flag = Array.IndexOf<string>(valid, ResourceStrings.ResourceStrings.GetString(712)) >= 0;
             if (flag)
             {
                 int num = 0;
@@ -40,7 +40,7 @@ namespace Privitia
                                 {
                                     list.Add(new mamory_name_label_tag
                                     {
-                                        Name = "MB" + num.ToString(),
+                                        Name = ResourceStrings.ResourceStrings.GetString(712) + num.ToString(),
                                         Label = Memory_alluction.MemoryBlockX[num].Lable,
                                         Tag = null
                                     });
@@ -54,7 +54,7 @@ namespace Privitia
                     }
                 }
             }
-            bool flag5 = Array.IndexOf<string>(valid, "MW") >= 0;
+            bool flag5 = Array.IndexOf<string>(valid, ResourceStrings.ResourceStrings.GetString(718)) >= 0;
             if (flag5)
             {
                 int num2 = 0;
@@ -73,7 +73,7 @@ namespace Privitia
                                 {
                                     list.Add(new mamory_name_label_tag
                                     {
-                                        Name = "MW" + num2.ToString(),
+                                        Name = ResourceStrings.ResourceStrings.GetString(718) + num2.ToString(),
                                         Label = Memory_alluction.MemoryBlockY[num2].Lable,
                                         Tag = null
                                     });
@@ -87,7 +87,7 @@ namespace Privitia
                     }
                 }
             }
-            bool flag9 = Array.IndexOf<string>(valid, "MK") >= 0;
+            bool flag9 = Array.IndexOf<string>(valid, ResourceStrings.ResourceStrings.GetString(724)) >= 0;
             if (flag9)
             {
                 int num3 = 0;
@@ -106,7 +106,7 @@ namespace Privitia
                                 {
                                     list.Add(new mamory_name_label_tag
                                     {
-                                        Name = "MK" + num3.ToString(),
+                                        Name = ResourceStrings.ResourceStrings.GetString(724) + num3.ToString(),
                                         Label = Memory_alluction.MemoryBlockM[num3].Lable,
                                         Tag = null
                                     });
@@ -120,7 +120,7 @@ namespace Privitia
                     }
                 }
             }
-            bool flag13 = Array.IndexOf<string>(valid, "MM") >= 0;
+            bool flag13 = Array.IndexOf<string>(valid, ResourceStrings.ResourceStrings.GetString(730)) >= 0;
             if (flag13)
             {
                 int num4 = 0;
@@ -139,7 +139,7 @@ namespace Privitia
                                 {
                                     list.Add(new mamory_name_label_tag
                                     {
-                                        Name = "MM" + num4.ToString(),
+                                        Name = ResourceStrings.ResourceStrings.GetString(730) + num4.ToString(),
                                         Label = Memory_alluction.MemoryBlockS[num4].Lable,
                                         Tag = null
                                     });
@@ -153,7 +153,7 @@ namespace Privitia
                     }
                 }
             }
-            bool flag17 = Array.IndexOf<string>(valid, "ML") >= 0;
+            bool flag17 = Array.IndexOf<string>(valid, ResourceStrings.ResourceStrings.GetString(736)) >= 0;
             if (flag17)
             {
                 int num5 = 0;
@@ -172,7 +172,7 @@ namespace Privitia
                                 {
                                     list.Add(new mamory_name_label_tag
                                     {
-                                        Name = "ML" + num5.ToString(),
+                                        Name = ResourceStrings.ResourceStrings.GetString(736) + num5.ToString(),
                                         Label = Memory_alluction.MemoryBlockT[num5].Lable,
                                         Tag = null
                                     });
@@ -186,7 +186,7 @@ namespace Privitia
                     }
                 }
             }
-            bool flag21 = Array.IndexOf<string>(valid, "MN") >= 0;
+            bool flag21 = Array.IndexOf<string>(valid, ResourceStrings.ResourceStrings.GetString(742)) >= 0;
             if (flag21)
             {
                 int num6 = 0;
@@ -205,7 +205,7 @@ namespace Privitia
                                 {
                                     list.Add(new mamory_name_label_tag
                                     {
-                                        Name = "MN" + num6.ToString(),
+                                        Name = ResourceStrings.ResourceStrings.GetString(742) + num6.ToString(),
                                         Label = Memory_alluction.MemoryBlockC[num6].Lable,
                                         Tag = null
                                     });
@@ -219,7 +219,7 @@ namespace Privitia
                     }
                 }
             }
-            bool flag25 = Array.IndexOf<string>(valid, "DW") >= 0;
+            bool flag25 = Array.IndexOf<string>(valid, ResourceStrings.ResourceStrings.GetString(748)) >= 0;
             if (flag25)
             {
                 int num7 = 0;
@@ -238,7 +238,7 @@ namespace Privitia
                                 {
                                     list.Add(new mamory_name_label_tag
                                     {
-                                        Name = "DW" + num7.ToString(),
+                                        Name = ResourceStrings.ResourceStrings.GetString(748) + num7.ToString(),
                                         Label = Memory_alluction.Reg_W[num7].Lable,
                                         Tag = null
                                     });
@@ -252,7 +252,7 @@ namespace Privitia
                     }
                 }
             }
-            bool flag29 = Array.IndexOf<string>(valid, "DD") >= 0;
+            bool flag29 = Array.IndexOf<string>(valid, ResourceStrings.ResourceStrings.GetString(754)) >= 0;
             if (flag29)
             {
                 int num8 = 0;
@@ -271,7 +271,7 @@ namespace Privitia
                                 {
                                     list.Add(new mamory_name_label_tag
                                     {
-                                        Name = "DD" + num8.ToString(),
+                                        Name = ResourceStrings.ResourceStrings.GetString(754) + num8.ToString(),
                                         Label = Memory_alluction.Reg_D[num8].Lable,
                                         Tag = null
                                     });
@@ -285,7 +285,7 @@ namespace Privitia
                     }
                 }
             }
-            bool flag33 = Array.IndexOf<string>(valid, "DF") >= 0;
+            bool flag33 = Array.IndexOf<string>(valid, ResourceStrings.ResourceStrings.GetString(760)) >= 0;
             if (flag33)
             {
                 int num9 = 0;
@@ -304,7 +304,7 @@ namespace Privitia
                                 {
                                     list.Add(new mamory_name_label_tag
                                     {
-                                        Name = "DF" + num9.ToString(),
+                                        Name = ResourceStrings.ResourceStrings.GetString(760) + num9.ToString(),
                                         Label = Memory_alluction.Reg_F[num9].Lable,
                                         Tag = null
                                     });
@@ -328,14 +328,14 @@ namespace Privitia
             int num = 0;
             while ((long)num < unchecked((long)proj_data.tags.Count))
             {
-                bool flag = proj_data.tags[num].tag_name.ToUpper().IndexOf(input_string) >= 0 && Array.IndexOf<string>(valid, proj_data.tags[num].Variable) >= 0;
+                bool flag = proj_data.tags[num].tag_name.ToUpper().IndexOf(input_string) >= 0 && new Memory { valid = valid }.chek_valid((string)proje_proprties.tags_value_format(proj_data.tags[num]));
                 if (flag)
                 {
                     checked
                     {
                         list.Add(new mamory_name_label_tag
                         {
-                            Name = proj_data.tags[num].Variable + proj_data.tags[num].Registry_number,
+                            Name = (string)proje_proprties.tags_value_format(proj_data.tags[num]),
                             Label = null,
                             Tag = proj_data.tags[num].tag_name
                         });

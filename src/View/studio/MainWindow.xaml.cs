@@ -173,6 +173,9 @@ namespace Privitia
                         {
                             for (int t = 0; t < proj_data.tags.Count; t++)
                             {
+                                // only an operand that uses the tag changes, and only to it
+                                if (!proje_proprties.tag_used(proj_data.pages_project[i].rows_page[k].elements_row[j].memory[jj], proj_data.tags[t]))
+                                    continue;
                                 if (tag_disp == false)  // TExt Box
                                 {
                                     if (string.Equals(proj_data.tags[t].Variable,

@@ -15,7 +15,7 @@ namespace Privitia
 
         private const string hex_prefix = "0X";
 
-        private const string tag_separator = "TAG_SEPARATOR";
+        private const string tag_separator = "-";
 
         public memory_address()
         {
@@ -366,7 +366,7 @@ namespace Privitia
 
             if (position_memory >= 0)
             {
-                change_ = Array.IndexOf(dict, joe.tags[position_memory].Variable) >= 0;
+                change_ = true;
 
             }
             else
@@ -379,7 +379,7 @@ namespace Privitia
 
             if (change_)
             {
-                mymemory.memory_ = joe.tags[position_memory].Variable + joe.tags[position_memory].Registry_number;
+                mymemory.memory_ = (string)proje_proprties.tags_value_format(joe.tags[position_memory]);
 
 
             }

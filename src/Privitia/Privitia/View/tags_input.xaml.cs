@@ -50,12 +50,12 @@ namespace Privitia
             bool is_register_variable = string.Equals(variable.Text, "R", StringComparison.OrdinalIgnoreCase);
             if (is_register_variable)
             {
-                string[] valid_variable_null = { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "A", "B", "D", "E", "F" };
+                string[] valid_variable_null = { "X", "Y", "M", "S", "T", "C", "W", "D", "F" };
                 memory.valid = valid_variable_null;
             }
             else
             {
-                string[] valid_chek_variable_first = { "1", "2", "3", "4", "5", "6", "7", "8", "9", "A", "B", "D", "E", "F" };
+                string[] valid_chek_variable_first = { "X", "Y", "M", "S", "T", "C", "W", "D", "F" };
                 memory.valid = valid_chek_variable_first;
             }
 
@@ -91,7 +91,7 @@ namespace Privitia
                 return_value = false;
             }
 
-            string[] memory_only = { "1", "2", "3", "4", "5", "6", "7", "8", "9", "A", "B", "D", "E", "F" };
+            string[] memory_only = { "X", "Y", "M", "S", "T", "C", "W", "D", "F" };
             memory.valid = memory_only;
 
             bool is_chek_memory = memory.chek_valid_range(value_v);
@@ -109,7 +109,7 @@ namespace Privitia
             bool is_ok = true;
 
             Memory memory = new Memory();
-            string[] valid = { "1", "2", "3", "4", "5", "6", "7", "8", "9", "A", "B", "D", "E", "F" };
+            string[] valid = { "X", "Y", "M", "S", "T", "C", "W", "D", "F" };
             memory.valid = valid;
 
             if (mah_tag_name == null || mah_tag_name.Length == 0)
@@ -148,7 +148,7 @@ namespace Privitia
                 for (int i = 0; i < proj_data.tags.Count; i++)
                 {
                     //its mean redundat modify
-                    if (string.Equals(proj_data.tags[i].Variable + proj_data.tags[i].Registry_number, variable.Text + Registry_number.Text, StringComparison.OrdinalIgnoreCase) && i != select_index)
+                    if (string.Equals((string)proje_proprties.tags_value_format(proj_data.tags[i]), variable.Text + Registry_number.Text, StringComparison.OrdinalIgnoreCase) && i != select_index)
                     {
                         MessageBox.Show(data_shared_program.special_name_alraedy_redundant);
                         Registry_number.Focus();
@@ -307,7 +307,7 @@ namespace Privitia
                         if (is_ok)
                         {
                             Memory memory = new Memory();
-                            string[] valid = { "1", "2", "3", "4", "5", "6", "7", "8", "9", "A", "B", "D", "E", "F" };
+                            string[] valid = { "X", "Y", "M", "S", "T", "C", "W", "D", "F" };
 
                             memory.valid = valid;
                             if (memory.chek_valid_range(tag_name.Text) || tag_name.Text.Length == 0)
