@@ -184,8 +184,6 @@ namespace Privitia
         static void show_drag_elements(bool value) => SetDragLader(value);
         static void ResetDrag(bool value) => SetDragLader(value);
         static void standart_cursor(bool value) => SetDragLader(value);
-        static void Wre(bool value) => SetDragLader(value);
-        static void Mr8(bool value) => SetDragVisible(value);
         static double grid_offset_x() => GetXHistoryMovePageOffset();
         static double grid_offset_y() => GetYHistoryMovePageOffset();
         static void set_grid_offset_y(double value) => SetYHistoryMovePageOffset(value);
@@ -255,6 +253,9 @@ namespace Privitia
         // link state
         static bool NjQ() => IsOnlineRunning();
         static bool qj9() => IsSimulationEnabled();
+        // Close (close_: set_edit_mode, set_online_mode) and New switch the same pair
+        static void Wre(bool value) => SetOnlineRunning(value);
+        static void Mr8(bool value) => SetSimulationEnabled(value);
         static bool is_online() => IsOnlineRunning();
         static bool is_simulation() => IsSimulationEnabled();
         static bool simulation_running() => IsSimulationRunning();

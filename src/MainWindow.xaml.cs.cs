@@ -54,6 +54,7 @@ namespace Privitia
 					File.WriteAllBytes(saveFileDialog.FileName, get_byte_save());
 					recent_file(Path.GetDirectoryName(saveFileDialog.FileName), Path.GetFileName(saveFileDialog.FileName));
 					base.Title = saveFileDialog.FileName;
+					flage = true;
 				}
 				else
 				{
@@ -110,6 +111,8 @@ namespace Privitia
 
 		public void open_file(save_and_open_ver0 new_vars, string FileName)
 		{
+			// the project open now, put back when the file's password is refused
+			save_and_open_ver0 project_before = save_and_open_ver0.project_now(proj_data);
 			clear_project_data(proj_data, true);
 			decompile_revers_data(new_vars, proj_data);
 			if (data_shared_program.online_run)
@@ -164,6 +167,12 @@ namespace Privitia
 				this.recent_file(Path.GetDirectoryName(FileName), Path.GetFileName(FileName));
 				data_shared_program.save_allow = true;
 				this.Title = FileName;
+			}
+			else
+			{
+				clear_project_data(proj_data, true);
+				decompile_revers_data(project_before, proj_data);
+				return;
 			}
 			this.compile_(false);
 			this.find_tag_add_status_pages(this.proj_data);

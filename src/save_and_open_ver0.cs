@@ -40,8 +40,8 @@ namespace Privitia
 
             // hardware: plc series, cpu model, configuration bytes of the cpu and modules
             List<byte> hardware_bytes = new List<byte>();
-            hardware_bytes.Add((byte)hardware.plc_series);
-            hardware_bytes.Add((byte)(hardware.cpu_model == null ? 0 : hardware.get_model_cpu_number_of_name(hardware.cpu_model.name)));
+            hardware_bytes.Add((byte)hardware.cpu_model.plc_series);
+            hardware_bytes.Add((byte)hardware.cpu_model.cpu_model_number);
             add_list(hardware_bytes, vars_main.cpu_confiq);
             add_list(hardware_bytes, vars_main.madul_confiq);
             add_block(hardware_bytes.ToArray(), hardware_bytes.Count);
@@ -93,6 +93,7 @@ namespace Privitia
             // labels and descriptions
             byte[] labels = read_block();
             Memory_alluction.creat_memory_list();
+            Memory_alluction.label_description_clear();
             Array.Copy(labels, creat_byte_label_description_and_upside_down.byte_label_description, labels.Length);
             creat_byte_label_description_and_upside_down.total_bytes = labels.Length;
             creat_byte_label_description_and_upside_down.upside_down();
@@ -152,8 +153,7 @@ namespace Privitia
         /// </summary>
         public static bool check_save(project_data proj_data)
         {
-            save_and_open_ver0 now = new save_and_open_ver0();
-            now.save_parametr(proj_data);
+            save_and_open_ver0 now = project_now(proj_data);
             if (now.byte_out.Count != byte_saved.Count)
             {
                 return false;
@@ -169,13 +169,29 @@ namespace Privitia
         }
 
         /// <summary>
+        /// the project as get_byte_save saves it: ladder and hardware compiled as compile_ compiles them (an edit compiles nothing)
+        /// </summary>
+        public static save_and_open_ver0 project_now(project_data proj_data)
+        {
+            publice_massage_variable.chap_fanction_postion.Clear();
+            publice_massage_variable.chap_function.Clear();
+            compilee compil_pircrss = new compilee();
+            compil_pircrss.proj_data = proj_data;
+            compil_pircrss.compile_();
+            compil_and_decompile_hardware cmpih = new compil_and_decompile_hardware();
+            cmpih.compile_madul();
+            cmpih.compile_cpu();
+            save_and_open_ver0 now = new save_and_open_ver0();
+            now.save_parametr(proj_data);
+            return now;
+        }
+
+        /// <summary>
         /// keeps the bytes of the project as saved now, for check_save
         /// </summary>
         public static void save_parametr_check(project_data proj_data)
         {
-            save_and_open_ver0 saved = new save_and_open_ver0();
-            saved.save_parametr(proj_data);
-            byte_saved = saved.byte_out;
+            byte_saved = project_now(proj_data).byte_out;
         }
 
         private void add_block(byte[] data, int length)

@@ -113,7 +113,7 @@ namespace Privitia
             bool continue_new = true;
             number_network_update(true);
             data_shared_program.proj_data = proj_data;
-            if (!vrG(proj_data))
+            if (project_grid.Visibility == Visibility.Visible && !vrG(proj_data))
             {
                 System.Windows.Forms.DialogResult save_result = MessageBox.Show((string)wNg(63376), (string)wNg(63482), MessageBoxButtons.YesNoCancel);
                 if (save_result == System.Windows.Forms.DialogResult.Yes)

@@ -199,7 +199,7 @@ namespace Privitia
             Memory_inf m;
            for(i = 0; i < total_bytes;)
            {
-                m = new Memory_inf();
+                m = new Memory_inf { Lable = "", Description = "" };
                 type  = byte_label_description[i];
                 index = byte_label_description[(i + 1)] << 8 | byte_label_description[(i + 2)];
                 i = i + 2;

@@ -49,14 +49,19 @@ namespace Privitia.Tests
             return row;
         }
 
-        internal static byte[] compile(params Row[] rows)
+        internal static project_data project(params Row[] rows)
         {
             project_data.column_disp = 6;
             project_data proj_data = new project_data();
             Page page = new Page { name_page = "P1", type_page = S(6584) };
             page.rows_page.AddRange(rows);
             proj_data.pages_project.Add(page);
+            return proj_data;
+        }
 
+        internal static byte[] compile(params Row[] rows)
+        {
+            project_data proj_data = project(rows);
             publice_massage_variable.chap_fanction_postion.Clear();
             publice_massage_variable.chap_function.Clear();
             compilee compil_pircrss = new compilee();

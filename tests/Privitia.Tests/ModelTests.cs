@@ -140,7 +140,8 @@ namespace Privitia.Tests
         }
 
         // MainWindow.get_byte_save: compile (ladder, cpu, modules) then save_parametr; MainWindow.open_file: the
-        // project cleared (reset_all_plc), then open_parametr (the ladder goes to vars_main.buf for the decompiler)
+        // project cleared (reset_all_plc), then open_parametr (the ladder goes to vars_main.buf for the decompiler);
+        // saved and opened twice, a label without description and a description without label stay as they were
         [Fact]
         public void Project_file_saved_then_opened_gives_the_project_back()
         {
@@ -149,7 +150,9 @@ namespace Privitia.Tests
             hardware.cpu_model.Reg_setting[0].memory_ = "300";
             hardware.list_maduls.Clear();
             Memory_alluction.creat_memory_list();
+            Memory_alluction.label_description_clear();
             Memory_alluction.set_variable_lable_("Start", "X3");
+            Memory_alluction.set_variable_description_("motor speed", "D100");
             Encoding.ASCII.GetBytes("secret").CopyTo(vars_main.pasword, 0);
             project_data proj_data = new project_data();
             proj_data.tags.Add(new tags_reg { tag_name = "pump", Variable = "bit", Registry_number = "Y2" });
@@ -160,10 +163,12 @@ namespace Privitia.Tests
             proj_data.status_pages.Add(status);
 
             byte[] ladder = CompilerTests.compile(CompilerTests.contact_X0_output_Y0);
-            project_data opened_data = save_and_open(proj_data);
+            project_data opened_data = save_and_open(save_and_open(proj_data));
 
             Assert.Equal(ladder, vars_main.buf.Take(vars_main.flash_read_write_lenght[vars_main.number_lader_buf]));
-            Assert.Equal("Start", Memory_alluction.get_variable_lable_("X3"));
+            Assert.Equal(("Start", ""), (Memory_alluction.MemoryBlockX[3].Lable, Memory_alluction.MemoryBlockX[3].Description));
+            Assert.Equal(("", "motor speed"), (Memory_alluction.Reg_D[100].Lable, Memory_alluction.Reg_D[100].Description));
+            Assert.Equal(("", ""), (Memory_alluction.MemoryBlockY[0].Lable, Memory_alluction.MemoryBlockY[0].Description));
             Assert.Equal("pump", Assert.Single(opened_data.tags).tag_name);
             Assert.Equal("secret", Encoding.ASCII.GetString(vars_main.pasword, 0, 6));
             Assert.Equal((1, 1), (hardware.plc_series, hardware.cpu_model.cpu_model_number));
@@ -173,8 +178,9 @@ namespace Privitia.Tests
             vars_main.reset_pasword();
         }
 
-        // new project: the CPU is taken by its list name (ok_select_hardware), then reset_all_plc clears the
-        // PLC's model number (nry); the saved project still opens with that CPU
+        // new project: the CPU is taken by its list name (ok_select_hardware), then the PLC is reset (nry); Hardware
+        // information import reads the CPU back (decompile_cpu); a series clicked in hardware_selection, then Cancel;
+        // the saved project still opens with that CPU
         [Fact]
         public void Cpu_chosen_for_a_new_project_is_kept_by_save_and_open()
         {
@@ -186,12 +192,28 @@ namespace Privitia.Tests
             project_data proj_data = new project_data();
             vars_main.reset_all_plc(proj_data, true);
 
+            new compil_and_decompile_hardware().decompile_cpu(false);
+            Assert.Equal(name, hardware.cpu_model.name);
+
+            hardware.plc_series = 2;
             CompilerTests.compile(CompilerTests.contact_X0_output_Y0);
             save_and_open(proj_data);
 
             Assert.Equal(name, hardware.cpu_model.name);
             Assert.Equal(8, hardware.cpu_model.Reg_setting.Count);
             vars_main.reset_pasword();
+        }
+
+        // get_byte_save marks the project saved; an edit compiles nothing, then Close, New and auto save ask check_save
+        [Fact]
+        public void Ladder_edit_after_a_save_is_seen_as_unsaved()
+        {
+            project_data proj_data = CompilerTests.project(CompilerTests.contact_X0_output_Y0);
+            save_and_open_ver0.save_parametr_check(proj_data);
+            Assert.True(save_and_open_ver0.check_save(proj_data));
+
+            proj_data.pages_project[0].rows_page[0].elements_row[0].memory[0].memory_ = "X1";
+            Assert.False(save_and_open_ver0.check_save(proj_data));
         }
     }
 }

@@ -953,7 +953,6 @@ namespace Privitia
 			{
 				cpu_model[(int)num] = 0;
 			}
-			hardware.cpu_model.cpu_model_number = 0;
 			flash_read_write_startreg[number_cpu_model] = 0;
 			flash_read_write_lenght[number_cpu_model] = 4;
 			flash_sector_crc[number_cpu_model] = 65535;
