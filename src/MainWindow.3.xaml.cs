@@ -77,7 +77,7 @@ namespace Privitia
             contex_Redo.IsEnabled = false;
             contex_Undo.IsEnabled = false;
             contex_Toggle_is_Vertical.IsEnabled = false;
-            if (File.Exists((string)resource_text(61660)))
+            if (Clipboard.ContainsData((string)resource_text(61660)))
             {
                 contex_Paste.IsEnabled = true;
             }
