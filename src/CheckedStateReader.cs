@@ -4,10 +4,10 @@ using System.Windows;
 
 namespace Privitia
 {
-    // proxy: UIElement.IsFocused / SerialPort.IsOpen
+    // proxy: UIElement.IsKeyboardFocusWithin (an editable ComboBox has it while its text box has the focus) / SerialPort.IsOpen
     public static class CheckedStateReader
     {
-        public static readonly Func<object, bool> Instance = o => ((UIElement)o).IsFocused;
+        public static readonly Func<object, bool> Instance = o => ((UIElement)o).IsKeyboardFocusWithin;
         public static readonly Func<object, bool> ReadySignal = o => ((SerialPort)o).IsOpen;
 
         public static bool IsReady(object source, Func<object, bool> op) => op(source);

@@ -130,8 +130,9 @@ namespace Privitia
         static void RefreshRows(List<Row> rows) => ClearRows(rows);
         static int Ajm(row_column_number_vert_cell c) => c.column_select;
         static bool LjM(row_column_number_vert_cell c) => c.Vertical;
-        static int CellRow(row_column_number_vert_cell c) => c.row_select;
-        static int CellColumn(row_column_number_vert_cell c) => c.column_select;
+        // the add-function box hands them on as element_add_to_lader_new(selected_columns, selected_rows): row first
+        static int CellRow(row_column_number_vert_cell c) => c.column_select;
+        static int CellColumn(row_column_number_vert_cell c) => c.row_select;
         static void hightlight_cell_color(row_column_number_vert_cell c, bool value) => SetSelectionVertical(c, value);
         static int Sum(List<row_column_number_vert_cell> list) => CountSelections(list);
         static void H1X(List<row_column_number_vert_cell> list) => ClearSelections(list);
@@ -150,14 +151,15 @@ namespace Privitia
             }
         }
 
-        // undo steps: a step is stored before an edit and dropped again when the rows came out the same
+        // undo steps: a step is stored before an edit and dropped again when the rows came out the same;
+        // when it is kept, the changed rows are marked for online edit
         static void T1W(project_data p, int row_start_copy, int total_row_opration, int selec_twork, int total_z) => AddControlZ(p, row_start_copy, total_row_opration, selec_twork, total_z);
         static void rows_prepare(project_data p, int row_start_copy, int total_row_opration, int selec_twork, int total_z) => AddControlZ(p, row_start_copy, total_row_opration, selec_twork, total_z);
         void SaveUndoStep(int total_z) => fun_tools.add_control_z(proj_data, 0, proj_data.pages_project[proj_data.page_selected].rows_page.Count, 0, total_z);
         static bool z1O(project_data p, int row_project, int total, int mode_remove) => RemoveRepeatedControlZ(p, row_project, total, mode_remove);
         static bool check_rows_network(project_data p, int row_project, int total, int mode_remove) => RemoveRepeatedControlZ(p, row_project, total, mode_remove);
         static bool rows_check(project_data p, int row_project, int total, int mode_remove) => RemoveRepeatedControlZ(p, row_project, total, mode_remove);
-        static void M12(project_data p, int row_project, int total) => RemoveControlZAt(p.pages_project[p.page_selected].control_z, p.pages_project[p.page_selected].control_z.Count - 1);
+        static void M12(project_data p, int row_project, int total) => SelectOnlineEditLine(p, row_project, total);
         static void join_rows_network(project_data p, int row_project, int total) => M12(p, row_project, total);
         static void RefreshRow(project_data p, int row_project, int total) => M12(p, row_project, total);
         static void control_z_remove_at(List<control_z_y> list, int index) => RemoveControlZAt(list, index);
@@ -311,25 +313,31 @@ namespace Privitia
             Canvas.SetTop(carried, p.Y - project_data.height_cell / 2);
         }
 
-        // placing a carried element (element_add_to_lader_new)
-        void elements_clear_lader_grid(int row_selected) => all_unselected(true, true);
+        // placing a carried element (element_add_to_lader_new): the page is kept as it is before the element is placed
+        control_z_y placing_undo_step;
+        void elements_clear_lader_grid(int row_selected)
+        {
+            all_unselected(true, true);
+            List<control_z_y> steps = proj_data.pages_project[proj_data.page_selected].control_z;
+            SaveUndoStep(1);
+            placing_undo_step = steps[steps.Count - 1];
+            steps.RemoveAt(steps.Count - 1);
+        }
         static int Ej2(Cell cell) => cell.element_number > 0 | cell.vert ? 1 : 0;
         static int i2a(List<control_z_y> list) => CountControlZ(list);
-        // the row after the last one that an undo step holds
-        static int i0t(control_z_y z) => z.start + z.rows_page.Count;
+        // the end of the page: a placement is refused only on a row outside it (the last undo step may hold a few rows only)
+        int i0t(control_z_y z) => proj_data.pages_project[proj_data.page_selected].rows_page.Count;
         // the element taken from the ladder is set down by draq_sit_down_check_and_sit, not placed here
         static bool j2r() => IsDragLader();
         static void mj5(project_data p, int row, int column, int row_offset, Cell cell) => p.pages_project[p.page_selected].rows_page[row + row_offset].elements_row[column] = cell;
         static Cell ekZ(Cell cell) => cell.DeepCopy();
         static int rjf(project_data p) => GetSelectedPage(p);
-        // an undo step of the whole page (as SaveUndoStep), handed back to be added to control_z
+        // the undo step of a placement: the page as elements_clear_lader_grid kept it, handed back to be added to control_z
+        // (once: each cell of a block hands it again)
         control_z_y tjF(int page, int selec_twork, int total_z, Grid ladder, Grid moving)
         {
-            List<control_z_y> steps = proj_data.pages_project[page].control_z;
-            fun_tools.add_control_z(proj_data, 0, proj_data.pages_project[page].rows_page.Count, selec_twork, total_z);
-            control_z_y step = steps[steps.Count - 1];
-            steps.RemoveAt(steps.Count - 1);
-            return step;
+            proj_data.pages_project[page].control_z.Remove(placing_undo_step);
+            return placing_undo_step;
         }
         // the carried grid sits over the cell (row, column) of the ladder
         void fun_update_pos_element(Grid grid, int row, int column, double cell_width, double cell_height)

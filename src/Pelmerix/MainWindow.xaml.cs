@@ -110,6 +110,7 @@ namespace Privitia
             {
                 toolboxLeft_lader_toolboxRight.MouseRightButtonDown -= canvase_all_MouseRightButtonDown;
                 canvase_all.Children.Clear();
+                project_data.drag_visible = false;
             }
 
             bool p = lader_grid_moving.Visibility == Visibility.Visible;

@@ -552,6 +552,7 @@ namespace Privitia
             {
                 toolboxLeft_lader_toolboxRight.MouseRightButtonDown -= new MouseButtonEventHandler(canvase_all_MouseRightButtonDown);
                 canvase_all.Children.Clear();
+                project_data.drag_visible = false;
             }
         }
     }

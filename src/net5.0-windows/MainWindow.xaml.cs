@@ -78,7 +78,7 @@ namespace Privitia
 											}
 											else
 											{
-												break;
+												continue;
 											}
 										}
 									}
@@ -149,7 +149,7 @@ namespace Privitia
 									}
 									else
 									{
-										break;
+										continue;
 									}
 								}
 								}
