@@ -53,7 +53,7 @@ namespace Privitia
                 double top_creat = p.Y - project_data.height_cell / 2;
 
                 Image img_source = e.OriginalSource as Image;
-                Label label_source = e.OriginalSource as Label;
+                Label label_source = e.Source as Label;
                 StackPanel sp = e.OriginalSource as StackPanel;
                 if (img_source != null)
                 {
