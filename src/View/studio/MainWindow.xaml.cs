@@ -74,6 +74,7 @@ namespace Privitia
                     favorite_stack.Orientation = Orientation.Horizontal;
                     favorite_stack.ToolTip = element.ToolTip.ToString();
                     favorite_stack.Name = element.Name;
+                    favorite_stack.Tag = element.Tag;
 
                     Image Lable_image = element.Children[0] as Image;
                     Label Lable_symbol = element.Children[0] as Label;
