@@ -82,6 +82,9 @@ namespace Privitia
                     case ("Fermer"):
                         close_();
                         break;
+                    case ("Exit"):
+                        base.Close();
+                        break;
                     case ("Simulate"):
                         cilick_Simulation(Properties.Resources.editor);
                         break;
@@ -99,6 +102,9 @@ namespace Privitia
                         break;
                     case ("Exécuter"):
                         cilick_Run(Properties.Resources.editor);
+                        break;
+                    case ("Stop"):
+                        cilick_Stop(Properties.Resources.editor);
                         break;
                     case ("Text Library"):
                         cilick_text_library(Properties.Resources.editor);
@@ -126,6 +132,9 @@ namespace Privitia
                         break;
                     case ("Compiler le"):
                         compile_(true);
+                        break;
+                    case ("Compile option"):
+                        cilick_Compile_Option(Properties.Resources.editor);
                         break;
                     case ("Upload clos"):
                         cilick_Upload_clos(Properties.Resources.editor);
@@ -234,6 +243,9 @@ namespace Privitia
                         break;
                     case ("Propriérés du PLC"):
                         cilick_properties_(Properties.Resources.editor);
+                        break;
+                    case ("Print"):
+                        cilick_print(Properties.Resources.editor);
                         break;
                     case ("Edit"): break;
                     case ("تحرير"): break;
@@ -402,6 +414,16 @@ namespace Privitia
                         break;
                     case ("Zoom sur"):
                         cilick_Zoom_IN(Properties.Resources.editor);
+                        break;
+                    case ("Basic"):
+                    case ("Project"):
+                    case ("Tools"):
+                    case ("Object"):
+                        program_setting.Basice_tool_bar = Basice_tool_bar.IsChecked;
+                        program_setting.Project_tool_bar = Project_tool_bar.IsChecked;
+                        program_setting.Tools_tool_bar = Tools_tool_bar.IsChecked;
+                        program_setting.Object_tool_bar = Object_tool_bar.IsChecked;
+                        Loading_Tools_bar();
                         break;
 
 
