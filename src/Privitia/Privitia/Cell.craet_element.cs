@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace Privitia
@@ -150,16 +152,25 @@ namespace Privitia
             }
 
             // canvas of the element: header, label, cell, output, value and entrances/exits (as defult_ reads them)
+            // the names are those the ladder's mouse events look for
             Canvas canvase_elemnt = new Canvas();
+            canvase_elemnt.Name = "main_grid_ladder";
             canvase_elemnt.Width = project_data.width_cell * columnspan;
             canvase_elemnt.Height = project_data.height_cell * rowspan;
+            if (cell_select)
+            {
+                canvase_elemnt.Background = System.Windows.Media.Brushes.LightSkyBlue;
+            }
             Label header__ = new Label();
             header__.Content = header_string + " " + element_name;
             Label label__ = new Label();
+            label__.Name = GetText(61290);
             Label cell__ = new Label();
+            cell__.Name = GetText(61304);
             if (memory.Count > 0 && memory_creat)
             {
-                label__.Content = (string)GetVariableLabel(memory[0].memory_);
+                // View > Register content: the register's label
+                label__.Content = program_setting.view_Register_Content ? (string)GetVariableLabel(memory[0].memory_) : null;
                 cell__.Content = memory[0].Tag != null ? memory[0].Tag : memory[0].memory_;
             }
             Canvas output_cell = new Canvas();
@@ -171,9 +182,10 @@ namespace Privitia
             canvase_elemnt.Children.Add(output_cell);
             canvase_elemnt.Children.Add(canvas_rez);
             canvase_elemnt.Children.Add(canvase_entrances_or_exits);
-            if (value_creat && memory.Count > 0 && !string.IsNullOrEmpty(memory[0].memory_) && (IsOnlineRun() || IsSimulationEnabled()))
+            if (value_creat && program_setting.view_Register_Value && memory.Count > 0 && !string.IsNullOrEmpty(memory[0].memory_) && (IsOnlineRun() || IsSimulationEnabled()))
             {
                 Label value__ = new Label();
+                value__.Name = GetText(61320);
                 value__.Content = (string)GetCellValue(memory[0], Memory_alluction.get_reg_mb(memory[0].memory_), program_setting.view_value_dec_hex_bin);
                 canvas_rez.Children.Add(value__);
             }
@@ -183,11 +195,23 @@ namespace Privitia
 
             if (canvase_chil_number < grid.Children.Count)
             {
-                // the element takes the cell (row, column, layer) of the canvas it replaces
+                // the element takes the cell (row, column) of its display canvas and the layer of the canvas it replaces
                 System.Windows.UIElement replaced = grid.Children[canvase_chil_number];
-                Grid.SetRow(canvase_elemnt, Grid.GetRow(replaced));
-                Grid.SetColumn(canvase_elemnt, Grid.GetColumn(replaced));
+                Grid.SetRow(canvase_elemnt, Grid.GetRow(grid.Children[canvase_chil_number_disp]));
+                Grid.SetColumn(canvase_elemnt, Grid.GetColumn(grid.Children[canvase_chil_number_disp]));
                 Panel.SetZIndex(canvase_elemnt, Panel.GetZIndex(replaced));
+                // the vertical link (vert) runs from the cell's left edge down to the row below, drawn on the display canvas before it
+                Canvas vert_canvas = (Canvas)grid.Children[canvase_chil_number_vert];
+                Canvas canvase_vertical = vert_canvas.Children.OfType<Canvas>().FirstOrDefault(c => c.Name == GetText(61394));
+                if (canvase_vertical == null)
+                {
+                    canvase_vertical = new Canvas() { Name = GetText(61394), Width = 2, Height = project_data.height_cell };
+                    vert_canvas.Children.Add(canvase_vertical);
+                }
+                Canvas.SetLeft(canvase_vertical, canvase_chil_number_vert == canvase_chil_number_disp ? -1 : project_data.width_cell - 1);
+                Canvas.SetTop(canvase_vertical, project_data.height_cell / 2);
+                canvase_vertical.Background = vert_select ? System.Windows.Media.Brushes.DodgerBlue : System.Windows.Media.Brushes.Black;
+                canvase_vertical.Visibility = vert ? Visibility.Visible : Visibility.Hidden;
                 grid.Children.RemoveAt(canvase_chil_number);
                 grid.Children.Insert(canvase_chil_number, canvase_elemnt);
             }
