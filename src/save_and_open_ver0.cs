@@ -187,11 +187,13 @@ namespace Privitia
         }
 
         /// <summary>
-        /// keeps the bytes of the project as saved now, for check_save
+        /// keeps the bytes of the project as saved now, for check_save (get_byte_save and open_file have just compiled it)
         /// </summary>
         public static void save_parametr_check(project_data proj_data)
         {
-            byte_saved = project_now(proj_data).byte_out;
+            save_and_open_ver0 saved = new save_and_open_ver0();
+            saved.save_parametr(proj_data);
+            byte_saved = saved.byte_out;
         }
 
         private void add_block(byte[] data, int length)

@@ -209,6 +209,7 @@ namespace Privitia.Tests
         public void Ladder_edit_after_a_save_is_seen_as_unsaved()
         {
             project_data proj_data = CompilerTests.project(CompilerTests.contact_X0_output_Y0);
+            save_and_open_ver0.project_now(proj_data); // get_byte_save compiles first (compile_)
             save_and_open_ver0.save_parametr_check(proj_data);
             Assert.True(save_and_open_ver0.check_save(proj_data));
 
