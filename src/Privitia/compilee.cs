@@ -179,6 +179,33 @@ namespace Privitia
                             chap_str = "";
                         }
 
+                        if (GetCellType(cell) == 2 && cell.cell_parent_column == GetColumnSpan(cell) - 2)
+                        {
+                            Cell after_next_cell = new Cell();
+                            Cell upper_after_next_cell = new Cell();
+                            if (network_column[network] + 2 < project_data.column_disp)
+                            {
+                                after_next_cell = rows_page[row_page + network].elements_row[network_column[network] + 2];
+                                if (network > 0)
+                                    upper_after_next_cell = rows_page[row_page + network - 1].elements_row[network_column[network] + 2];
+                            }
+                            if (IsCellVertical(upper_after_next_cell) | IsCellVertical(after_next_cell) | after_next_cell.Type_element == 3)
+                            {
+                                network_column[network]++;
+                                cell = rows_page[row_page + network].elements_row[network_column[network]];
+                                if (project_data.column_disp - 1 > network_column[network])
+                                    next_cell = rows_page[row_page + network].elements_row[network_column[network] + 1];
+                                if (GetRowNetworkNumber(rows_page[row_page + network]) > 0)
+                                {
+                                    upper_cell = rows_page[row_page + network - 1].elements_row[network_column[network]];
+                                    if (project_data.column_disp - 1 > network_column[network - 1])
+                                        upper_next_cell = rows_page[row_page + network - 1].elements_row[network_column[network] + 1];
+                                }
+                                if (network_column[network] > 0)
+                                    previous_cell = rows_page[row_page + network].elements_row[network_column[network] - 1];
+                            }
+                        }
+
                         if (next_cell.Type_element == 3)
                         {
                             if (1 == (byte_compile[next_byte] & 15) && 64 == (byte_compile[next_byte] & 240))
@@ -213,33 +240,6 @@ namespace Privitia
                                 network = network_count - 1;
                                 if (network_column[network] < project_data.column_disp - 1)
                                     network = 0;
-                            }
-                        }
-
-                        if (GetCellType(cell) == 2 && cell.cell_parent_column == GetColumnSpan(cell) - 2)
-                        {
-                            Cell after_next_cell = new Cell();
-                            Cell upper_after_next_cell = new Cell();
-                            if (network_column[network] + 2 < project_data.column_disp)
-                            {
-                                after_next_cell = rows_page[row_page + network].elements_row[network_column[network] + 2];
-                                if (network > 0)
-                                    upper_after_next_cell = rows_page[row_page + network - 1].elements_row[network_column[network] + 2];
-                            }
-                            if (IsCellVertical(upper_after_next_cell) | IsCellVertical(after_next_cell) | after_next_cell.Type_element == 3)
-                            {
-                                network_column[network]++;
-                                cell = rows_page[row_page + network].elements_row[network_column[network]];
-                                if (project_data.column_disp - 1 > network_column[network])
-                                    next_cell = rows_page[row_page + network].elements_row[network_column[network] + 1];
-                                if (GetRowNetworkNumber(rows_page[row_page + network]) > 0)
-                                {
-                                    upper_cell = rows_page[row_page + network - 1].elements_row[network_column[network]];
-                                    if (project_data.column_disp - 1 > network_column[network - 1])
-                                        upper_next_cell = rows_page[row_page + network - 1].elements_row[network_column[network] + 1];
-                                }
-                                if (network_column[network] > 0)
-                                    previous_cell = rows_page[row_page + network].elements_row[network_column[network] - 1];
                             }
                         }
 

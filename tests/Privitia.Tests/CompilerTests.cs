@@ -142,6 +142,37 @@ namespace Privitia.Tests
             Assert.Equal(jump_error, Assert.Single(publice_massage_variable.chap_fanction_postion).message);
         }
 
+        // a compare whose last cell stands right before a block, on the block's first row and on a lower row
+        [Fact]
+        public void compare_just_before_a_block_compiles_the_block_and_runs()
+        {
+            Cell eq = element(120, 2, "EQ", words, "D0", "D1");
+            Cell ton = element(40, 3, "TON", words, "T0", "100", "1");
+            ton.memory[0].valid = new[] { S(736) };
+            Cell[] compare = { block(eq, 1, 2, 0, 0), block(eq, 1, 2, 0, 1) };
+            Cell[] lines = { line, line };
+            for (int compare_row = 0; compare_row < 2; compare_row++)
+            {
+                Row[] rows = Enumerable.Range(0, 3).Select(r => row(0, r, 3, new[] { contact("X" + r) }
+                    .Concat(r == compare_row ? compare : lines)
+                    .Concat(new[] { block(ton, 3, 2, r, 0), block(ton, 3, 2, r, 1), r == 0 ? output("Y0") : empty }).ToArray())).ToArray();
+                byte[] compiled = compile(rows);
+                Assert.Empty(publice_massage_variable.chap_fanction_postion);
+                Array.Copy(compiled, vars_main.buf, compiled.Length);
+
+                vars_main.MB_X[1] = 0;
+                vars_main.Reg_D[0] = vars_main.Reg_D[1] = 3;
+                for (byte x0 = 0; x0 < 3; x0++)
+                {
+                    vars_main.MB_X[0] = x0 > 0 ? (byte)1 : (byte)0;
+                    if (x0 == 2)
+                        vars_main.Reg_T_h[0] -= 100 * vars_main.rate_time_frimwer;
+                    new simulation { ORG = 1 }.run(vars_main.buf, 0, compiled.Length, -1, -1);
+                    Assert.Equal(x0 == 2 ? 1 : 0, vars_main.MB_T[0]);
+                }
+            }
+        }
+
         // cilick_lader_pages_export codes the compiled bytes for the file, cilick_lader_pages_import decodes them
         // for the decompiler (longer than the coder's keys, so that every key takes part)
         [Fact]

@@ -109,12 +109,20 @@ namespace Privitia.Tests
             vars_main.Reg_D[30] = 101;
             scan(end);
             Assert.Equal(0, vars_main.MB_M[100]);
+            Assert.Equal(0, vars_main.MB_Y[10]);
             Assert.Equal(1, vars_main.MB_M[101]);
             Assert.Equal(1, vars_main.MB_Y[11]);
             Assert.Equal(100, vars_main.Reg_D[31]);
             Assert.Equal(1, vars_main.MB_Y[12]);
 
-            // stop: the step left (M100) and the last step (M101) drive their outputs and bits off
+            // back to M100: M101, later in the program, drives its output off itself
+            vars_main.Reg_D[30] = 100;
+            scan(end);
+            Assert.Equal(0, vars_main.MB_M[101]);
+            Assert.Equal(0, vars_main.MB_Y[11]);
+            Assert.Equal(1, vars_main.MB_Y[10]);
+
+            // stop: every step drives its outputs and bit off
             scan(end, 0);
             Assert.Equal(0, vars_main.MB_Y[10]);
             Assert.Equal(0, vars_main.MB_Y[11]);

@@ -6,7 +6,7 @@ namespace Privitia
         // 210 keeps 4 bytes after its step register: the current step and the previous step
         // (each the Index of that step's function), cleared on stop.
         // 211: step operand, next step address (2 bytes), address of the 210 (2 bytes), as lahay writes them.
-        // The step whose number the 210 register holds runs: it sets its step bit and clears the previous one;
+        // The step whose number the 210 register holds runs and sets its step bit; a step left clears its own bit;
         // any other step jumps to the next step (or to the end of steps).
         private void Fun_211_Step()
         {
@@ -22,21 +22,23 @@ namespace Privitia
             bool active = ORG == 1 && get_operand(select) == step;
             if (!active)
             {
-                // on a stop scan every step runs its body unpowered (its outputs go off) and clears its bit
-                if (ORG == 1)
+                // a step just left (its bit still set), and every step on a stop scan, runs its body unpowered
+                // (its outputs go off) and clears its bit
+                if (ORG == 1 && (step_type >= 6 || get_bit_state(step_type, step_address) == 0))
+                {
                     Index = next_step;
+                }
                 else if (step_type < 6)
+                {
                     set_bit_state(step_type, step_address, 0);
+                    stack_power[index_stack_power] = 0;
+                }
                 return;
             }
 
             int current = buf[select + 4] << 8 | buf[select + 5];
             if (current != step_index)
             {
-                if (current > 0 && buf[current + 1] < 6)
-                {
-                    set_bit_state(buf[current + 1], buf[current + 2] << 8 | buf[current + 3], 0);
-                }
                 buf[select + 6] = buf[select + 4];
                 buf[select + 7] = buf[select + 5];
                 buf[select + 4] = (byte)(step_index >> 8);
