@@ -111,8 +111,8 @@ namespace Privitia
 				if (proj_data.tags.Count > 0)
 				{
 					SingletonHolder47.Invoke(tag_input.tag_name, (string)GetRegistryTagName(proj_data.tags[proj_data.tags.Count - 1]), SingletonHolder47.Instance1);
-					SingletonHolder47.Invoke(tag_input.variable, (string)GetRegistryVariable(proj_data.tags[proj_data.tags.Count - 1]), SingletonHolder47.Instance5);
-					SingletonHolder47.Invoke(tag_input.Registry_number, (string)GetRegistryNumber(proj_data.tags[proj_data.tags.Count - 1]), SingletonHolder47.Instance1);
+					SingletonHolder47.Invoke(tag_input.variable, ((string)GetRegistryNumber(proj_data.tags[proj_data.tags.Count - 1])).Substring(0, 1), SingletonHolder47.Instance5);
+					SingletonHolder47.Invoke(tag_input.Registry_number, ((string)GetRegistryNumber(proj_data.tags[proj_data.tags.Count - 1])).Substring(1), SingletonHolder47.Instance1);
 				}
 				tag_input.opration = (string)GetResource(8008);
 				SingletonHolder47.Invoke(tag_input.tag_name, add_label, SingletonHolder47.Instance1);

@@ -250,5 +250,11 @@ namespace Privitia
         {
             ok_select_hardware();
         }
+
+        //closed with no CPU taken (Cancel, OK with no CPU in the list): the series goes back to the project's CPU
+        private void hardware_selection_Closed(object sender, System.EventArgs e)
+        {
+            hardware.plc_series = hardware.cpu_model.plc_series;
+        }
     }
 }
