@@ -179,7 +179,7 @@ namespace Privitia.Tests
         }
 
         // new project: the CPU is taken by its list name (ok_select_hardware), then the PLC is reset (nry); Hardware
-        // information import reads the CPU back (decompile_cpu); a series clicked in hardware_selection, then Cancel;
+        // information import reads the CPU back (decompile_cpu); save takes the CPU's series, not hardware.plc_series;
         // the saved project still opens with that CPU
         [Fact]
         public void Cpu_chosen_for_a_new_project_is_kept_by_save_and_open()
