@@ -302,7 +302,10 @@ namespace Privitia
             Save_as.IsEnabled = project_open;
             Close.IsEnabled = project_open;
             Compile.IsEnabled = project_open;
-            Find.IsEnabled = Replace.IsEnabled = Go_line.IsEnabled = Search.IsEnabled = project_open;
+            Find.IsEnabled = project_open;
+            Replace.IsEnabled = project_open;
+            Go_line.IsEnabled = project_open;
+            Search.IsEnabled = project_open;
             Edite_lines_Write.IsEnabled = online;
         }
 

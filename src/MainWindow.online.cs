@@ -200,10 +200,15 @@ namespace Privitia
                     // idle: a value of the write list (ladder context menu, status pages, set value) into the PLC
                     memory_and_value item = write_list[0];
                     Memory mem = item.MemoryBuffer;
-                    string reg_mb = item.reg_mb ?? Memory_alluction.get_reg_mb(mem.Tag ?? mem.memory_);
+                    string adres = mem.Tag;
+                    if (adres == null)
+                        adres = mem.memory_;
+                    string reg_mb = item.reg_mb;
+                    if (reg_mb == null)
+                        reg_mb = Memory_alluction.get_reg_mb(adres);
                     int number, index, count;
                     if (!Memory_alluction.Set_value(mem, item.value, reg_mb, -1)
-                        || !online_register(mem.Tag ?? mem.memory_, reg_mb == Strings.GetString(50610), out number, out index, out count))
+                        || !online_register(adres, reg_mb == Strings.GetString(50610), out number, out index, out count))
                     {
                         write_list.RemoveAt(0);
                         send_creat_byte();
@@ -612,6 +617,9 @@ namespace Privitia
         // the registers in vars_main's numbering (number_Reg_W = 0 ... number_MB_C = 9); S, which has no number there, 10
         static Array online_memory(int number) => new Array[] { vars_main.Reg_W, vars_main.Reg_D, vars_main.Reg_F, vars_main.Reg_T, vars_main.Reg_C, vars_main.MB_M, vars_main.MB_X, vars_main.MB_Y, vars_main.MB_T, vars_main.MB_C, vars_main.MB_S }[number];
 
+        // MB_S follows MB_C in online_memory; vars_main numbers no S memory
+        const int online_number_MB_S = 10;
+
         static int online_size(int number) => online_memory(number) is byte[] ? 1 : online_memory(number) is short[] ? 2 : 4;
 
         // a register's address on the link: the memories one after another in that numbering (a guess)
@@ -671,7 +679,7 @@ namespace Privitia
             else if (prefix == "M") number = vars_main.number_MB_M;
             else if (prefix == "X") number = vars_main.number_MB_X;
             else if (prefix == "Y") number = vars_main.number_MB_Y;
-            else if (prefix == "S") number = 10;
+            else if (prefix == "S") number = online_number_MB_S;
             return number >= 0 && index + count <= online_memory(number).Length;
         }
     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -202,7 +201,12 @@ namespace Privitia
                 Panel.SetZIndex(canvase_elemnt, Panel.GetZIndex(replaced));
                 // the vertical link (vert) runs from the cell's left edge down to the row below, drawn on the display canvas before it
                 Canvas vert_canvas = (Canvas)grid.Children[canvase_chil_number_vert];
-                Canvas canvase_vertical = vert_canvas.Children.OfType<Canvas>().FirstOrDefault(c => c.Name == GetText(61394));
+                Canvas canvase_vertical = null;
+                foreach (System.Windows.UIElement child in vert_canvas.Children)
+                {
+                    if (child is Canvas && ((Canvas)child).Name == GetText(61394))
+                        canvase_vertical = (Canvas)child;
+                }
                 if (canvase_vertical == null)
                 {
                     canvase_vertical = new Canvas() { Name = GetText(61394), Width = 2, Height = project_data.height_cell };
