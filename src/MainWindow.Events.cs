@@ -186,6 +186,8 @@ namespace Privitia
                     {
                         selcted_element(row, column, false);
                     }
+                    // the click's selection is drawn (the vertical-link branch below draws its own)
+                    loading_data_laderelement(true, true);
                 }
                 else
                 {

@@ -8,6 +8,11 @@ namespace Privitia
     {
         public void Paste_()
         {
+            // Edit > Paste: nothing of the copy format on the clipboard is nothing to paste
+            if (!Clipboard.ContainsData((string)wNg(61660)))
+            {
+                return;
+            }
             Mouse.OverrideCursor = Cursors.Wait;
             row_column_number_vert_cell first_cell = new row_column_number_vert_cell();
             if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)

@@ -90,6 +90,10 @@ namespace Privitia
                     render_grid.Children.Clear();
                     creat_moving_page_rows();
                     proj_data.page_move_element.rows_page[0].elements_row[0] = cell;
+                    if (cell.rowspan > 1 || cell.columnspan > 1)
+                    {
+                        fill_page_move_element();
+                    }
                     set_element_in_hand(true);
 
                     Canvas.SetLeft(add_page_row, left_creat);

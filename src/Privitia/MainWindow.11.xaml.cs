@@ -128,7 +128,7 @@ namespace Privitia
             {
                 cilick_Config_Programmer(lang_data.instensions_lang[110]);
             }
-            else if (scrol_mainlader.IsLoaded)
+            else if (scrol_mainlader.IsLoaded && project_grid.Visibility == Visibility.Visible)
             {
                 ScrollViewer scrollViewer = e.Source as ScrollViewer;
                 if (scrollViewer != null)
@@ -472,7 +472,7 @@ namespace Privitia
                         }
                         else if ((Keyboard.IsKeyDown(Key.RightCtrl) || Keyboard.IsKeyDown(Key.LeftCtrl)) && e.Key == Key.V)
                         {
-                            if (File.Exists("CLIPBOARD_FILE"))
+                            if (Clipboard.ContainsData((string)resource_text(61660)))
                             {
                                 Paste_();
                             }

@@ -51,18 +51,7 @@ namespace Privitia
             SetMovingState(true);
             cell_moving.craet_element(lader_grid_moving, project_data.row_disp * project_data.column_disp, 0, 0, columns, true, true, false);
 
-            int ez = CellWidth(proj_data.page_move_element.rows_page[0].elements_row[0]);
-            int fe = (proj_data.page_move_element.rows_page[0].elements_row[0]).columnspan;
-            for (int h = 0; h < ez; h++)
-            {
-                for (int g = 0; g < fe; g++)
-                {
-                    proj_data.page_move_element.rows_page[h].elements_row[g] = (Cell)CloneCell(proj_data.page_move_element.rows_page[0].elements_row[0]);
-                    proj_data.page_move_element.rows_page[h].elements_row[g].parent = true;
-                    SetParentRow(proj_data.page_move_element.rows_page[h].elements_row[g], h);
-                    proj_data.page_move_element.rows_page[h].elements_row[g].cell_parent_column = g;
-                }
-            }
+            fill_page_move_element();
 
             int selected_rows = 0;
             int selected_columns = 0;
@@ -77,6 +66,23 @@ namespace Privitia
             element_add_to_lader_new(selected_columns, selected_rows, false);
             data_shared_program.add_fanction_canvase_visibale = false;
             TextClearer.Apply(scrol_mainlader, TextClearer.Instance);
+        }
+
+        // the carried element (page_move_element [0][0]) in all of its cells, one network: F+ and the function tree
+        void fill_page_move_element()
+        {
+            int ez = CellWidth(proj_data.page_move_element.rows_page[0].elements_row[0]);
+            int fe = (proj_data.page_move_element.rows_page[0].elements_row[0]).columnspan;
+            for (int h = 0; h < ez; h++)
+            {
+                for (int g = 0; g < fe; g++)
+                {
+                    proj_data.page_move_element.rows_page[h].elements_row[g] = (Cell)CloneCell(proj_data.page_move_element.rows_page[0].elements_row[0]);
+                    proj_data.page_move_element.rows_page[h].elements_row[g].parent = true;
+                    SetParentRow(proj_data.page_move_element.rows_page[h].elements_row[g], h);
+                    proj_data.page_move_element.rows_page[h].elements_row[g].cell_parent_column = g;
+                }
+            }
         }
 
         private void add_function_canvase_ok_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -295,6 +301,9 @@ namespace Privitia
 
                         file_name_mq_load_xml(proj_data, address_1);
                         selcted_element(row, column, false);
+                        // the hit's row is scrolled to and drawn selected, as Go line does
+                        scrolbar_vertical_mainlader.Value = row * project_data.height_cell * (program_setting.zoom / 100d);
+                        loading_data_laderelement(true, true);
                     }
                 }
             }

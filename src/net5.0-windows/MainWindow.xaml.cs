@@ -26,6 +26,11 @@ namespace Privitia
 					return;
 				}
 			}
+			// the element must fit in the page from (row_selected, column_selected): its rows and columns
+			if (row_selected + proj_data.page_move_element.rows_page[0].elements_row[0].rowspan > proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count || column_selected + proj_data.page_move_element.rows_page[0].elements_row[0].columnspan > project_data.column_disp)
+			{
+				return;
+			}
 			if (copy_elemnt && fun_tools.line_of_same_with_out_any_fun(proj_data,row_selected,1,proj_data.page_move_element.rows_page[0].elements_row[0]) == true && fun_tools.line_of_same_with_out_any_fun(proj_data, row_selected, proj_data.page_move_element.rows_page[0].elements_row[0].columnspan, proj_data.page_move_element.rows_page[0].elements_row[0]) == false)
 			{
 				copy_elemnt = false;
@@ -129,6 +134,9 @@ namespace Privitia
 									{
 										mj5(proj_data, row_selected + page_move.row_number, column_selected + element_move.column_number, 0, (Cell)p1K(element_move));
 									tjU(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number], main_grid_ladder, 0, 0, 0, element_move.element_number, false, false, false);
+										// the replaced page is an undo step; mouse up places the same element again and its step is dropped as a repeat
+										proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Add(tjF(rjf(proj_data),0,1, main_grid_ladder, main_grid_moving));
+										fun_tools.remove_repead_control_z(proj_data, 0, proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count, 0);
 									if (j2r())
 									{
 										return;
