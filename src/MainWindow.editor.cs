@@ -92,7 +92,8 @@ namespace Privitia
         static int get_cell_columns_size(Cell cell) => cell.columnspan;
         static int element_count_cell(Cell cell) => cell.element_number;
         static bool is_element_cell(Cell cell) => cell.element_number > 0;
-        static bool cell_selectable(Cell cell) => !cell.cell_select;
+        // a click on a selected cell: Ctrl takes it out of the selection (selcted_element with clear_other_select)
+        static bool cell_selectable(Cell cell) => cell.cell_select;
         static int cell_function_type(Cell cell) => cell.element_number;
         static int CellFunctionKind(Cell cell) => cell.Type_element;
         static bool IsCellBusy(Cell cell) => cell.parent;
