@@ -342,6 +342,8 @@ namespace Privitia
                                 current.column_select = 0;
                             }
                             selcted_element(current.row_select, current.column_select, false);
+                            // the keys' selection is drawn, as a click's is
+                            loading_data_laderelement(true, true);
                         }
                         else if (e.Key == Key.V && Keyboard.IsKeyUp(Key.LeftCtrl))
                         {

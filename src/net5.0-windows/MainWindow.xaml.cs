@@ -13,6 +13,11 @@ namespace Privitia
 	{
 		public void element_add_to_lader_new(int row_selected, int column_selected, bool copy_elemnt)
 		{
+			// the element must fit in the page from (row_selected, column_selected): its rows and columns
+			if (row_selected + proj_data.page_move_element.rows_page[0].elements_row[0].rowspan > proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count || column_selected + proj_data.page_move_element.rows_page[0].elements_row[0].columnspan > project_data.column_disp)
+			{
+				return;
+			}
 			elements_clear_lader_grid(row_selected);
 			int Type_element_move_tool = kjJ(proj_data.page_move_element.rows_page[0].elements_row[0]);
 			int index_tools_move = T1x(proj_data.page_move_element.rows_page[0].Type_Tool);
@@ -25,11 +30,6 @@ namespace Privitia
 				{
 					return;
 				}
-			}
-			// the element must fit in the page from (row_selected, column_selected): its rows and columns
-			if (row_selected + proj_data.page_move_element.rows_page[0].elements_row[0].rowspan > proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count || column_selected + proj_data.page_move_element.rows_page[0].elements_row[0].columnspan > project_data.column_disp)
-			{
-				return;
 			}
 			if (copy_elemnt && fun_tools.line_of_same_with_out_any_fun(proj_data,row_selected,1,proj_data.page_move_element.rows_page[0].elements_row[0]) == true && fun_tools.line_of_same_with_out_any_fun(proj_data, row_selected, proj_data.page_move_element.rows_page[0].elements_row[0].columnspan, proj_data.page_move_element.rows_page[0].elements_row[0]) == false)
 			{

@@ -205,7 +205,10 @@ namespace Privitia
                 foreach (System.Windows.UIElement child in vert_canvas.Children)
                 {
                     if (child is Canvas && ((Canvas)child).Name == GetText(61394))
+                    {
                         canvase_vertical = (Canvas)child;
+                        break;
+                    }
                 }
                 if (canvase_vertical == null)
                 {

@@ -244,6 +244,8 @@ namespace Privitia
                 {
                     proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.RemoveAt(element_passed);
                 }
+                // taken out: the last line below would mark it again
+                return;
             }
                 else
                        if ((Keyboard.IsKeyDown(Key.LeftCtrl) == true || Keyboard.IsKeyDown(Key.RightCtrl) == true) && clear_other_select == false)
