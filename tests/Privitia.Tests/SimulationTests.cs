@@ -81,28 +81,33 @@ namespace Privitia.Tests
         {
             // addresses patched as compilee.used_function_creat_and_error patches them
             const int select = 8;       // start steps at 6: its Index (6 + 2)
-            const int next_1 = 29;      // second step starts at 30
-            const int next_2 = 57;      // end of steps starts at 58
+            const int next_1 = 37;      // second step starts at 38
+            const int next_2 = 65;      // end of steps starts at 66
             const int steps = select + 4;
             int end = load(
                 0x0C, 0, 210, 7, 0, 30, 0, 0, 0, 0,                 // 6: start steps, step number in D30
                 0x0C, 0, 211, 2, 0, 100, 0, next_1, 0, select,      // 16: step M100
                 0x49, 1, 0, 10,                                     //     output Y10
-                0x0C, 0, 211, 2, 0, 101, 0, next_2, 0, select,      // 30: step M101
+                0x02, 0, 0, 0,                                      // 30: X0, still M100's body
+                0x49, 1, 0, 17,                                     //     output Y17
+                0x0C, 0, 211, 2, 0, 101, 0, next_2, 0, select,      // 38: step M101
                 0x49, 1, 0, 11,                                     //     output Y11
-                0x0C, 0, 212, 7, 0, 31, 25, 100, 0, steps,          // 44: previous step -> D31, == 100
+                0x0C, 0, 212, 7, 0, 31, 25, 100, 0, steps,          // 52: previous step -> D31, == 100
                 0x49, 1, 0, 12,                                     //     output Y12
-                0x0C, 0, 213);                                      // 58: end steps
+                0x0C, 0, 213);                                      // 66: end steps
             vars_main.MB_M[100] = 0;
             vars_main.MB_M[101] = 0;
             vars_main.MB_Y[10] = 0;
             vars_main.MB_Y[11] = 0;
             vars_main.MB_Y[12] = 0;
+            vars_main.MB_Y[17] = 0;
+            vars_main.MB_X[0] = 1;
 
             vars_main.Reg_D[30] = 100;
             scan(end);
             Assert.Equal(1, vars_main.MB_M[100]);
             Assert.Equal(1, vars_main.MB_Y[10]);
+            Assert.Equal(1, vars_main.MB_Y[17]);
             Assert.Equal(0, vars_main.MB_Y[11]);
             Assert.Equal(0, vars_main.MB_Y[12]);
 
@@ -110,6 +115,8 @@ namespace Privitia.Tests
             scan(end);
             Assert.Equal(0, vars_main.MB_M[100]);
             Assert.Equal(0, vars_main.MB_Y[10]);
+            // the left step's whole body goes off, not only the STEP's own network
+            Assert.Equal(0, vars_main.MB_Y[17]);
             Assert.Equal(1, vars_main.MB_M[101]);
             Assert.Equal(1, vars_main.MB_Y[11]);
             Assert.Equal(100, vars_main.Reg_D[31]);
@@ -121,6 +128,12 @@ namespace Privitia.Tests
             Assert.Equal(0, vars_main.MB_M[101]);
             Assert.Equal(0, vars_main.MB_Y[11]);
             Assert.Equal(1, vars_main.MB_Y[10]);
+
+            // no step selected: M100's body goes off
+            vars_main.Reg_D[30] = 0;
+            scan(end);
+            Assert.Equal(0, vars_main.MB_Y[10]);
+            Assert.Equal(0, vars_main.MB_Y[17]);
 
             // stop: every step drives its outputs and bit off
             scan(end, 0);

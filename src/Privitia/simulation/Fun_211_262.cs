@@ -24,7 +24,7 @@ namespace Privitia
             {
                 // a step just left (its bit still set), and every step on a stop scan, runs its body unpowered
                 // (its outputs go off) and clears its bit
-                if (ORG == 1 && (step_type >= 6 || get_bit_state(step_type, step_address) == 0))
+                if (ORG == 1 && get_bit_state(step_type, step_address) == 0)
                 {
                     Index = next_step;
                 }
@@ -32,6 +32,14 @@ namespace Privitia
                 {
                     set_bit_state(step_type, step_address, 0);
                     stack_power[index_stack_power] = 0;
+                    if (ORG == 1)
+                    {
+                        // the left step's whole body, up to the next step, as a stop scan runs it
+                        ORG = 0;
+                        run(buf, Index + 1, next_step + 1, index_stack_power, index_stack_TR);
+                        ORG = 1;
+                        Index = next_step;
+                    }
                 }
                 return;
             }
