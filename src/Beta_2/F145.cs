@@ -21,8 +21,8 @@ namespace Privitia
             J = get_value_double(C, D);
 
             stack_power[index_stack_power] = stack_power[index_stack_power - 2];
-            stack_power[index_stack_power - 1] = 1;
-            stack_power[index_stack_power - 2] = 1;
+            stack_power[index_stack_power - 1] = 0;
+            stack_power[index_stack_power - 2] = 0;
 
             E = (stack_power[index_stack_power] == 1);
             if (E)
@@ -94,7 +94,7 @@ namespace Privitia
             J = get_value_double(C, D);
             E = stack_power[index_stack_power];
             stack_power[index_stack_power] = stack_power[index_stack_power - 1];
-            stack_power[index_stack_power - 1] = 1;
+            stack_power[index_stack_power - 1] = 0;
             F = (stack_power[index_stack_power] == 1);
             if (F == true)
             {
@@ -291,7 +291,7 @@ namespace Privitia
 
                 if (I == true)
                 {
-                    MANAGE_RESULT <<= (ST_BEMEN * 4);
+                    MANAGE_RESULT = (MANAGE_RESULT & 0xf) << (ST_BEMEN * 4);
                     TARGET &= ~(0xf << (ST_BEMEN * 4));
                     MANAGE_RESULT |= TARGET;
                     if (D == 1)
@@ -448,7 +448,7 @@ namespace Privitia
 
                 if (I == true)
                 {
-                    MANAGE_RESULT <<= (C * 8);
+                    MANAGE_RESULT = (MANAGE_RESULT & 0xff) << (C * 8);
                     TARGET &= ~(0xff << (C * 8));
                     MANAGE_RESULT |= TARGET;
                     if (D == 1)
