@@ -64,7 +64,7 @@ namespace Privitia {
 							double xinc = 0;
 							if (a_s != 0) xinc = range / a_s;
 							int index = (int)(xinc * duration);
-							if ((index >= 1) || ((p_t == 8) && (xinc * duration > 0))) {
+							if ((index >= 1) || ((p_t == 8) && (xinc * duration > 0)) || (a_s == 0)) {
 								if (p_t == 8) {
 									ypos = duration * xinc + ypos;
 								} else {
@@ -81,7 +81,7 @@ namespace Privitia {
 							double xinc = 0;
 							if (a_t != 0) xinc = range / a_t;
 							int index = (int)(xinc * duration);
-							if (index >= 1) {
+							if ((index >= 1) || (a_t == 0)) {
 								if (p_t == 8) {
 									ypos -= xinc * duration;
 								} else {
