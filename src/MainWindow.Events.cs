@@ -223,7 +223,7 @@ namespace Privitia
 
                     if (vert_allowed)
                     {
-                        if (Keyboard.IsKeyDown(Key.LeftCtrl) && Keyboard.IsKeyDown(Key.RightCtrl))
+                        if (!Keyboard.IsKeyDown(Key.LeftCtrl) && !Keyboard.IsKeyDown(Key.RightCtrl))
                         {
                             bool clear_selection = (source_canvas != null && source_canvas.Name == (string)get_string_resource(61394))
                                 | (source_label != null && string.Equals(source_label.Name, (string)get_string_resource(61304), StringComparison.OrdinalIgnoreCase))
@@ -356,7 +356,7 @@ namespace Privitia
                     count_rows += proj_data.pages_project[proj_data.page_selected].rows_page[data_shared_program.row_select_auto_line].total_row_networknumber - 1;
                 }
 
-                if (check_rows_network(proj_data, row, count_rows, 0))
+                if (check_rows_network(proj_data, row_start, count_rows, 0))
                 {
                     join_rows_network(proj_data, row_start, count_rows);
                 }
