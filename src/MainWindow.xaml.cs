@@ -56,7 +56,7 @@ namespace Privitia
             vars_main.flash_read_write_lenght[vars_main.number_online_edit] = compilee.index_byte_compile;
 
             // first difference from the start
-            for (j = 0; j < min_lenght; j++)
+            for (j = 0; j <= min_lenght; j++)
             {
                 if (vars_main.buf[j] != vars_main.online_edit_prog[j])
                 {
