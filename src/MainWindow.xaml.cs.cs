@@ -188,8 +188,7 @@ namespace Privitia
 				System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show("Dose you want save project befor open new one!", "Save Project", messageBoxButtons);
 				if (dialogResult == System.Windows.Forms.DialogResult.Yes)
 				{
-					this.save(false, false, false);
-					flag = true;
+					flag = this.save(false, false, false);
 				}
 				else if (dialogResult == System.Windows.Forms.DialogResult.No)
 				{

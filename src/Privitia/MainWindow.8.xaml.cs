@@ -118,7 +118,7 @@ namespace Privitia
                 System.Windows.Forms.DialogResult save_result = MessageBox.Show((string)wNg(63376), (string)wNg(63482), MessageBoxButtons.YesNoCancel);
                 if (save_result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    save(false, false, false);
+                    continue_new = save(false, false, false);
                 }
                 else if (save_result == System.Windows.Forms.DialogResult.Cancel)
                 {
