@@ -178,7 +178,7 @@ namespace Privitia
 
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    save(false, false, false);
+                    close = save(false, false, false);
                 }
                 else if (result == System.Windows.Forms.DialogResult.Cancel)
                 {
