@@ -82,7 +82,7 @@ namespace Privitia
 
                 input_windows_function_stak_reg.Children.Add(Canvase);
 
-                open_windows += (int)Canvase.ActualHeight;
+                open_windows += (int)Canvase.Height;
             }
 
             // заполнение полей значениями памяти
@@ -1019,7 +1019,7 @@ namespace Privitia
 
                 input_windows_function_stak_reg.Children.Add(Canvase);
 
-                open_windows += (int)Canvase.ActualHeight;
+                open_windows += (int)Canvase.Height;
             }
 
             // добавчние длины окна
