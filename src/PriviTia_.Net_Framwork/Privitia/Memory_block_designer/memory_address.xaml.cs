@@ -62,7 +62,7 @@ namespace Privitia
                 bool is_binary = Memory_alluction.isbinary(input_string) && string.Equals(input_magic, binary_prefix, StringComparison.OrdinalIgnoreCase);
                 bool is_hex = Memory_alluction.ishex(input_string) && string.Equals(input_magic, hex_prefix, StringComparison.OrdinalIgnoreCase);
 
-                bool test = int.TryParse(register_name.Text, out input_number) || is_binary || is_hex;
+                bool test = int.TryParse(register_name.Text, out input_number) || (is_binary && try_convert(input_string, 2, out input_number)) || is_hex;
 
                 if (test)
                 {
@@ -448,7 +448,7 @@ namespace Privitia
                     bool is_binary = Memory_alluction.isbinary(input_string) && string.Equals(input_string_magic, binary_prefix, StringComparison.OrdinalIgnoreCase);
                     bool is_hex = Memory_alluction.ishex(input_string) && string.Equals(input_string_magic, hex_prefix, StringComparison.OrdinalIgnoreCase);
 
-                    bool test = int.TryParse(register_name.Text, out num_value) || is_binary || is_hex;
+                    bool test = int.TryParse(register_name.Text, out num_value) || (is_binary && try_convert(input_string, 2, out num_value)) || is_hex;
 
                     if (test)
                     {
@@ -568,6 +568,20 @@ namespace Privitia
             }
 
 
+        }
+
+        private static bool try_convert(string digits, int radix, out int value)
+        {
+            try
+            {
+                value = Convert.ToInt32(digits, radix);
+                return true;
+            }
+            catch (OverflowException)
+            {
+                value = 0;
+                return false;
+            }
         }
 
         private void Help_button_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
