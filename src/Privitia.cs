@@ -199,6 +199,8 @@ namespace Privitia
 			}
 			catch
 			{
+				recive_total = 0;
+				send = true;
 			}
 		}
 
