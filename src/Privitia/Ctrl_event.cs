@@ -21,15 +21,19 @@ namespace Privitia
 
             index = 0;
             MI = e.Source as MenuItem;
+            if (MI == null)
+            {
+                return;
+            }
             if (string.Equals(MI.Header.ToString(), (string)Application.Current.Resources["MI_Delate_pisge"], StringComparison.OrdinalIgnoreCase))
             {
-                if (System.Windows.Forms.MessageBox.Show((string)Application.Current.Resources["MI_Delate_page_Massage"], Application.Current.Resources["MI_Delate_button"]
+                if (list_statuse_pages.SelectedIndex >= 0 && System.Windows.Forms.MessageBox.Show((string)Application.Current.Resources["MI_Delate_page_Massage"], Application.Current.Resources["MI_Delate_button"]
                     .ToString(), System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                 {
                     proj_data.status_pages.RemoveAt(list_statuse_pages.SelectedIndex);
                 }
             }
-            else if (string.Equals(MI.Header.ToString(), (string)Application.Current.Resources["MRI_Edit_pisge_name"], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(MI.Header.ToString(), (string)Application.Current.Resources["MRI_Edit_pisge_name"], StringComparison.OrdinalIgnoreCase) && list_statuse_pages.SelectedIndex >= 0)
             {
                 input_data = new input_value();
                 input_data.massage_disp = (string)Application.Current.Resources["MRI_Edit_nam_massage"];

@@ -240,7 +240,7 @@ namespace Privitia
 
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    bool row_have_page = list_statuse_pages.Items.Count > 0;
+                    bool row_have_page = list_statuse_pages.Items.Count > 0 && list_statuse_pages.SelectedIndex >= 0;
 
                     // it is need to have atleast one page
                     if (row_have_page)
