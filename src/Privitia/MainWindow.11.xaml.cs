@@ -28,7 +28,7 @@ namespace Privitia
     {
         private void Grid_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && e.Key == Key.S)
+            if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyUp(Key.LeftShift) && Keyboard.IsKeyUp(Key.RightShift) && e.Key == Key.S)
             {
                 save(false, false, false);
             }
@@ -345,11 +345,11 @@ namespace Privitia
                             // the keys' selection is drawn, as a click's is
                             loading_data_laderelement(true, true);
                         }
-                        else if (e.Key == Key.V && Keyboard.IsKeyUp(Key.LeftCtrl))
+                        else if (e.Key == Key.V && Keyboard.IsKeyUp(Key.LeftCtrl) && Keyboard.IsKeyUp(Key.RightCtrl))
                         {
-                            row_column_number_vert_cell selected = (row_column_number_vert_cell)Cloner.DeepClone(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0]);
                             if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count > 0)
                             {
+                                row_column_number_vert_cell selected = (row_column_number_vert_cell)Cloner.DeepClone(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0]);
                                 if (HasVerticalLine(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].elements_row[column_index]))
                                 {
                                     fun_tools.add_control_z(proj_data, row_index, 1, 0, 1);
@@ -370,8 +370,8 @@ namespace Privitia
                                         RefreshRow(proj_data, row_index, RowSize(proj_data.pages_project[proj_data.page_selected].rows_page[row_index]));
                                     }
                                 }
+                                selcted_element(selected.row_select, selected.column_select, false);
                             }
-                            selcted_element(selected.row_select, selected.column_select, false);
                         }
                         else if (e.Key == Key.Delete)
                         {
