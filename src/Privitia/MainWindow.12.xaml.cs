@@ -138,6 +138,10 @@ namespace Privitia
 
             }
             Privitia.Properties.Settings.Default.Save();
+            if (e.Cancel)
+            {
+                return;
+            }
             bool temp2 = serialPort1.IsOpen;
             if (temp2)
             {
