@@ -103,9 +103,9 @@ namespace Privitia
             {
                 if (scrol_mainlader.VerticalOffset >= project_data.height_cell * (program_setting.zoom / 100d))
                 {
-                    up_height_ladder.Height = ((int)(scrol_mainlader.VerticalOffset * (program_setting.zoom / 100d))) / project_data.height_cell * project_data.height_cell;
+                    up_height_ladder.Height = ((int)(scrol_mainlader.VerticalOffset / (program_setting.zoom / 100d))) / project_data.height_cell * project_data.height_cell;
 
-                    if (scrol_mainlader.VerticalOffset * (program_setting.zoom / 100d) - project_data.height_cell >= z)
+                    if (scrol_mainlader.VerticalOffset / (program_setting.zoom / 100d) - project_data.height_cell >= z)
                     {
                         up_height_ladder.Height = z;
                     }
