@@ -52,7 +52,7 @@ namespace Privitia
              
                     if (Main_program.Header as string == program_data.main_program) add_submain.Items.Add(ls);
                     else add_submain.Items.Add(proj_data.pages_project[i].name_page);
-                    if (Sub_program.Header as string == program_data.sub_program) Sub_program.Items.Add(add_submain);
+                    if (Sub_program.Header as string == program_data.sub_program && !Sub_program.Items.Contains(add_submain)) Sub_program.Items.Add(add_submain);
                     main_sub_tab_stakpanel.Visibility = Visibility.Visible;
                     button_tab_submain_header.Style = this.Resources["button_tab_stckpanel_p"] as Style;
                     button_tab_submain_header.Height = 25;
