@@ -139,12 +139,12 @@ namespace Privitia
                     bool multi_networknumber = proj_data.pages_project[proj_data.page_selected].rows_page[data_shared_program.row_select_auto_line].total_row_networknumber > 1;
                     if (multi_networknumber)
                         total_row = p1A(proj_data.pages_project[proj_data.page_selected].rows_page[Ajg()]) - 1;
-                    if (z1O(proj_data, row_number, total_row, 0))
+                    if (z1O(proj_data, first_row, total_row, 0))
                         M12(proj_data, first_row, total_row);
                     data_shared_program.active_auto_line = false;
 
-                    bool ctrl_sel = Keyboard.IsKeyDown(Key.LeftCtrl) && Keyboard.IsKeyDown(Key.RightCtrl);
-                    if (ctrl_sel)
+                    bool ctrl_sel = Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl);
+                    if (!ctrl_sel)
                         all_unselected(true, true);
                     for (int i = 0; i < data_shared_program.list_auto_line.Count; i++)
                     {
