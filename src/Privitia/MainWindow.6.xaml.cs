@@ -94,11 +94,14 @@ namespace Privitia
         }
         public void Cut2()
         {
-            Copy_();
+            if (!Copy_())
+            {
+                return;
+            }
             delet_cells_select();
             delet_rows_select();
         }
-        public void Copy_()
+        public bool Copy_()
         {
             try
             {
@@ -160,9 +163,15 @@ namespace Privitia
                 {
                     Mouse.OverrideCursor = null;
                 }
+                return true;
             }
             catch
             {
+                if (!proj_data.write_line_online_edite)
+                {
+                    Mouse.OverrideCursor = null;
+                }
+                return false;
             }
         }
         #endregion
