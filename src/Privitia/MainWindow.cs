@@ -48,15 +48,18 @@ namespace Privitia
                     if (!serialPort1.IsOpen)
                     {
                         serialPort1.Open();
+                        serialPort1.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(recive_port);
                         serialPort1.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(recive_port);
                     }
                 }
                 else
                 {
                     MessageBox.Show(store.Port_is_not_open_is_busy);
+                    serialPort1.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(recive_port);
                     serialPort1.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(recive_port);
                 }
 
+                dispatcherTimer_online.Tick  -= new System.EventHandler(dispatcherTimer_Tick_onlnie);
                 dispatcherTimer_online.Tick  += new System.EventHandler(dispatcherTimer_Tick_onlnie);
                 dispatcherTimer_online.Interval = TimeSpan.FromMilliseconds(20);
                 dispatcherTimer_online.Start();
@@ -88,6 +91,7 @@ namespace Privitia
 
                 ip_get_config();
 
+                dispatcherTimer_online.Tick -= new System.EventHandler(dispatcherTimer_Tick_onlnie);
                 dispatcherTimer_online.Tick += new System.EventHandler(dispatcherTimer_Tick_onlnie);
                 dispatcherTimer_online.Interval = TimeSpan.FromMilliseconds(10);
                 dispatcherTimer_online.Start();
