@@ -36,10 +36,10 @@ namespace Privitia
 			row_column_number_vert_cell.vert_select = false;
 			row_column_number_vert_cell result;
 			int i = this.proj_data.pages_project[proj_data.page_selected].rows_page.Count - 1;
-			while (i > 0)
+			while (i >= 0)
 			{
 				int j = project_data.column_disp - 1;
-				while (j > 0)
+				while (j >= 0)
 				{
 					bool cell_select = this.proj_data.pages_project[proj_data.page_selected].rows_page[i].elements_row[j].cell_select;
 					if (cell_select)
@@ -128,6 +128,11 @@ namespace Privitia
 				for (int n = num3; n <= num4; n++)
 				{
 					Row row_range = proj_data.pages_project[proj_data.page_selected].rows_page[n];
+					bool already_selected = row_range.select_network;
+					if (already_selected)
+					{
+						continue;
+					}
 					row_range.select_network = true;
 					bool flag4 = get_row_position_in_network(row_range) == 0;
 					if (flag4)
