@@ -810,7 +810,8 @@ namespace Privitia
                     {
                         canvase_tabel.Visibility = System.Windows.Visibility.Hidden;
                     }
-                    this.Close();
+                    if (save_answer != System.Windows.Forms.DialogResult.Cancel)
+                        this.Close();
                 }
             }
 
@@ -994,7 +995,8 @@ namespace Privitia
                     {
                         canvase_tabel.Visibility = System.Windows.Visibility.Hidden;
                     }
-                    this.Close();
+                    if (save_answer != System.Windows.Forms.DialogResult.Cancel)
+                        this.Close();
                 }
             }
         }
@@ -1137,7 +1139,7 @@ namespace Privitia
 
             listbox_tabel.Items.Clear();
 
-            if ((temp_cell1.element_number == 220 | temp_cell1.element_number == 221) && canvase_tabel.Visibility == System.Windows.Visibility.Hidden)
+            if (temp_cell1.element_number == 220 | temp_cell1.element_number == 221)
             {
                 listbox_tabel.Items.Add(canvase_tabel_firist_row());
                 int number_row_tabel = 0;
@@ -1150,7 +1152,7 @@ namespace Privitia
                 return;
             }
 
-            if (temp_cell1.element_number == 241 && canvase_tabel.Visibility == System.Windows.Visibility.Hidden)
+            if (temp_cell1.element_number == 241)
             {
                 listbox_tabel.Items.Add(canvase_tabel_firist_row());
                 int hg = 0;
