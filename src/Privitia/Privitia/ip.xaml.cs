@@ -4,6 +4,7 @@ using System.Net;
 using System.IO.Ports;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 using SimpleWifi;
@@ -42,7 +43,8 @@ namespace Privitia
                     client.Send(byte_wifi_send, data[0]);
 
                     // ready for recive request
-                    u_client.BeginReceive(new AsyncCallback(OnReceive), receiveState);
+                    if (Interlocked.CompareExchange(ref receive_pending, 1, 0) == 0)
+                        u_client.BeginReceive(new AsyncCallback(OnReceive), receiveState);
                 }
 
             }
@@ -56,6 +58,8 @@ namespace Privitia
 
 
 
+
+        private int receive_pending = 0;
 
         private void OnReceive(IAsyncResult ar)
         {
@@ -113,11 +117,13 @@ namespace Privitia
 
                     //set revice method to late recive data
                     u_client.BeginReceive(new AsyncCallback(OnReceive), receiveState);
+                    return;
                 }
             }
             catch (Exception)
             {
             }
+            Interlocked.Exchange(ref receive_pending, 0);
         }
         // ----------------------------
 
@@ -188,6 +194,7 @@ namespace Privitia
 
                 receiveState.e = u_ip;
                 receiveState.u = u_client;
+                Interlocked.Exchange(ref receive_pending, 1);
 
 
 
