@@ -276,6 +276,7 @@ namespace Privitia
             _socket = _socket_temp;
             type_communaction = "Modbus Tcp/ip"; // the window talks to the programmer over UDP only (ip_get_config)
             ip_get_config();
+            dispatcherTimer_online.Tick -= new EventHandler(dispatcherTimer_Tick_onlnie);
             dispatcherTimer_online.Tick += new EventHandler(dispatcherTimer_Tick_onlnie);
             dispatcherTimer_online.Interval = new TimeSpan((long)(10000 * 10));
 

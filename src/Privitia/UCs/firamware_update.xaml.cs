@@ -65,8 +65,10 @@ namespace Privitia
                     if (closed)
                     {
                         serialPort1.Open();
+                        serialPort1.DataReceived -= recive_port;
                         serialPort1.DataReceived += recive_port;
                     }
+                    dispatcherTimer_online.Tick -= dispatcherTimer_Tick_onlnie;
                     dispatcherTimer_online.Tick += dispatcherTimer_Tick_onlnie;
                     dispatcherTimer_online.Interval = TimeSpan.FromMilliseconds(20.0);
                     dispatcherTimer_online.Start();
@@ -89,6 +91,7 @@ namespace Privitia
                 Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 _socket = socket;
                 ip_get_config();
+                dispatcherTimer_online.Tick -= dispatcherTimer_Tick_onlnie;
                 dispatcherTimer_online.Tick += dispatcherTimer_Tick_onlnie;
                 dispatcherTimer_online.Interval = TimeSpan.FromMilliseconds(10.0);
                 dispatcherTimer_online.Start();
