@@ -31,12 +31,12 @@ namespace Privitia
         {
 
             
-            string pasword = Encoding.ASCII.GetString(vars_main.pasword, 0, 16);
+            string pasword = Encoding.UTF8.GetString(vars_main.pasword, 0, 16);
 
 
             string strwdwpw = this.enter_password_box.Password;
 
-            int password_number_try = this.enter_password_box.Password.Length;
+            int password_number_try = Encoding.UTF8.GetByteCount(this.enter_password_box.Password);
 
             while (password_number_try < 16)
             {
@@ -67,11 +67,11 @@ namespace Privitia
 
             if (key_enter_)
             {
-                string pasword = Encoding.ASCII.GetString(vars_main.pasword, 0, 16);
+                string pasword = Encoding.UTF8.GetString(vars_main.pasword, 0, 16);
 
                 string strwdwpw = this.enter_password_box.Password;
 
-                int password_number_try = this.enter_password_box.Password.Length;
+                int password_number_try = Encoding.UTF8.GetByteCount(this.enter_password_box.Password);
 
                 while (password_number_try < 16)
                 {
