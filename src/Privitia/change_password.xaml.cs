@@ -15,7 +15,7 @@ namespace Privitia
             InitializeComponent();
             bool password_set = false;
             string izm = Encoding.UTF8.GetString(vars_main.pasword, 0, 16);
-            for (int i = 0; i < vars_main.max_pasword; i++)
+            for (int i = 0; i < vars_main.max_pasword && i < izm.Length; i++)
             {
                 if (izm.Substring(i, 1) != GetStringResource(0))
                 {
