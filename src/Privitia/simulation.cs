@@ -82,7 +82,7 @@ namespace Privitia
                     {
                         reg_index++;
                         byte_index = -1;
-                        set_value_double(reg_tip, reg_address + reg_index, (ushort)(byte_mass[0] << 8 | byte_mass[1]));
+                        set_value_double(reg_tip, reg_address + reg_index, (short)(byte_mass[0] << 8 | byte_mass[1]));
                     }
                 }
                 else
@@ -91,7 +91,7 @@ namespace Privitia
                     {
                         reg_index++;
                         byte_index = -1;
-                        set_value_double(reg_tip, reg_address + reg_index, (uint)(byte_mass[0] << 24 | byte_mass[1] << 16 | byte_mass[2] << 8 | byte_mass[3]));
+                        set_value_double(reg_tip, reg_address + reg_index, (int)(byte_mass[0] << 24 | byte_mass[1] << 16 | byte_mass[2] << 8 | byte_mass[3]));
                     }
                 }
             }
@@ -164,7 +164,7 @@ namespace Privitia
 
             for (k = 0; k < count; k++)
             {
-                zn = (uint)get_value_double(reg_tip, reg_address + k);
+                zn = (uint)(long)get_value_double(reg_tip, reg_address + k);
                 for (m = 0; m < bytes_per_reg; m++)
                 {
                     set_value_double(variable_tip, variable_address + k * bytes_per_reg + m, (byte)(zn >> 8 * (bytes_per_reg - m - 1)));

@@ -95,12 +95,12 @@ namespace Privitia
                 return;
             }
 
-            uint byte_value = ((uint)value_stack >> (int)(src_pos * 8)) & 255u;
-            uint Current_value = (uint)(~(255 << (int)(dest_pos * 8)) & (uint)dest_value);
+            uint byte_value = ((uint)(long)value_stack >> (int)(src_pos * 8)) & 255u;
+            uint Current_value = (uint)(~(255 << (int)(dest_pos * 8)) & (uint)(long)dest_value);
             Current_value |= byte_value << (int)(dest_pos * 8);
             if (dest_16bit)
                 Current_value &= 65535u;
-            set_value_double(dest_type, dest_index, Current_value);
+            set_value_double(dest_type, dest_index, dest_16bit ? (short)Current_value : (int)Current_value);
         }
 
         private void Fun_157_bibbel_move()
@@ -141,12 +141,12 @@ namespace Privitia
                 return;
             }
 
-            uint nibble_value = ((uint)value_stack >> (int)(src_pos * 4)) & 15u;
-            uint Current_value = (uint)(~(15 << (int)(dest_pos * 4)) & (uint)dest_value);
+            uint nibble_value = ((uint)(long)value_stack >> (int)(src_pos * 4)) & 15u;
+            uint Current_value = (uint)(~(15 << (int)(dest_pos * 4)) & (uint)(long)dest_value);
             Current_value |= nibble_value << (int)(dest_pos * 4);
             if (dest_16bit)
                 Current_value &= 65535u;
-            set_value_double(dest_type, dest_index, Current_value);
+            set_value_double(dest_type, dest_index, dest_16bit ? (short)Current_value : (int)Current_value);
         }
     }
 }

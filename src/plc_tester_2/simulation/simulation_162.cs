@@ -52,13 +52,13 @@ namespace Privitia
                 }
 
                 half++;
-                data[half] = (ushort)get_value_double(reg_num_words, num_words + i);
+                data[half] = (ushort)(long)get_value_double(reg_num_words, num_words + i);
 
                 if (half == 1 | i >= count - 1d)
                 {
                     num_words_to_Dword++;
                     half = -1;
-                    set_value_double(reg_num_dwords, num_dwords + num_words_to_Dword, (uint)(data[0] << 16 | data[1]));
+                    set_value_double(reg_num_dwords, num_dwords + num_words_to_Dword, data[0] << 16 | data[1]);
                 }
             }
         }
@@ -99,7 +99,7 @@ namespace Privitia
 
             for (int num_dword = 0; num_dword < count; num_dword++)
             {
-                uint value_reg = (uint)get_value_double(reg_num_dwords, num_dwords + num_dword);
+                uint value_reg = (uint)(long)get_value_double(reg_num_dwords, num_dwords + num_dword);
 
                 for (int k = 0; k < 2; k++)
                 {
