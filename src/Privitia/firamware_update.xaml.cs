@@ -81,7 +81,7 @@ namespace Privitia
                         if (!read_button)
                             MessageBox.Show(ResourceStrings.ResourceStrings.GetString(3772));
                     }
-                    if (!read_button)
+                    if (!read_button & !other_cpu)
                     {
                         read_fw_ok = true;
                         if (fw_size > 0)
