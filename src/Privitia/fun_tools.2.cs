@@ -32,7 +32,7 @@ namespace Privitia
                 ResourceStrings.ResourceStrings.GetString(774), ResourceStrings.ResourceStrings.GetString(782),
                 ResourceStrings.ResourceStrings.GetString(790)
             };
-            for (int veri = begin_view; veri < (begin_view + end_view); veri++)
+            for (int veri = begin_view; veri <= (begin_view + end_view); veri++)
             {
                 for (int horiz = 0; horiz < project_data.column_disp; horiz++)
                 {
