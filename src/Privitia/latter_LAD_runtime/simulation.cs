@@ -95,7 +95,7 @@ namespace Privitia
             }
 
             /****** pulse500_ms******/
-            if (vars_main.pulse500_ms < 3)
+            if (vars_main.pulse500_ms < 5)
                 return;
             vars_main.pulse500_ms = 0;
             if (vars_main.MB_S[7] == 1)
