@@ -143,7 +143,7 @@ namespace Privitia
                 int memory_index = 0;
                 for ( int i =0;i<cell_comper_selected.memory.Count;i++)
                 {
-                    bool Is_equal = memory_ == cell_comper_selected.memory[i].memory_;
+                    bool Is_equal = memory_ == (cell_comper_selected.memory[i].Tag != null ? cell_comper_selected.memory[i].Tag.ToString() : cell_comper_selected.memory[i].memory_);
 
                     if (Is_equal)
                     {
