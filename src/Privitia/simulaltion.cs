@@ -143,7 +143,7 @@ namespace Privitia
                 return;
             }
 
-            result = time < 30000d || time > 10d;
+            result = time < 30000d && time > 10d;
             if (!result)
             {
                 stack_power[index_stack_power - 1] = 1;
