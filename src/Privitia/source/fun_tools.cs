@@ -46,6 +46,8 @@ namespace Privitia
                 bl1 = y < GetRowListCount(input_project1.pages_project[i].rows_page);
                 while(bl1)
                 {
+                    if (y >= GetRowListCount(input_project2.pages_project[i].rows_page))
+                        return false;
 
                     u = 0;
                     bl3 = u < project_data.column_disp;
@@ -88,7 +90,7 @@ namespace Privitia
                     while(bl7)
                     {
 
-                        bl8 = (input_project1.status_pages[r].memory != input_project2.status_pages[r].memory) || (input_project1.status_pages[r].value != input_project2.status_pages[r].value);
+                        bl8 = (GetStringListCount(input_project1.status_pages[r].memory) != GetStringListCount(input_project2.status_pages[r].memory)) || (input_project1.status_pages[r].memory[aw2] != input_project2.status_pages[r].memory[aw2]) || (input_project1.status_pages[r].value[aw2] != input_project2.status_pages[r].value[aw2]);
                         if(bl8)
                         {
                          
