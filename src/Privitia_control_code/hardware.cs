@@ -376,8 +376,8 @@ namespace Privitia
 
                     SetCpuForceRun(plc, GetCpuTotalInputDigital(plc));
                     SetCpuCanBusHave(plc, false);
-                    SetCpuWifiHave(plc, false);
-                    SetCpuEthernetHave(plc, false);
+                    SetCpuWifiHave(plc, true);
+                    SetCpuEthernetHave(plc, true);
                     SetCpuSerialPortCount(plc, 4);
 
                     return plc;
