@@ -635,20 +635,20 @@ namespace Privitia
 
 		public static void reset_non_retentive_MB_S()
 		{
-			int start = flash_read_write_startreg[number_MB_M];
-			int lenght = flash_read_write_lenght[number_MB_M];
+			int start = 0;
+			int lenght = 0;
 			int i;
 			for (i = 0; i < start; i++)
 			{
-				if (i >= max_MB_M)
+				if (i >= max_MB_S)
 				{
 					break;
 				}
-				MB_M[i] = 0;
+				MB_S[i] = 0;
 			}
-			for (i = start + lenght; i < max_MB_M; i++)
+			for (i = start + lenght; i < max_MB_S; i++)
 			{
-				MB_M[i] = 0;
+				MB_S[i] = 0;
 			}
 		}
 
