@@ -60,7 +60,11 @@ namespace Privitia
                 {
                     wifi_recive_byte_index = 0;
                     client.Send(send_data_udp, data[0]);
-                    u_client.BeginReceive(OnReceive, udpState);
+                    if (!receive_armed)
+                    {
+                        receive_armed = true;
+                        u_client.BeginReceive(OnReceive, udpState);
+                    }
                 }
             }
             catch
@@ -78,10 +82,16 @@ namespace Privitia
                 UdpClient w = ((UdpState)(ar.AsyncState)).u;
 
                 if (!close_wifi)
+                {
+                    receive_armed = false;
                     return;
+                }
 
                 if (u_client == null || u_client.Client == null || w.Client == null)
+                {
+                    receive_armed = false;
                     return;
+                }
 
                 System.Net.IPEndPoint s = new System.Net.IPEndPoint(IPAddress.Any, 4210);
                 var buffer = u_client.EndReceive(ar, ref s);
@@ -112,7 +122,7 @@ namespace Privitia
             }
             catch (Exception)
             {
-                
+                receive_armed = false;
             }
 
 
@@ -154,6 +164,7 @@ namespace Privitia
         public static byte[] reciv_wifi = new byte[300];
         int wifi_recive_byte_index = 0;
         bool close_wifi = false;
+        volatile bool receive_armed = false;
 
         public void ip_get_config()
         {
@@ -180,6 +191,7 @@ namespace Privitia
                     udpState.u.Client.EnableBroadcast = true;
                     udpState.u.Client.Ttl = 1;
                     
+                    receive_armed = true;
                     u_client.BeginReceive(OnReceive, udpState);
                     close_wifi = true;
             
@@ -271,9 +283,11 @@ namespace Privitia
                 timer_setting();
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
+                closing_win = true;
+                this.Close();
             }
 
         }
