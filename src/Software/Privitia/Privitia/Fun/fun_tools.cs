@@ -73,7 +73,7 @@ namespace Privitia
                             int j = 0;
                             while (j < project_data.column_disp)
                             {
-                                control_z_redo.rows_page[i].elements_row.Add(proj_data.pages_project[proj_data.page_selected].rows_page[control_z.start + i].elements_row[j]);
+                                control_z_redo.rows_page[i].elements_row.Add(new Cell());
                                 SetCellSelect(row.elements_row[j], true);
                                 j++;
                             }
