@@ -185,6 +185,12 @@ namespace Privitia
                             index_byte_label_description++; byte_label_description[index_byte_label_description] = byte_description_Reg_MB_reference[j];
                         }
                     }
+                    else
+                    {
+                        index_byte_label_description++;
+                        byte_label_description[index_byte_label_description] = 0; index_byte_label_description++;
+                        byte_label_description[index_byte_label_description] = 0;
+                    }
                     index_byte_label_description++;
                 }
             }
