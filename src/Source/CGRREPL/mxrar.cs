@@ -232,7 +232,7 @@ namespace Privitia
                     return;
                 }
 
-                if (set_value_double(index_var_to, index_place_to, System.Math.Pow(val1, 2)) > 0)
+                if (set_value_double(index_var_to, index_place_to, System.Math.Sqrt(val1)) > 0)
                     stack_power[index_stack_power - 1] = 1;
             }
         }
