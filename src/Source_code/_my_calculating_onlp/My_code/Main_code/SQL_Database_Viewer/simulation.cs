@@ -161,7 +161,7 @@ namespace Privitia
                     }
                     else
                     {
-                        if (count <= max)
+                        if (count > 0 && count <= max)
                         {
                             double top = get_value_double(mem2, index2 + count - 1);
                             set_value_double(mem5, index5, top);
