@@ -650,7 +650,7 @@ namespace Privitia
 
                 while (reg_x < hardware.list_maduls[madul_x].Reg_setting.Count)
                 {
-                    if (memory_number != reg_x && madul_index != madul_x && memory.chek_valid_range(memory.memory_) == false && memory.memory_ == hardware.list_maduls[madul_x].Reg_setting[reg_x].memory_)
+                    if ((memory_number != reg_x || madul_index != madul_x) && memory.chek_valid_range(memory.memory_) == true && memory.memory_ == hardware.list_maduls[madul_x].Reg_setting[reg_x].memory_)
                     {
                         publice_maduls_confiq_variable.chap_function.Add(string.Concat(new string[] { LookupString(6854), memory.memory_, LookupString(6966), madul_index.ToString(), hardware.list_maduls[madul_index].name, LookupString(7222) }));
                         publice_maduls_confiq_variable.madul_number.Add(madul_index);
