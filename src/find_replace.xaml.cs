@@ -196,9 +196,9 @@ namespace Privitia
                 }
                 else
                 {
-                    if (Memory_alluction.get_variable_lable_(memory) != null && memory.Length > 0)
+                    if (memory != null && Memory_alluction.get_variable_lable_(memory) != null && memory.Length > 0)
                         label_text = Memory_alluction.get_variable_lable_(memory).TrimEnd();
-                    if (Memory_alluction.get_variable_description_(memory) != null && memory.Length > 0)
+                    if (memory != null && Memory_alluction.get_variable_description_(memory) != null && memory.Length > 0)
                         description_text = Memory_alluction.get_variable_description_(memory).TrimEnd();
                 }
 
@@ -209,9 +209,9 @@ namespace Privitia
                     || (NO_Output.IsChecked == true && ce.element_number == 9 && compare_text(memory_text, tag_text, finde))
                     || (NC_Output.IsChecked == true && ce.element_number == 10 && compare_text(memory_text, tag_text, finde))
                     || (Function_number_memory.IsChecked == true && ce.element_number > 10 && finde.Length > 0
-                        && (memory.TrimEnd() == finde || (ce.memory[i].Tag != null && ce.memory[i].Tag.TrimEnd() == finde)))
+                        && ((memory != null && memory.TrimEnd() == finde) || (ce.memory[i].Tag != null && ce.memory[i].Tag.TrimEnd() == finde)))
                     || (Function_number_memory.IsChecked == true && contain.IsChecked == true && ce.element_number > 10 && finde.Length > 0
-                        && (memory.TrimEnd().Contains(finde) || (ce.memory[i].Tag != null && ce.memory[i].Tag.Length > 0 && ce.memory[i].Tag.TrimEnd().Contains(finde))))
+                        && ((memory != null && memory.TrimEnd().Contains(finde)) || (ce.memory[i].Tag != null && ce.memory[i].Tag.Length > 0 && ce.memory[i].Tag.TrimEnd().Contains(finde))))
                     || (Function_name.IsChecked == true && i == 0 && finde.Length > 0 && ce.element_name.TrimEnd() == finde)
                     || (Function_name.IsChecked == true && contain.IsChecked == true && i == 0 && finde.Length > 0 && ce.element_name.TrimEnd().Contains(finde))
                     || (Function_number.IsChecked == true && i == 0 && finde.Length > 0 && ce.element_number.ToString().TrimEnd() == finde)
@@ -419,10 +419,13 @@ namespace Privitia
             }
             for (int X = 0; X < list_res.Count; X++)
             {
-                Memory_alluction.set_variable_lable_(list_res[X].write_label, list_res[X].memory_replace);
-                Memory_alluction.set_variable_description_(list_res[X].write_discription, list_res[X].memory_replace);
                 Memory_alluction.set_variable_lable_("", list_res[X].memory_finde);
                 Memory_alluction.set_variable_description_("", list_res[X].memory_finde);
+            }
+            for (int X = 0; X < list_res.Count; X++)
+            {
+                Memory_alluction.set_variable_lable_(list_res[X].write_label, list_res[X].memory_replace);
+                Memory_alluction.set_variable_description_(list_res[X].write_discription, list_res[X].memory_replace);
             }
             MessageBox.Show(replace_count.ToString() + GetLocalizedText(2632), GetLocalizedText(2664));
         }
