@@ -3,6 +3,7 @@ using System.IO.Ports;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 
@@ -10,6 +11,7 @@ namespace Privitia
 {
     public partial class firamware_update : System.Windows.Window
     {
+        private int wifi_receive_pending = 0;
         public void Send(byte[] data)
         {
 
@@ -26,7 +28,8 @@ namespace Privitia
 
                     client.Send(sendByteslocal, data[0]);
 
-                    u_client.BeginReceive(new AsyncCallback(OnReceive), receiveState);
+                    if (Interlocked.CompareExchange(ref wifi_receive_pending, 1, 0) == 0)
+                        u_client.BeginReceive(new AsyncCallback(OnReceive), receiveState);
                 }
 
             }
@@ -79,9 +82,14 @@ namespace Privitia
 
                     u_client.BeginReceive(new AsyncCallback(OnReceive), receiveState);
                 }
+                else
+                {
+                    Interlocked.Exchange(ref wifi_receive_pending, 0);
+                }
             }
             catch (Exception)
             {
+                Interlocked.Exchange(ref wifi_receive_pending, 0);
             }
         }
 
@@ -141,6 +149,7 @@ namespace Privitia
                     receiveState.u.Client.EnableBroadcast = true;
                     receiveState.u.Client.Ttl = 1;
 
+                    Interlocked.Exchange(ref wifi_receive_pending, 1);
                     u_client.BeginReceive(new AsyncCallback(OnReceive), receiveState);
 
                     close_wifi = true;
