@@ -68,8 +68,7 @@ namespace Privitia
             {
                 row_selected = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count() - 1;
             }
-            else
-                if (column_selected >= (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row.Count()))
+            if (column_selected >= (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row.Count()))
             {
                 row_selected = 0; column_selected = 0;
             }
