@@ -87,61 +87,61 @@ namespace Privitia
             }
             else if (madul_model == 10)
             {
-                returned_value_h = hardware.madul_list_disp[9].Reg_setting[0].chek_valid_range(ch0_ADC_Read_2A2D.Text) &
-                    hardware.madul_list_disp[9].Reg_setting[1].chek_valid_range(ch1_ADC_Read_2A2D.Text) &
-                    hardware.madul_list_disp[9].Reg_setting[2].chek_valid_range(ch0_output_4DAC.Text) &
-                    hardware.madul_list_disp[9].Reg_setting[3].chek_valid_range(ch1_output_2A2D.Text);
+                returned_value_h = hardware.madul_list_disp[10].Reg_setting[0].chek_valid_range(ch0_output_4DAC.Text) &
+                    hardware.madul_list_disp[10].Reg_setting[1].chek_valid_range(ch1_output_4DAC.Text) &
+                    hardware.madul_list_disp[10].Reg_setting[2].chek_valid_range(ch2_output_4DAC.Text) &
+                    hardware.madul_list_disp[10].Reg_setting[3].chek_valid_range(ch3_output_4DAC.Text);
             }
             else if (madul_model == 11)
             {
-                returned_value_h = hardware.madul_list_disp[9].Reg_setting[0].chek_valid_range(ch0_read_register_2TC.Text) &
-                    hardware.madul_list_disp[9].Reg_setting[1].chek_valid_range(ch1_read_register_2TC.Text);
+                returned_value_h = hardware.madul_list_disp[11].Reg_setting[0].chek_valid_range(ch0_read_register_2TC.Text) &
+                    hardware.madul_list_disp[11].Reg_setting[1].chek_valid_range(ch1_read_register_2TC.Text);
             }
             else if (madul_model == 12)
             {
-                returned_value_h = hardware.madul_list_disp[6].Reg_setting[0].chek_valid_range(ch0_read_register_6TC.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[1].chek_valid_range(ch1_read_register_6TC.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[2].chek_valid_range(ch2_read_register_6TC.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[3].chek_valid_range(ch3_read_register_6TC.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[4].chek_valid_range(ch4_read_register_6TC.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[5].chek_valid_range(ch5_read_register_6TC.Text);
+                returned_value_h = hardware.madul_list_disp[12].Reg_setting[0].chek_valid_range(ch0_read_register_6TC.Text) &
+                    hardware.madul_list_disp[12].Reg_setting[1].chek_valid_range(ch1_read_register_6TC.Text) &
+                    hardware.madul_list_disp[12].Reg_setting[2].chek_valid_range(ch2_read_register_6TC.Text) &
+                    hardware.madul_list_disp[12].Reg_setting[3].chek_valid_range(ch3_read_register_6TC.Text) &
+                    hardware.madul_list_disp[12].Reg_setting[4].chek_valid_range(ch4_read_register_6TC.Text) &
+                    hardware.madul_list_disp[12].Reg_setting[5].chek_valid_range(ch5_read_register_6TC.Text);
             }
             else if (madul_model == 13)
             {
-                returned_value_h = hardware.madul_list_disp[6].Reg_setting[0].chek_valid_range(ch0_read_register_2RTD.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[1].chek_valid_range(ch1_read_register_2RTD.Text);
+                returned_value_h = hardware.madul_list_disp[13].Reg_setting[0].chek_valid_range(ch0_read_register_2RTD.Text) &
+                    hardware.madul_list_disp[13].Reg_setting[1].chek_valid_range(ch1_read_register_2RTD.Text);
             }
             else if (madul_model == 14)
             {
-                returned_value_h = hardware.madul_list_disp[6].Reg_setting[0].chek_valid_range(ch0_read_register_6RTD.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[1].chek_valid_range(ch1_read_register_6RTD.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[2].chek_valid_range(ch2_read_register_6RTD.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[3].chek_valid_range(ch3_read_register_6RTD.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[4].chek_valid_range(ch4_read_register_6RTD.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[5].chek_valid_range(ch5_read_register_6RTD.Text);
+                returned_value_h = hardware.madul_list_disp[14].Reg_setting[0].chek_valid_range(ch0_read_register_6RTD.Text) &
+                    hardware.madul_list_disp[14].Reg_setting[1].chek_valid_range(ch1_read_register_6RTD.Text) &
+                    hardware.madul_list_disp[14].Reg_setting[2].chek_valid_range(ch2_read_register_6RTD.Text) &
+                    hardware.madul_list_disp[14].Reg_setting[3].chek_valid_range(ch3_read_register_6RTD.Text) &
+                    hardware.madul_list_disp[14].Reg_setting[4].chek_valid_range(ch4_read_register_6RTD.Text) &
+                    hardware.madul_list_disp[14].Reg_setting[5].chek_valid_range(ch5_read_register_6RTD.Text);
             }
             else if (madul_model == 15)
             {
-                returned_value_h = hardware.madul_list_disp[6].Reg_setting[0].chek_valid_range(ch0_read_register_2PT.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[1].chek_valid_range(ch1_read_register_2PT.Text);
+                returned_value_h = hardware.madul_list_disp[15].Reg_setting[0].chek_valid_range(ch0_read_register_2PT.Text) &
+                    hardware.madul_list_disp[15].Reg_setting[1].chek_valid_range(ch1_read_register_2PT.Text);
             }
             else if (madul_model == 16)
             {
-                returned_value_h = hardware.madul_list_disp[6].Reg_setting[0].chek_valid_range(ch0_read_register_6PT.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[1].chek_valid_range(ch1_read_register_6PT.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[2].chek_valid_range(ch2_read_register_6PT.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[3].chek_valid_range(ch3_read_register_6PT.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[4].chek_valid_range(ch4_read_register_6PT.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[5].chek_valid_range(ch5_read_register_6PT.Text);
+                returned_value_h = hardware.madul_list_disp[16].Reg_setting[0].chek_valid_range(ch0_read_register_6PT.Text) &
+                    hardware.madul_list_disp[16].Reg_setting[1].chek_valid_range(ch1_read_register_6PT.Text) &
+                    hardware.madul_list_disp[16].Reg_setting[2].chek_valid_range(ch2_read_register_6PT.Text) &
+                    hardware.madul_list_disp[16].Reg_setting[3].chek_valid_range(ch3_read_register_6PT.Text) &
+                    hardware.madul_list_disp[16].Reg_setting[4].chek_valid_range(ch4_read_register_6PT.Text) &
+                    hardware.madul_list_disp[16].Reg_setting[5].chek_valid_range(ch5_read_register_6PT.Text);
             }
             else if (madul_model == 17)
             {
-                returned_value_h = hardware.madul_list_disp[6].Reg_setting[0].chek_valid_range(ch0_read_register_2NTC.Text) &
-                    hardware.madul_list_disp[6].Reg_setting[1].chek_valid_range(ch1_read_register_2NTC.Text);
+                returned_value_h = hardware.madul_list_disp[17].Reg_setting[0].chek_valid_range(ch0_read_register_2NTC.Text) &
+                    hardware.madul_list_disp[17].Reg_setting[1].chek_valid_range(ch1_read_register_2NTC.Text);
             }
             else if (madul_model == 18)
             {
-                returned_value_h = hardware.madul_list_disp[6].Reg_setting[0].chek_valid_range(ch0_read_register_1LC.Text);
+                returned_value_h = hardware.madul_list_disp[18].Reg_setting[0].chek_valid_range(ch0_read_register_1LC.Text);
             }
             else if (madul_model == 19)
             {
