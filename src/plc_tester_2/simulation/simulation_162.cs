@@ -32,7 +32,7 @@ namespace Privitia
                 return;
             }
 
-            int num_check = (int)(count / 4d);
+            int num_check = (int)(count / 2d);
             if (!(chek_index(reg_num_words, (int)(num_words + count)) == 1 && chek_index(reg_num_dwords, num_dwords + num_check) == 1))
             {
                 this.stack_power[this.index_stack_power - 1] = 1;
@@ -223,7 +223,7 @@ namespace Privitia
                     return;
                 }
 
-                set_value_double(reg_write_value, num_write_value + m, -1d);
+                set_value_double(reg_write_value, num_write_value, -1d);
             }
         }
 
