@@ -161,11 +161,13 @@ namespace Privitia
             int opf1 = (vars_main.buf[Index + 2] * 256) + vars_main.buf[Index + 3];
             Index += 3;
             double F1 = get_value_double(opcode, opf1);
+            bool n1 = (opcode == 6) || (opcode == 12) || (opcode == 11) || (opcode == 14) || (opcode == 13) || (((UInt32)F1 <= 0xffff) && !((opcode == 7) || (opcode == 8) || (opcode == 9) || (opcode == 10)));
 
             opcode = vars_main.buf[Index + 1];
             int opf2 = (vars_main.buf[Index + 2] * 256) + vars_main.buf[Index + 3];
             Index += 3;
             double F2 = get_value_double(opcode, opf2);
+            bool n2 = (opcode == 6) || (opcode == 12) || (opcode == 11) || (opcode == 14) || (opcode == 13) || (((UInt32)F2 <= 0xffff) && !((opcode == 7) || (opcode == 8) || (opcode == 9) || (opcode == 10)));
 
             opcode = vars_main.buf[Index + 1];
             int OP3 = (vars_main.buf[Index + 2] * 256) + vars_main.buf[Index + 3];
@@ -184,6 +186,10 @@ namespace Privitia
                 }
 
                 UInt32 value = ~((UInt32)F1 ^ (UInt32)F2);
+                if (n1 && n2)
+                {
+                    value = (UInt16)value;
+                }
                 if (check_mem == 1)
                 {
                     if (value > 0xffff)
