@@ -58,7 +58,7 @@ namespace Privitia
 
                         if (item1 != item2)
                         {
-                            set_value_double(array_Count_index, array_Count_address + i, i);
+                            set_value_double(array_Count_index, array_Count_address, i);
 
                             stack_power[index_stack_power - 2] = 0;
                             break;
