@@ -765,22 +765,22 @@ namespace Privitia
                     this.input_lable_disription_lable.Focus();
                 }
             }
-            else if (e.Key == Key.Up)
+            else if (device_edit && e.Key == Key.Up)
             {
                 select_row--;
                 device_up_for_view = true;
             }
-            else if (e.Key == Key.Down)
+            else if (device_edit && e.Key == Key.Down)
             {
                 select_row++;
                 device_down_for_view = true;
             }
-            else if (e.Key == Key.Prior)
+            else if (device_edit && e.Key == Key.Prior)
             {
                 select_row = select_row - (int)(this.scrolbar_vertical_main.Height / 25d);
                 device_up_for_view = true;
             }
-            else if (e.Key == Key.Next)
+            else if (device_edit && e.Key == Key.Next)
             {
                 select_row = select_row + (int)(this.scrolbar_vertical_main.Height / 25d);
                 device_down_for_view = true;
