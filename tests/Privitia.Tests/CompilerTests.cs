@@ -184,6 +184,22 @@ namespace Privitia.Tests
             Assert.Equal(compiled, fun_tools.decode_data(fun_tools.coding_date(compiled.ToList())));
         }
 
+        // deleting the last row of a page and undoing it: the row comes back (editor: MainWindow.5 add_control_z(.., 2, ..));
+        // online watch reads the addresses of every row in view, the last row too
+        [Fact]
+        public void undo_of_deleting_the_last_row_and_watch_of_the_last_row()
+        {
+            project_data proj_data = project(contact_X0_output_Y0.Concat(new[] { row(1, 0, 1, contact("X1"), line, line, line, line, output("Y1")) }).ToArray());
+            program_setting.zoom = 100;
+            Assert.Contains("X1", fun_tools.get_sort_reg_read(proj_data, 600, -1, false));
+
+            fun_tools.add_control_z(proj_data, 1, 1, 2, 1);
+            proj_data.pages_project[0].rows_page.RemoveAt(1);
+            fun_tools.control_z_undo(proj_data);
+            Assert.Equal(2, proj_data.pages_project[0].rows_page.Count);
+            Assert.Equal("X1", proj_data.pages_project[0].rows_page[1].elements_row[0].memory[0].memory_);
+        }
+
         [Fact]
         public void compiled_contact_X0_drives_Y0_in_the_simulator()
         {

@@ -17,10 +17,12 @@ namespace Privitia.Tests
             vars_main.flash_read_write_lenght[vars_main.number_MB_M] = 500;
             vars_main.MB_M[10] = 1;
             vars_main.MB_M[600] = 1;
+            vars_main.MB_S[100] = 1;            // S has no retentive range
 
             vars_main.reset_defualt(29, null);   // reset_page: non-retentive, all
             Assert.Equal(0, vars_main.MB_M[10]);
             Assert.Equal(1, vars_main.MB_M[600]);
+            Assert.Equal(0, vars_main.MB_S[100]);
 
             vars_main.reset_defualt(28, null);   // reset_page: retentive, all
             Assert.Equal(0, vars_main.MB_M[600]);

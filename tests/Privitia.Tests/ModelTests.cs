@@ -106,6 +106,53 @@ namespace Privitia.Tests
             Assert.Equal("motor speed", Memory_alluction.get_variable_description_("D100"));
         }
 
+        // a label on a fresh memory list (its description never set): the records after it still read back
+        [Fact]
+        public void Label_without_description_to_bytes_and_back()
+        {
+            Memory_alluction.creat_memory_list();
+            Memory_alluction.set_variable_lable_("Start", "X3");
+            Memory_alluction.set_variable_lable_("Speed", "D100");
+            Memory_alluction.set_variable_description_("motor speed", "D100");
+
+            creat_byte_label_description_and_upside_down.creat_byte();
+            Memory_alluction.creat_memory_list();
+            Memory_alluction.label_description_clear();
+            creat_byte_label_description_and_upside_down.upside_down();
+
+            Assert.Equal(("Start", ""), (Memory_alluction.MemoryBlockX[3].Lable, Memory_alluction.MemoryBlockX[3].Description));
+            Assert.Equal(("Speed", "motor speed"), (Memory_alluction.Reg_D[100].Lable, Memory_alluction.Reg_D[100].Description));
+        }
+
+        // a register given to two module settings (the same place in two modules, twice in one module) is reported
+        [Fact]
+        public void Module_register_used_twice_is_reported()
+        {
+            hardware.plc_series = 1;
+            hardware.cpu_model = hardware.get_hardware_cpu_object(1);
+            hardware.list_maduls.Clear();
+            for (int k = 0; k < 2; k++)
+            {
+                hardware_inf_madul madul = new hardware_inf_madul { name = "M" + k, madul_model_number = 3 };
+                for (int r = 0; r < 4; r++)
+                {
+                    madul.Reg_setting.Add(new Memory_hardware_information { memory_ = "100", valid = new[] { "D", "KU" }, maximum = 10000, minimum = 0, total_byte_read_write = 2 });
+                }
+                hardware.list_maduls.Add(madul);
+            }
+            hardware.list_maduls[0].Reg_setting[0].memory_ = "D10";
+            hardware.list_maduls[1].Reg_setting[0].memory_ = "D10";
+            hardware.list_maduls[0].Reg_setting[2].memory_ = "D11";
+            hardware.list_maduls[0].Reg_setting[3].memory_ = "D11";
+
+            new compil_and_decompile_hardware().compile_madul();
+
+            Assert.Equal(2, publice_maduls_confiq_variable.chap_function.Count);
+            Assert.Contains("D10", publice_maduls_confiq_variable.chap_function[0]);
+            Assert.Contains("D11", publice_maduls_confiq_variable.chap_function[1]);
+            hardware.list_maduls.Clear();
+        }
+
         [Fact]
         public void Cpu_configuration_to_bytes_and_back_and_an_invalid_value_refused()
         {

@@ -143,6 +143,93 @@ namespace Privitia.Tests
         }
 
         [Fact]
+        public void read_bit_reports_the_bit_and_nibble_write_keeps_the_other_nibbles()
+        {
+            int end = load(
+                0x02, 0, 0, 30,                         // X30 enables
+                0x22, 0, 0, 31,
+                0x22, 0, 0, 32,
+                0xAC, 0, 145, 7, 0, 40, 25, 3,          // BRD bit 3 of D40
+                0xE9, 1, 0, 30, 0xE9, 1, 0, 31, 0xE9, 1, 0, 32);   // Y31 bit, Y32 error
+
+            vars_main.MB_X[30] = 1;
+            vars_main.Reg_D[40] = 0;
+            scan(end);
+            Assert.Equal(0, vars_main.MB_Y[31]);
+            Assert.Equal(0, vars_main.MB_Y[32]);
+            vars_main.Reg_D[40] = 8;
+            scan(end);
+            Assert.Equal(1, vars_main.MB_Y[31]);
+            Assert.Equal(0, vars_main.MB_Y[32]);
+
+            end = load(
+                0x02, 0, 0, 30,
+                0x22, 0, 0, 31,
+                0x22, 0, 0, 32,
+                0xAC, 0, 148, 7, 0, 41, 25, 1, 7, 0, 42,    // NWR D41 -> nibble 1 of D42
+                0xE9, 1, 0, 30, 0xE9, 1, 0, 31, 0xE9, 1, 0, 32);
+            vars_main.Reg_D[41] = 0x1F;
+            vars_main.Reg_D[42] = 0x200;
+            scan(end);
+            Assert.Equal(0x2F0, vars_main.Reg_D[42]);
+        }
+
+        [Fact]
+        public void byte_and_nibble_move_keep_the_bits_of_negative_registers()
+        {
+            int end = load(
+                0x02, 0, 0, 33,
+                0x22, 0, 0, 34,
+                0xAC, 0, 156, 6, 0, 43, 25, 0, 6, 0, 44, 25, 1,     // byte 0 of W43 -> byte 1 of W44
+                0xE9, 1, 0, 33, 0xE9, 1, 0, 34,
+                0x02, 0, 0, 33,
+                0x22, 0, 0, 34,
+                0xAC, 0, 156, 25, 0x12, 25, 0, 7, 0, 45, 25, 0,     // 0x12 -> byte 0 of D45
+                0xE9, 1, 0, 33, 0xE9, 1, 0, 34,
+                0x02, 0, 0, 33,
+                0x22, 0, 0, 34,
+                0xAC, 0, 157, 6, 0, 43, 25, 0, 6, 0, 46, 25, 3,     // nibble 0 of W43 -> nibble 3 of W46
+                0xE9, 1, 0, 33, 0xE9, 1, 0, 34);
+
+            vars_main.MB_X[33] = 1;
+            vars_main.Reg_W[43] = -1;
+            vars_main.Reg_W[44] = 0;
+            vars_main.Reg_D[45] = -1;
+            vars_main.Reg_W[46] = 0;
+            scan(end);
+            Assert.Equal(-256, vars_main.Reg_W[44]);
+            Assert.Equal(-238, vars_main.Reg_D[45]);
+            Assert.Equal(-4096, vars_main.Reg_W[46]);
+        }
+
+        [Fact]
+        public void ramp_with_zero_rise_and_fall_time_jumps_to_the_target()
+        {
+            int end = load(
+                0x02, 0, 0, 35,
+                0x22, 0, 0, 36,
+                0x22, 0, 0, 37,
+                0x22, 0, 0, 38,
+                0xAC, 0, 92, 7, 0, 50, 7, 0, 51, 7, 0, 52, 7, 0, 53, 7, 0, 54, 7, 0, 55,  // target, rise, fall, min, max, output
+                0, 0, 0, 0, 0, 0, 0, 0,                                                  // start time
+                0xE9, 1, 0, 35, 0xE9, 1, 0, 36, 0xE9, 1, 0, 37, 0xE9, 1, 0, 38);
+
+            vars_main.MB_X[35] = 1;
+            vars_main.Reg_D[50] = 50;
+            vars_main.Reg_D[51] = 0;
+            vars_main.Reg_D[52] = 0;
+            vars_main.Reg_D[53] = 0;
+            vars_main.Reg_D[54] = 100;
+            vars_main.Reg_D[55] = 0;
+            scan(end);
+            scan(end);
+            Assert.Equal(50, vars_main.Reg_D[55]);
+            vars_main.Reg_D[50] = 10;
+            scan(end);
+            Assert.Equal(10, vars_main.Reg_D[55]);
+        }
+
+        [Fact]
         public void unknown_function_number_sets_plc_error()
         {
             int end = load(0x0C, 0, 99);
@@ -150,6 +237,78 @@ namespace Privitia.Tests
             vars_main.statuse_error_plc = 0;
             scan(end);
             Assert.Equal(1u, vars_main.statuse_error_plc);
+        }
+            [Fact]
+        public void stack_pop_of_an_empty_stack_reads_no_cell()
+        {
+            int end = load(
+                0x02, 0, 0, 0,                  // row 0: X0 enables
+                0x22, 0, 0, 1,                  // row 1: X1 on = pop
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0xAC, 0, 169, 7, 0, 10, 7, 0, 0, 7, 0, 20, 7, 0, 21, 7, 0, 22); // stack at D0, count D20, max D21, out D22
+
+            vars_main.MB_X[0] = 1;
+            vars_main.MB_X[1] = 1;
+            vars_main.Reg_D[20] = 0;
+            vars_main.Reg_D[21] = 5;
+            vars_main.Reg_D[22] = 77;
+            scan(end);
+            Assert.Equal(0, vars_main.Reg_D[20]);
+            Assert.Equal(77, vars_main.Reg_D[22]);
+        }
+
+        [Fact]
+        public void zone_compare_and_search_write_into_their_result_register()
+        {
+            int end = load(
+                0x02, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0xAC, 0, 131, 7, 0, 0, 7, 0, 10, 7, 0, 30, 7, 0, 31,    // compare D0.. with D10.., D30 items, first mismatch -> D31
+                0x02, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0xAC, 0, 165, 7, 0, 40, 7, 0, 0, 7, 0, 41, 7, 0, 30);  // search D40 in D0.., D30 items, position -> D41
+
+            vars_main.MB_X[0] = 1;
+            vars_main.Reg_D[0] = 1; vars_main.Reg_D[1] = 2; vars_main.Reg_D[2] = 3;
+            vars_main.Reg_D[10] = 1; vars_main.Reg_D[11] = 5; vars_main.Reg_D[12] = 3;
+            vars_main.Reg_D[30] = 3;
+            vars_main.Reg_D[31] = 0; vars_main.Reg_D[32] = 99;
+            vars_main.Reg_D[40] = 8;
+            vars_main.Reg_D[41] = 0; vars_main.Reg_D[42] = 99; vars_main.Reg_D[43] = 99;
+            scan(end);
+            Assert.Equal(1, vars_main.Reg_D[31]);
+            Assert.Equal(99, vars_main.Reg_D[32]);
+            Assert.Equal(-1, vars_main.Reg_D[41]);
+            Assert.Equal(99, vars_main.Reg_D[42]);
+            Assert.Equal(99, vars_main.Reg_D[43]);
+        }
+
+        [Fact]
+        public void sqrt_and_word_xnor_give_their_values()
+        {
+            int end = load(
+                0x02, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0xAC, 0, 69, 7, 0, 0, 7, 0, 1,               // D1 = SQRT D0
+                0x02, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0xAC, 0, 129, 6, 0, 0, 6, 0, 1, 7, 0, 2);    // D2 = W0 XNOR W1
+
+            vars_main.MB_X[0] = 1;
+            vars_main.Reg_D[0] = 16;
+            vars_main.Reg_W[0] = 0x00F0;
+            vars_main.Reg_W[1] = 0x00FF;
+            scan(end);
+            Assert.Equal(4, vars_main.Reg_D[1]);
+            Assert.Equal(0xFFF0, vars_main.Reg_D[2]);
         }
     }
 }
