@@ -10,6 +10,8 @@ using System.Text;
 using System.Web;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 
@@ -25,7 +27,7 @@ namespace Privitia
         #region main loader
         public void dispatcherTimer_Tick_main(object sender, EventArgs e)
         {
-            ListItemSetter.SetText(test_label, ValueFormatter.Format(ref vars_main.flash_read_write_lenght[vars_main.number_lader_buf], ValueFormatter.Default), ListItemSetter.NormalBrush);
+            test_label.Content = vars_main.flash_read_write_lenght[vars_main.number_lader_buf].ToString();
             time_on_off_run_img++;
 
             if (data_shared_program.online_run)
@@ -47,31 +49,31 @@ namespace Privitia
                     Simulation.IsEnabled = false;
                     End_Simulation.IsEnabled = false;
                 }
-                ListItemSetter.SetText(connected_connected, LoadString(57868), ListItemSetter.NormalBrush);
+                connected_connected.Content = LoadString(57868);
 
                 if (proj_data.write_line_online_edite)
                 {
-                    if (StringComparer.AreEqual(step_online_2, ResourceStrings.ResourceStrings.GetString(568), StringComparer.IgnoreCase)
-                        && StringComparer.AreEqual(step_online, ResourceStrings.ResourceStrings.GetString(568), StringComparer.IgnoreCase)
+                    if (string.Equals(step_online_2, ResourceStrings.ResourceStrings.GetString(568), StringComparison.OrdinalIgnoreCase)
+                        && string.Equals(step_online, ResourceStrings.ResourceStrings.GetString(568), StringComparison.OrdinalIgnoreCase)
                         && !proj_data.write_line_online_edite_ok)
                     {
                         if (compile_(true))
                         {
                             proj_data.write_line_online_edite_ok = true;
                             ListViewItem item = new ListViewItem();
-                            PropertyWriter.Write(item, ResourceLookup.Get(ResourceLookup.Entry), PropertyWriter.Target);
+                            item.Foreground = Brushes.DarkGreen;
                             if (chek_online_edit_bytes())
                             {
                                 step_online_2 = (string)LoadString(57930);
-                                StatusReporter.Report(ClipboardSource.Get(ClipboardSource.Instance1), StatusReporter.Instance1);
+                                Mouse.OverrideCursor = Cursors.Wait;
                             }
                             else
                             {
-                                ListItemSetter.SetText(item, LoadString(57884), ListItemSetter.NormalBrush);
+                                item.Content = LoadString(57884);
                                 Mesage_view.Items.Add(item);
                                 Mesage_view.SelectedIndex = Mesage_view.Items.Count - 1;
-                                ControlHelper.Apply(Mesage_view, ControlHelper.Instance17);
-                                ListItemSetter.SetText(Mesage_view, EventSourceHelper.GetControlProperty(Mesage_view, EventSourceHelper.SelectionProperty), ListItemSetter.MessageBrush);
+                                Mesage_view.UpdateLayout();
+                                Mesage_view.ScrollIntoView(Mesage_view.SelectedItem);
                             }
                         }
                         else
@@ -79,8 +81,8 @@ namespace Privitia
                             proj_data.write_line_online_edite = false;
                         }
                     }
-                    else if (StringComparer.AreEqual(step_online_2, (string)LoadString(568), StringComparer.IgnoreCase)
-                        && StringComparer.AreEqual(step_online, (string)LoadString(568), StringComparer.IgnoreCase)
+                    else if (string.Equals(step_online_2, (string)LoadString(568), StringComparison.OrdinalIgnoreCase)
+                        && string.Equals(step_online, (string)LoadString(568), StringComparison.OrdinalIgnoreCase)
                         && proj_data.write_line_online_edite_ok)
                     {
                         for (int fn = 0; fn <= compilee.index_byte_compile; fn++)
@@ -91,20 +93,20 @@ namespace Privitia
                         if (compile_(true) && !chek_online_edit_bytes())
                         {
                             ListViewItem item = new ListViewItem();
-                            PropertyWriter.Write(item, ResourceLookup.Get(ResourceLookup.Entry), PropertyWriter.Target);
+                            item.Foreground = Brushes.DarkGreen;
                             string item_prefix = (string)LoadString(57956);
-                            DateTime now = SystemClock.GetNow(SystemClock.ClockSource);
-                            ListItemSetter.SetText(item, TagFormatter.Join(item_prefix, SingletonHolder42.Format(ref now, SingletonHolder42.Instance1), TagFormatter.Instance1), ListItemSetter.NormalBrush);
+                            DateTime now = DateTime.Now;
+                            item.Content = string.Concat(item_prefix, now.ToString());
                             Mesage_view.Items.Add(item);
                             Mesage_view.SelectedIndex = Mesage_view.Items.Count - 1;
-                            ControlHelper.Apply(Mesage_view, ControlHelper.Instance17);
-                            ListItemSetter.SetText(Mesage_view, EventSourceHelper.GetControlProperty(Mesage_view, EventSourceHelper.SelectionProperty), ListItemSetter.MessageBrush);
+                            Mesage_view.UpdateLayout();
+                            Mesage_view.ScrollIntoView(Mesage_view.SelectedItem);
                             fun_tools.clear_selsect_line_online_edite(proj_data);
                             show_warning = false;
                         }
                         if (show_warning)
                         {
-                            MessageDisplay.Show((string)LoadString(57996), MessageDisplay.Default);
+                            MessageBox.Show((string)LoadString(57996));
                         }
                         proj_data.write_line_online_edite = false;
                         proj_data.write_line_online_edite_ok = false;
@@ -112,24 +114,24 @@ namespace Privitia
                 }
                 else
                 {
-                    if (IsCpuConfigRequested())
+                    if (IsCpuConfigDisplayed())
                     {
                         data_shared_program.disp_cpu_confiq = false;
-                        StatusReporter.Report(null, StatusReporter.Instance1);
+                        Mouse.OverrideCursor = null;
                         cpu_madul_confiq cpu_window = new cpu_madul_confiq();
-                        DialogOpener.Open(cpu_window, this, DialogOpener.Owner);
-                        WindowCommand.Register(cpu_window, WindowCommand.ObjectKey);
+                        cpu_window.Owner = this;
+                        cpu_window.ShowDialog();
                     }
-                    else if (IsCpuConfigWritten() && StringComparer.AreEqual(step_online, (string)LoadString(568), StringComparer.IgnoreCase))
+                    else if (IsCpuConfigWriteConfirmed() && string.Equals(step_online, (string)LoadString(568), StringComparison.OrdinalIgnoreCase))
                     {
                         data_shared_program.close_ok_write_cpu_confiq = false;
                     }
                 }
 
                 bool s = false;
-                if (StringComparer.AreEqual(step_online_2, ResourceStrings.ResourceStrings.GetString(568), StringComparer.IgnoreCase))
+                if (string.Equals(step_online_2, ResourceStrings.ResourceStrings.GetString(568), StringComparison.OrdinalIgnoreCase))
                 {
-                    StatusReporter.Report(null, StatusReporter.Instance1);
+                    Mouse.OverrideCursor = null;
                 }
                 if (list_statuse_pages.Visibility == Visibility.Visible)
                 {
@@ -139,16 +141,16 @@ namespace Privitia
                 if (time_sorting > 3 && proj_data.pages_project.Count > 0)
                 {
                     time_sorting = 0;
-                    data_shared_program.list_sort = fun_tools.get_sort_reg_read(proj_data, scrol_mainlader.ActualHeight, ItemCounter.ReadSignal(list_statuse_pages, ItemCounter.Instance4), s);
+                    data_shared_program.list_sort = fun_tools.get_sort_reg_read(proj_data, scrol_mainlader.ActualHeight, list_statuse_pages.SelectedIndex, s);
 
-                    double ht = ScanTimeReader.Read(vars_main.Current_scan_time, ScanTimeReader.Default) / 10d;
-                    ListItemSetter.SetText(current_scan_connected, SingletonHolder23.Format(ref ht, SingletonHolder23.Instance1), ListItemSetter.NormalBrush);
+                    double ht = Convert.ToDouble(vars_main.Current_scan_time) / 10d;
+                    current_scan_connected.Content = ht.ToString();
 
-                    ht = ScanTimeReader.Read(vars_main.Maximum_scan_time, ScanTimeReader.Default) / 10d;
-                    ListItemSetter.SetText(max_scan_connected, SingletonHolder23.Format(ref ht, SingletonHolder23.Instance1), ListItemSetter.NormalBrush);
+                    ht = Convert.ToDouble(vars_main.Maximum_scan_time) / 10d;
+                    max_scan_connected.Content = ht.ToString();
 
-                    ht = ScanTimeReader.Read(vars_main.Minimum_scan_time, ScanTimeReader.Default) / 10d;
-                    ListItemSetter.SetText(min_scan_connected, SingletonHolder23.Format(ref ht, SingletonHolder23.Instance1), ListItemSetter.NormalBrush);
+                    ht = Convert.ToDouble(vars_main.Minimum_scan_time) / 10d;
+                    min_scan_connected.Content = ht.ToString();
                 }
                 #endregion
             }
@@ -164,7 +166,7 @@ namespace Privitia
                         Simulation.IsEnabled = false;
                         End_Simulation.IsEnabled = true;
                     }
-                    ListItemSetter.SetText(connected_connected, LoadString(58036), ListItemSetter.NormalBrush);
+                    connected_connected.Content = LoadString(58036);
                     simulation hv = new simulation();
                     if (proj_data.write_line_online_edite)
                     {
@@ -184,36 +186,36 @@ namespace Privitia
                             if (vars_main.flash_read_write_lenght[vars_main.number_lader_buf] != compilee.index_byte_compile | bytes_changed)
                             {
                                 vars_main.flash_read_write_lenght[vars_main.number_lader_buf] = compilee.index_byte_compile;
-                                ListItemSetter.SetText(item, LoadString(57956), ListItemSetter.NormalBrush);
+                                item.Content = LoadString(57956);
                             }
                             else
                             {
-                                ListItemSetter.SetText(item, LoadString(57884), ListItemSetter.NormalBrush);
+                                item.Content = LoadString(57884);
                             }
-                            RefreshProjectView(proj_data);
-                            PropertyWriter.Write(item, ResourceLookup.Get(ResourceLookup.Entry), PropertyWriter.Target);
+                            ClearOnlineLineSelection(proj_data);
+                            item.Foreground = Brushes.DarkGreen;
                             Mesage_view.Items.Add(item);
                             Mesage_view.SelectedIndex = Mesage_view.Items.Count - 1;
-                            ControlHelper.Apply(Mesage_view, ControlHelper.Instance17);
-                            ListItemSetter.SetText(Mesage_view, EventSourceHelper.GetControlProperty(Mesage_view, EventSourceHelper.SelectionProperty), ListItemSetter.MessageBrush);
+                            Mesage_view.UpdateLayout();
+                            Mesage_view.ScrollIntoView(Mesage_view.SelectedItem);
                         }
                     }
-                    if (IsRunRequested())
+                    if (IsSimulationRunning())
                     {
                         if (vars_main.run_stop_statuse == 0)
                         {
-                            StartRun();
+                            ResetNonRetentiveMemory();
                             vars_main.run_stop_statuse = 1;
                         }
-                        ProcessSimulation(hv, 1);
-                        ShowSimulation(hv);
-                        LoadSimulationBuffer(hv, vars_main.buf, 0, compilee.index_byte_compile, -1, -1);
+                        SetSimulationOrg(hv, 1);
+                        RunSimulationRegisterOperation(hv);
+                        RunSimulation(hv, vars_main.buf, 0, compilee.index_byte_compile, -1, -1);
                     }
                     else
                     {
                         vars_main.run_stop_statuse = 0;
-                        ProcessSimulation(hv, 0);
-                        LoadSimulationBuffer(hv, vars_main.buf, 0, compilee.index_byte_compile, -1, -1);
+                        SetSimulationOrg(hv, 0);
+                        RunSimulation(hv, vars_main.buf, 0, compilee.index_byte_compile, -1, -1);
                     }
                     #endregion
                 }
@@ -231,16 +233,16 @@ namespace Privitia
                     {
                         proj_data = new project_data().DeepCopy();
                     }
-                    RefreshProjectView(proj_data);
-                    if (IsUploadRequested() && compile_(true))
+                    ClearOnlineLineSelection(proj_data);
+                    if (IsOnlineRunAgain() && compile_(true))
                     {
                         close_port();
                         upload_download_disp upload_window = new upload_download_disp();
                         upload_download_disp.type_communaction = (string)LoadString(9950);
-                        SetCommunicationMode(false);
+                        SetAgainOnlineRun(false);
                         again_connect = 1;
-                        DialogOpener.Open(upload_window, this, DialogOpener.Owner);
-                        WindowCommand.Register(upload_window, WindowCommand.ObjectKey);
+                        upload_window.Owner = this;
+                        upload_window.ShowDialog();
                     }
                     #endregion
                 }
@@ -252,7 +254,7 @@ namespace Privitia
             }
 
             #region обновление статус бара цПУ
-            if (time_on_off_run_img >= 2 && (IsLadderViewOpen() | IsStatusViewOpen()))
+            if (time_on_off_run_img >= 2 && (IsOnlineRunning() | IsSimulationEnabled()))
             {
                 if (down_StatusBar_connected.Visibility == Visibility.Collapsed)
                 {
@@ -270,18 +272,18 @@ namespace Privitia
 
                 if (vars_main.run_stop_statuse == 0)
                 {
-                    ListItemSetter.SetText(state_connected, LoadString(58060), ListItemSetter.NormalBrush);
+                    state_connected.Content = LoadString(58060);
                     status_img.Source = BitmapImage_proj.stop_disp;
                 }
                 else if (vars_main.run_stop_statuse == 1)
                 {
-                    ListItemSetter.SetText(state_connected, ResourceStrings.ResourceStrings.GetString(58072), ListItemSetter.NormalBrush);
+                    state_connected.Content = ResourceStrings.ResourceStrings.GetString(58072);
                     status_img.Source = BitmapImage_proj.run_disp;
-                    ListItemSetter.SetText(state_connected, "", ListItemSetter.NormalBrush);
+                    state_connected.Content = "";
                 }
                 else if (vars_main.run_stop_statuse > 1)
                 {
-                    ListItemSetter.SetText(state_connected, ListItemTextBuilder.Build(ResourceStrings.ResourceStrings.GetString(134), ErrorCodeFormatter.Format(ref vars_main.statuse_error_plc, ErrorCodeFormatter.Default), (string)LoadString(16692), ListItemTextBuilder.Default), ListItemSetter.ErrorBrush);
+                    state_connected.Content = string.Concat(ResourceStrings.ResourceStrings.GetString(134), vars_main.statuse_error_plc.ToString(), (string)LoadString(16692));
 
                     if (vars_main.statuse_error_plc >> 31 == 1u) append_error_status(LoadString(58082), LoadString(58136));
                     if (vars_main.statuse_error_plc >> 30 == 1u) append_error_status(ResourceStrings.ResourceStrings.GetString(58186), LoadString(58222));
@@ -323,12 +325,12 @@ namespace Privitia
             #endregion
 
             #region обновление вида проекта
-            if (IsLadderViewOpen() | IsStatusViewOpen() | project_grid.Visibility == Visibility.Visible)
+            if (IsOnlineRunning() | IsSimulationEnabled() | project_grid.Visibility == Visibility.Visible)
             {
                 menu_icons_visibil_update();
                 if (CountPages(proj_data.pages_project) > 0)
                 {
-                    if ((IsLadderViewOpen() | IsStatusViewOpen()) & data_shared_program.scrol_change_update_view_online == 0)
+                    if ((IsOnlineRunning() | IsSimulationEnabled()) & data_shared_program.scrol_change_update_view_online == 0)
                     {
                         loading_data_laderelement(false, true);
                     }
@@ -349,37 +351,36 @@ namespace Privitia
             if (data_shared_program.auto_save_en_dis
                 && data_shared_program.auto_save_time_clu >= data_shared_program.auto_save_time
                 && !proj_data.have_line_online_edite
-                && (!data_shared_program.online_run | (StringComparer.AreEqual(step_online_2, (string)LoadString(568), StringComparer.IgnoreCase) && StringComparer.AreEqual(step_online, ResourceStrings.ResourceStrings.GetString(568), StringComparer.IgnoreCase))))
+                && (!data_shared_program.online_run | (string.Equals(step_online_2, (string)LoadString(568), StringComparison.OrdinalIgnoreCase) && string.Equals(step_online, ResourceStrings.ResourceStrings.GetString(568), StringComparison.OrdinalIgnoreCase))))
             {
                 data_shared_program.auto_save_time_clu = 0;
                 System.Windows.Forms.SaveFileDialog save_dialog = new System.Windows.Forms.SaveFileDialog();
-                ItemTextSetter.Set(save_dialog, ResourceStrings.ResourceStrings.GetString(61032), ItemTextSetter.Instance4);
-                if (CountEntries(program_setting.recent_directory) > 0)
+                save_dialog.Filter = ResourceStrings.ResourceStrings.GetString(61032);
+                if (CountByteArrays(program_setting.recent_directory) > 0)
                 {
-                    ItemTextSetter.Set(save_dialog, StringConcat.Combine(EncodingSource.Get(EncodingSource.Instance1), program_setting.recent_directory[0], StringConcat.Default), ItemTextSetter.Instance9);
+                    save_dialog.InitialDirectory = Encoding.UTF8.GetString(program_setting.recent_directory[0]);
                 }
                 else
                 {
-                    string documents_path = TagFormatter.Join((string)GetSpecialFolder(Environment.SpecialFolder.Personal), ResourceStrings.ResourceStrings.GetString(61078), TagFormatter.Instance1);
-                    if (!FileExistenceChecker.Exists(documents_path, FileExistenceChecker.DirectoryOption))
+                    string documents_path = string.Concat((string)GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceStrings.ResourceStrings.GetString(61078));
+                    if (!Directory.Exists(documents_path))
                     {
-                        DirectoryCreator.Create(documents_path, DirectoryCreator.Default);
+                        Directory.CreateDirectory(documents_path);
                     }
-                    ItemTextSetter.Set(save_dialog, TagFormatter.Join((string)GetSpecialFolder(Environment.SpecialFolder.Personal), (string)LoadString(61078), TagFormatter.Instance1), ItemTextSetter.Instance9);
+                    save_dialog.InitialDirectory = string.Concat((string)GetSpecialFolderPath(Environment.SpecialFolder.Personal), (string)LoadString(61078));
                 }
-                if (CountEntries(program_setting.recent_directory) > 0)
+                if (CountByteArrays(program_setting.recent_directory) > 0)
                 {
-                    ItemTextSetter.Set(save_dialog, StringFormatter.Format(
-                        StringConcat.Combine(EncodingSource.Get(EncodingSource.Instance1), program_setting.recent_directory[0], StringConcat.Default),
+                    save_dialog.FileName = string.Concat(
+                        Encoding.UTF8.GetString(program_setting.recent_directory[0]),
                         (string)LoadString(24010),
-                        StringConcat.Combine(EncodingSource.Get(EncodingSource.Instance1), program_setting.recent_file_name[0], StringConcat.Default),
-                        ResourceStrings.ResourceStrings.GetString(61100),
-                        StringFormatter.Default), ItemTextSetter.Instance10);
+                        Encoding.UTF8.GetString(program_setting.recent_file_name[0]),
+                        ResourceStrings.ResourceStrings.GetString(61100));
                 }
-                ItemTextSetter.Set(save_dialog, ResourceStrings.ResourceStrings.GetString(61100), ItemTextSetter.Instance11);
-                UpdateProjectState(proj_data);
+                save_dialog.DefaultExt = ResourceStrings.ResourceStrings.GetString(61100);
+                SetProjectData(proj_data);
                 if (project_grid.Visibility == Visibility.Visible
-                    && FileExistenceChecker.Exists(TextAccessor.Get(save_dialog, TextAccessor.Instance6), FileExistenceChecker.FileOption)
+                    && File.Exists(save_dialog.FileName)
                     && !save_and_open_ver0.check_save(proj_data))
                 {
                     save(true, true, false);
@@ -400,8 +401,8 @@ namespace Privitia
 
         private void append_error_status(object status_text, object status_full_text)
         {
-            ListItemSetter.SetText(state_connected, ContentFormatter.Format(EventSourceHelper.GetControlProperty(state_connected, EventSourceHelper.ContentProperty), status_text, ContentFormatter.FormatOptions), ListItemSetter.ErrorBrush);
-            ListItemSetter.SetText(state_connected, status_full_text, ListItemSetter.NormalBrush);
+            state_connected.Content = string.Concat(state_connected.Content, status_text);
+            state_connected.Content = status_full_text;
         }
         #endregion
         #endregion
