@@ -56,14 +56,14 @@ namespace Privitia
                 loading_data_laderelement(true, true);
             }
 
-            if (!auto_line_click && element_in_hand() && element_moving())
+            if (!auto_line_click && IsDragVisible() && IsDragLader())
             {
-                if (draq_sit_down_check_and_sit(row, column, moving_element_row(), moving_element_column()))
+                if (draq_sit_down_check_and_sit(row, column, GetRowSelectMoveHistory(), GetColumnSelectMoveHistory()))
                 {
                     proj_data.page_move_element.rows_page.Clear();
                     lader_grid_moving.Visibility = Visibility.Hidden;
-                    set_element_in_hand(false);
-                    set_element_moving(false);
+                    SetDragVisible(false);
+                    SetDragLader(false);
                     number_network_update(false);
                     loading_data_laderelement(true, true);
                 }
@@ -139,14 +139,14 @@ namespace Privitia
             data_shared_program.f_remove = false;
             data_shared_program.add_fanction_canvase_visibale = false;
 
-            if (element_in_hand() && !element_moving())
+            if (IsDragVisible() && !IsDragLader())
             {
-                if (element_can_add())
+                if (proj_data.page_move_element.rows_page.Count > 0)
                 {
                     element_add_to_lader_new(row, column, false);
                 }
             }
-            else if (!element_moving() && !auto_line_click)
+            else if (!IsDragLader() && !auto_line_click)
             {
                 Canvas source_canvas = e.OriginalSource as Canvas;
                 Label source_label = e.OriginalSource as Label;
@@ -157,14 +157,14 @@ namespace Privitia
                     bool select_cell;
                     if (source_canvas != null && string.Equals(source_canvas.Name, "main_grid_ladder", StringComparison.OrdinalIgnoreCase))
                     {
-                        select_cell = cell_selectable(cell);
+                        select_cell = cell.cell_select;
                     }
                     else if (source_label != null
                         && (string.Equals(source_label.Name, (string)get_string_resource(61304), StringComparison.OrdinalIgnoreCase)
                         || string.Equals(source_label.Name, (string)get_string_resource(61320), StringComparison.OrdinalIgnoreCase)
                         || (e.ClickCount == 1 && string.Equals(source_label.Name, (string)get_string_resource(61290), StringComparison.OrdinalIgnoreCase))))
                     {
-                        select_cell = cell_selectable(cell);
+                        select_cell = cell.cell_select;
                     }
                     else
                     {
@@ -215,11 +215,11 @@ namespace Privitia
                     bool vert_allowed = cell_first.Type_element != 4
                         && cell_down_first.Type_element != 4
                         && cell.Type_element != 3
-                        && cell_parent_column(cell) == 0
+                        && cell.cell_parent_column == 0
                         && cell_left.Type_element != 3
                         && cell_down.Type_element != 3
                         && cell_down_left.Type_element != 3
-                        && cell_parent_column(cell_down) != 1;
+                        && cell_down.cell_parent_column != 1;
 
                     if (vert_allowed)
                     {
@@ -262,7 +262,7 @@ namespace Privitia
             }
 
             Label only_labelq = e.OriginalSource as Label;
-            if (e.ClickCount == 2 && !vert_click && !element_in_hand()
+            if (e.ClickCount == 2 && !vert_click && !IsDragVisible()
                 && (only_labelq == null || only_labelq.Name == (string)get_string_resource(61290)))
             {
                 int count_selected = proj_data.pages_project[proj_data.page_selected].cells_selected.Count;
@@ -276,7 +276,7 @@ namespace Privitia
                     {
                         row_column_number_vert_cell selected = proj_data.pages_project[proj_data.page_selected].cells_selected[i];
                         Cell cell_selected = proj_data.pages_project[proj_data.page_selected].rows_page[selected.row_select].elements_row[selected.column_select];
-                        if (cell_parent_column(cell_selected) == 0 && cell_selected.cell_parent_row == 0)
+                        if (cell_selected.cell_parent_column == 0 && cell_selected.cell_parent_row == 0)
                         {
                             count_main_cells++;
                         }
@@ -286,7 +286,7 @@ namespace Privitia
                     {
                         Cell cell_function = proj_data.pages_project[proj_data.page_selected].rows_page[row_function].elements_row[column_function];
                         int type_element = cell_function.Type_element;
-                        int type_function = cell_function_type(cell_function);
+                        int type_function = cell_function.element_number;
 
                         if (type_function > 1)
                         {
@@ -300,14 +300,14 @@ namespace Privitia
                             {
                                 open_window_output_parametr();
                             }
-                            else if (memory_count(cell_function.memory) > 0 && (type_element == 3 || type_element == 2 || type_element == 4))
+                            else if (CountMemories(cell_function.memory) > 0 && (type_element == 3 || type_element == 2 || type_element == 4))
                             {
                                 open_window_function_parametr();
                             }
 
-                            if (check_rows_network(proj_data, row_function - cell_function.cell_parent_row, cell_function.rowspan, 0))
+                            if (RemoveRepeatedControlZ(proj_data, row_function - cell_function.cell_parent_row, cell_function.rowspan, 0))
                             {
-                                join_rows_network(proj_data, row_function - cell_function.cell_parent_row, cell_function.rowspan);
+                                M12(proj_data, row_function - cell_function.cell_parent_row, cell_function.rowspan);
                             }
                         }
                     }
@@ -356,9 +356,9 @@ namespace Privitia
                     count_rows += proj_data.pages_project[proj_data.page_selected].rows_page[data_shared_program.row_select_auto_line].total_row_networknumber - 1;
                 }
 
-                if (check_rows_network(proj_data, row_start, count_rows, 0))
+                if (RemoveRepeatedControlZ(proj_data, row_start, count_rows, 0))
                 {
-                    join_rows_network(proj_data, row_start, count_rows);
+                    M12(proj_data, row_start, count_rows);
                 }
 
                 data_shared_program.active_auto_line = false;

@@ -113,13 +113,13 @@ namespace Privitia
 		{
 			// the project open now, put back when the file's password is refused
 			save_and_open_ver0 project_before = save_and_open_ver0.project_now(proj_data);
-			clear_project_data(proj_data, true);
-			decompile_revers_data(new_vars, proj_data);
+			ResetAllPlc(proj_data, true);
+			OpenParameters(new_vars, proj_data);
 			if (data_shared_program.online_run)
 			{
 				cilick_Offline("Online project not simulation...");
 			}
-			else if (simulation_running())
+			else if (IsSimulationRunning())
 			{
 				cilick_End_Simulation("Online project not simulation...");
 			}
@@ -140,9 +140,9 @@ namespace Privitia
 			if (string.Equals(password, new string(' ', 16), StringComparison.OrdinalIgnoreCase) | !flag)
 			{
 				this.decompile(vars_main.buf, vars_main.flash_read_write_lenght[vars_main.number_lader_buf], false);
-				update_ladder_display();
-				update_tag_display();
-				update_project_display();
+				loading_data_laderelement(true, true);
+				loding_Tag_name_refresh(program_setting.view_tag_Value);
+				loading_project_button_tree();
 				this.creat_project_grid.Visibility = System.Windows.Visibility.Hidden;
 				this.project_grid.Visibility = System.Windows.Visibility.Visible;
 				data_shared_program.save_allow = false;
@@ -170,8 +170,8 @@ namespace Privitia
 			}
 			else
 			{
-				clear_project_data(proj_data, true);
-				decompile_revers_data(project_before, proj_data);
+				ResetAllPlc(proj_data, true);
+				OpenParameters(project_before, proj_data);
 				return;
 			}
 			this.compile_(false);

@@ -19,7 +19,7 @@ namespace Privitia
     {
         public void creat_moving_page_rows()
         {
-            clear_rows(proj_data.page_move_element.rows_page);
+            ClearRows(proj_data.page_move_element.rows_page);
             //Создание списка для выбора функций для добавления на ладдер
             for (int i = 0; i < project_data.row_disp / 2; i++)
             {
@@ -84,9 +84,9 @@ namespace Privitia
 
                     if (id_ == 0)
                     {
-                        set_cell_flag(cell, true);
+                        SetCellVertical(cell, true);
                     }
-                    draw_cell(cell, render_grid, 1, 0, 0, id_, true, false, false);
+                    CreateCellElement(cell, render_grid, 1, 0, 0, id_, true, false, false);
                     render_grid.Children.Clear();
                     creat_moving_page_rows();
                     proj_data.page_move_element.rows_page[0].elements_row[0] = cell;
@@ -94,7 +94,7 @@ namespace Privitia
                     {
                         fill_page_move_element();
                     }
-                    set_element_in_hand(true);
+                    SetDragVisible(true);
 
                     Canvas.SetLeft(add_page_row, left_creat);
                     Canvas.SetTop(add_page_row, top_creat);
@@ -124,7 +124,7 @@ namespace Privitia
                 lader_grid_moving.Visibility = Visibility.Hidden;
                 project_data.drag_visible = false;
 
-                standart_cursor(false);
+                SetDragLader(false);
             }
         }
     }

@@ -30,7 +30,7 @@ namespace Privitia
     {
         private void cilick_Upload_clos(string event_sorce)
         {
-            bool online_check = check_online_connect() || check_simulation_connect();
+            bool online_check = IsOnlineRunning() || IsSimulationEnabled();
             if (online_check)
             {
                 System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNoCancel;
@@ -41,7 +41,7 @@ namespace Privitia
 
                 if (yse)
                 {
-                    set_simulation(false);
+                    SetSimulationEnabled(false);
                     data_shared_program.simolation_run = false;
                 }
 
@@ -49,7 +49,7 @@ namespace Privitia
             }
 
             bool close_check = false;
-            if (!check_online_connect() && !data_shared_program.simolation_run)
+            if (!IsOnlineRunning() && !data_shared_program.simolation_run)
             {
                 close_check = close_();
             }
@@ -68,7 +68,7 @@ namespace Privitia
             bool prj_page = project_grid.Visibility == Visibility.Visible ? true : false;
             if (prj_page)
             {
-                bool online_connect_check = check_online_connect();
+                bool online_connect_check = IsOnlineRunning();
                 bool outrui = step_online_2 == step_idle && step_online == step_idle ? true : false;
                 bool m = !online_connect_check | outrui;
 
@@ -82,7 +82,7 @@ namespace Privitia
                 Functions.ciq(reset_Page, this);
                 reset_Page.ShowDialog();
 
-                bool prc = reset_Page.number_reset >= 0 && check_online_connect();
+                bool prc = reset_Page.number_reset >= 0 && IsOnlineRunning();
                 if (prc)
                 {
                     System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNo;
@@ -113,7 +113,7 @@ namespace Privitia
 
                         if (yes_No)
                         {
-                            reset_plc_memory(reset_Page.number_reset, proj_data);
+                            ResetDefault(reset_Page.number_reset, proj_data);
                         }
                     }
                 }
@@ -167,7 +167,7 @@ namespace Privitia
 
             if (prj_page)
             {
-                refresh_memory_address(proj_data);
+                SetProjectData(proj_data);
                 memory_address win = new memory_address();
                 Functions.ciq(win, this);
                 Functions.siclick(win);
@@ -192,14 +192,14 @@ namespace Privitia
         }
         private void cilick_PLC_infromation(string event_sorce)
         {
-            bool online_connect_check = check_online_connect();
+            bool online_connect_check = IsOnlineRunning();
             bool outrui = step_online_2 == step_idle && step_online == step_idle ? true : false;
             bool m = !online_connect_check | outrui;
             if (!m)
             {
                 System.Windows.Forms.MessageBox.Show("" + alert_data.place_influse_connact_device);
             }
-            else if (check_online_connect())
+            else if (IsOnlineRunning())
             {
                 information my = new information();
                 Functions.ciq(my, this);
@@ -210,13 +210,13 @@ namespace Privitia
         private void cilick_Set_RTC(string event_sorce)
         {
 
-            bool online_connect_check = check_online_connect();
+            bool online_connect_check = IsOnlineRunning();
             if (!online_connect_check)
             {
                 return;
             }
             bool outrui = step_online_2 == step_idle && step_online == step_idle ? true : false;
-            bool m = !check_online_connect() | outrui;
+            bool m = !IsOnlineRunning() | outrui;
 
             if (!m)
             {
