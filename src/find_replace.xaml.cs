@@ -64,7 +64,7 @@ namespace Privitia
 
         internal static string GetLocalizedText(int id)
         {
-            return global::ResourceStrings.ResourceStrings.qZdWvqGMnV(id);
+            return global::ResourceStrings.ResourceStrings.GetString(id);
         }
 
         public  void search_()

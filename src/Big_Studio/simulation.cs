@@ -49,8 +49,8 @@ namespace Privitia
             }
             if ((y & 128) == 0)
             {
-                DateTime now = SystemClock.GetNow(SystemClock.ClockSource);
-                Reg_T_h[Pwm_count] = (int)(UnixTimeConverter.ComputeTimeout(ref now, UnixTimeConverter.DefaultTimeout) / 1000L);
+                DateTime now = DateTime.Now;
+                Reg_T_h[Pwm_count] = (int)(now.Ticks / 1000L);
             }
             pwm_timer(Pwm_count, (int)Pwm_Frequency_value, (int)Pwm_duty_value, (int)time, stack_power[index_stack_power]);
             if (Pwm_type == 1)

@@ -54,14 +54,14 @@ namespace Privitia
                 for(int i=0 ; i < 50;i++)
                 {
                     int number_index = memory_index + i;
-                    name_memory[i] = SingletonHolder38.b8(LookupText(748), IntFormatter.b8(ref number_index, IntFormatter.o8C), SingletonHolder38.Instance1);
+                    name_memory[i] = string.Concat(LookupText(748), number_index.ToString());
                 }
 
                 for (int i = 0; i < registers_used.Count; i++)
                 {
                     for (int u = 0; u < name_memory.Length; u++)
                     {
-                        if (StringMatcher.AreEqual(registers_used[i], name_memory[u], StringMatcher.IgnoreCase))
+                        if (string.Equals(registers_used[i], name_memory[u], StringComparison.OrdinalIgnoreCase))
                         {
                             found_max = true;
                             break;
@@ -182,20 +182,20 @@ namespace Privitia
                 }
 
                 int madul_index = i;
-                SetMadulHeaders(x_xy_y, TextFormatter.b8(LookupText(16658), IntFormatter.b8(ref madul_index, IntFormatter.o8C), LookupText(16692), TextFormatter.vQ4));
-                SetMadulHeaders(x_xy_y, StringFormatter.b8((string)GetMadulHeaders(x_xy_y), LookupText(16698), (string)GetMadulName(x_xy_y), LookupText(16692), StringFormatter.JQg));
-                SetMadulHeaders(x_xy_y, TextFormatter.b8((string)GetMadulHeaders(x_xy_y), (string)GetMadulInformation(x_xy_y), LookupText(16692), TextFormatter.vQ4));
+                SetMadulHeaders(x_xy_y, string.Concat(LookupText(16658), madul_index.ToString(), LookupText(16692)));
+                SetMadulHeaders(x_xy_y, string.Concat((string)GetMadulHeaders(x_xy_y), LookupText(16698), (string)GetMadulName(x_xy_y), LookupText(16692)));
+                SetMadulHeaders(x_xy_y, string.Concat((string)GetMadulHeaders(x_xy_y), (string)GetMadulInformation(x_xy_y), LookupText(16692)));
 
                 for (int a = 0; a < total_inputs; a++)
                 {
                     int number = j + a;
-                    SetMadulHeaders(x_xy_y, StringFormatter.b8(x_xy_y.headers, LookupText(input_labels[a]), IntFormatter.b8(ref number, IntFormatter.o8C), LookupText(16756), StringFormatter.JQg));
+                    SetMadulHeaders(x_xy_y, string.Concat(x_xy_y.headers, LookupText(input_labels[a]), number.ToString(), LookupText(16756)));
                 }
 
                 for (int a = 0; a < total_outputs; a++)
                 {
                     int number = k + a;
-                    SetMadulHeaders(x_xy_y, StringFormatter.b8(x_xy_y.headers, LookupText(output_labels[a]), IntFormatter.b8(ref number, IntFormatter.o8C), LookupText(16756), StringFormatter.JQg));
+                    SetMadulHeaders(x_xy_y, string.Concat(x_xy_y.headers, LookupText(output_labels[a]), number.ToString(), LookupText(16756)));
                 }
             }
         }
@@ -281,7 +281,7 @@ namespace Privitia
                     for (int z = 0; z < GetCpuTotalInputDigital(plc); z++)
                     {
                         int input_index = z;
-                        plc.Reg_setting.Add(new_memory_information(SingletonHolder38.b8(LookupText(18960), IntFormatter.b8(ref input_index, IntFormatter.o8C), SingletonHolder38.Instance1)));
+                        plc.Reg_setting.Add(new_memory_information(string.Concat(LookupText(18960), input_index.ToString())));
                     }
 
                     plc.force_run = GetCpuTotalInputDigital(plc);
@@ -322,7 +322,7 @@ namespace Privitia
                     for (int z = 0; z < GetCpuTotalInputDigital(plc); z++)
                     {
                         int input_index = z;
-                        plc.Reg_setting.Add(new_memory_information(SingletonHolder38.b8(LookupText(18960), IntFormatter.b8(ref input_index, IntFormatter.o8C), SingletonHolder38.Instance1)));
+                        plc.Reg_setting.Add(new_memory_information(string.Concat(LookupText(18960), input_index.ToString())));
                     }
 
                     plc.force_run = GetCpuTotalInputDigital(plc);
@@ -371,7 +371,7 @@ namespace Privitia
                     for (int z = 0; z < plc.total_input_digital; z++)
                     {
                         int input_index = z;
-                        plc.Reg_setting.Add(new_memory_information(SingletonHolder38.b8(LookupText(18960), IntFormatter.b8(ref input_index, IntFormatter.o8C), SingletonHolder38.Instance1)));
+                        plc.Reg_setting.Add(new_memory_information(string.Concat(LookupText(18960), input_index.ToString())));
                     }
 
                     SetCpuForceRun(plc, GetCpuTotalInputDigital(plc));
@@ -417,7 +417,7 @@ namespace Privitia
                     for (int z = 0; z < plc.total_input_digital; z++)
                     {
                         int input_index = z;
-                        plc.Reg_setting.Add(new_memory_information(SingletonHolder38.b8(LookupText(18960), IntFormatter.b8(ref input_index, IntFormatter.o8C), SingletonHolder38.Instance1)));
+                        plc.Reg_setting.Add(new_memory_information(string.Concat(LookupText(18960), input_index.ToString())));
                     }
 
                     plc.force_run = GetCpuTotalInputDigital(plc);
@@ -444,7 +444,7 @@ namespace Privitia
                 {
                     hardware_inf_cpu pyof_pp = (hardware_inf_cpu)GetCpuObject(i);
 
-                    if (StringMatcher.AreEqual((string)GetCpuName(pyof_pp), name_, StringMatcher.IgnoreCase))
+                    if (string.Equals((string)GetCpuName(pyof_pp), name_, StringComparison.OrdinalIgnoreCase))
                     {
                         ref_value = i;
                         break;
@@ -464,7 +464,7 @@ namespace Privitia
                 {
                     hardware_inf_madul pyof_pp = (hardware_inf_madul)GetMadulObject(i);
 
-                    bool found = StringMatcher.AreEqual((string)GetMadulName(pyof_pp), name_, StringMatcher.IgnoreCase);
+                    bool found = string.Equals((string)GetMadulName(pyof_pp), name_, StringComparison.OrdinalIgnoreCase);
 
                     if (found)
                     {
@@ -538,7 +538,7 @@ namespace Privitia
         internal static int CountMemoryInfos(object e) => ((List<Memory_hardware_information>)e).Count;
         internal static string LookupText(int e)
         {
-            return ResourceStrings.ResourceStrings.qZdWvqGMnV(e);
+            return ResourceStrings.ResourceStrings.GetString(e);
         }
         internal static int CountRegisters(object e) => ((List<string>)e).Count;
         internal static int GetCpuTotalInputDigital(object e) => ((hardware_inf_cpu)e).total_input_digital;

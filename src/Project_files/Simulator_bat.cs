@@ -18,7 +18,7 @@ namespace Privitia
 			bool flag = (stack_power[index_stack_power] == 1);
 			if (flag)
 			{
-				bool flag2 = (set_value_double(index_log, index_c, MathOps.b8(v, MathOps.KKp)) > 0);
+				bool flag2 = (set_value_double(index_log, index_c, Math.Log10(v)) > 0);
 				if (flag2)
 				{
 					stack_power[index_stack_power - 1] = 1;
@@ -40,7 +40,7 @@ namespace Privitia
 			bool flag = (stack_power[index_stack_power] == 1);
 			if (flag)
 			{
-				bool flag2 = (set_value_double(index_d, index_c, MathOps.b8(v, MathOps.kKj)) > 0);
+				bool flag2 = (set_value_double(index_d, index_c, Math.Exp(v)) > 0);
 				if (flag2)
 				{
 					stack_power[index_stack_power - 1] = 1;
@@ -75,7 +75,7 @@ namespace Privitia
 				stack_power[index_stack_power - 1] = 1;
 				return;
 			}
-			set_value_double(index, index2, RandomOps.b8(random, (int)num, (int)num2, RandomOps.BKo));
+			set_value_double(index, index2, random.Next((int)num, (int)num2));
 		}
 
 		private void Fun_88_Sinh()
@@ -92,7 +92,7 @@ namespace Privitia
 			bool flag = (stack_power[index_stack_power] == 1);
 			if (flag)
 			{
-				set_value_double(index_a, index_b, MathOps.b8(v, MathOps.jKx));
+				set_value_double(index_a, index_b, Math.Sinh(v));
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace Privitia
 			bool flag = (stack_power[index_stack_power] == 1);
 			if (flag)
 			{
-				set_value_double(index_a, index_b, MathOps.b8(v, MathOps.KKW));
+				set_value_double(index_a, index_b, Math.Cosh(v));
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace Privitia
 			bool flag = (stack_power[index_stack_power] == 1);
 			if (flag)
 			{
-				set_value_double(index_b, index_a, MathOps.b8(v, MathOps.WKP));
+				set_value_double(index_b, index_a, Math.Tanh(v));
 			}
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Resources;
+using System.Text;
 
 namespace Privitia
 {
@@ -166,7 +167,7 @@ namespace Privitia
                     byte_label_description[index_byte_label_description] = (byte)type;              index_byte_label_description++;
                     byte_label_description[index_byte_label_description] = (byte)((i >> 8) & 0xff); index_byte_label_description++;
                     byte_label_description[index_byte_label_description] = (byte)(i & 0xff);
-                    byte[] byte_label_Reg_MB_reference = ByteArrayEncoder.b8(SingletonHolder25.b8(SingletonHolder25.Instance1), creat_byte[i].Lable, ByteArrayEncoder.TV);
+                    byte[] byte_label_Reg_MB_reference = Encoding.UTF8.GetBytes(creat_byte[i].Lable);
                     index_byte_label_description++;
                     byte_label_description[index_byte_label_description] = (byte)((byte_label_Reg_MB_reference.Length>>8)&0xff); index_byte_label_description++;
                     byte_label_description[index_byte_label_description] = (byte)( byte_label_Reg_MB_reference.Length       &0xff);
@@ -176,7 +177,7 @@ namespace Privitia
                     }
                     if (creat_byte[i].Description != null)
                     {
-                        byte[] byte_description_Reg_MB_reference = ByteArrayEncoder.b8(SingletonHolder25.b8(SingletonHolder25.Instance1), (string)creat_byte[i].Description, ByteArrayEncoder.TV);
+                        byte[] byte_description_Reg_MB_reference = Encoding.UTF8.GetBytes(creat_byte[i].Description);
                         index_byte_label_description++;
                         byte_label_description[index_byte_label_description] = (byte)((byte_description_Reg_MB_reference.Length >> 8) & 0xff); index_byte_label_description++;
                         byte_label_description[index_byte_label_description] = (byte)(byte_description_Reg_MB_reference.Length & 0xff);
@@ -218,7 +219,7 @@ namespace Privitia
                 check_length = (length > 0);
                 if (check_length)
                 {
-                    m.Lable = ByteDecoder.b8(SingletonHolder25.b8(SingletonHolder25.Instance1), byte_label_description, (i + 1), length, ByteDecoder.BK);
+                    m.Lable = Encoding.UTF8.GetString(byte_label_description, (i + 1), length);
                 }
                 i = i + length;
 
@@ -227,7 +228,7 @@ namespace Privitia
                 check_length = (length_description > 0);
                 if (check_length)
                 {
-                    m.Description = ByteDecoder.b8(SingletonHolder25.b8(SingletonHolder25.Instance1), byte_label_description, (i + 1), length_description, ByteDecoder.BK);
+                    m.Description = Encoding.UTF8.GetString(byte_label_description, (i + 1), length_description);
                 }
                 i = i + length_description;
                 i++;
