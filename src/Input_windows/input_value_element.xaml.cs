@@ -23,7 +23,7 @@ namespace Privitia
             mamory_element_current.memory_ = output_text_element.Text;
 
             int ind_tag = Tag_alluction.get_index_by_variable(mamory_element_current, output_text_element.Text, proj_data);
-            int tag_add_index = CheckNameInTagExist(mamory_element_current, output_text_element.Text.Trim(), proj_data);
+            int tag_add_index = mamory_element_current.check_name_in_tag_exist(output_text_element.Text.Trim(), proj_data);
             element_selected1.memory[0].tag = null;
 
             if (ind_tag < 0 && tag_add_index < 0)
@@ -45,7 +45,7 @@ namespace Privitia
                     {
                         element_selected1.memory[0].tag = proj_data.tags[tag_index].Registry_number;
                     }
-                    element_selected1.memory[0].memory_ = (string)GetRegistryTagName(proj_data.tags[tag_index]);
+                    element_selected1.memory[0].memory_ = proj_data.tags[tag_index].tag_name;
                 }
                 else
                 {
@@ -60,7 +60,7 @@ namespace Privitia
                 }
             }
 
-            SetElementNumber(element_selected1, combobox_select_output.SelectedIndex + 9);
+            element_selected1.element_number = combobox_select_output.SelectedIndex + 9;
             this.Close();
         }
         private void chek_box_output()
@@ -126,7 +126,7 @@ namespace Privitia
                 }
             }
 
-            if (!IsValidRange(mamory_element_current, mamory_element_current.memory_))
+            if (!mamory_element_current.chek_valid_range(mamory_element_current.memory_))
             {
                 output_lable_disription_input_windows_element.Visibility = System.Windows.Visibility.Hidden;
                 output_text_element.Background = Brushes.Red;
@@ -166,7 +166,7 @@ namespace Privitia
          private void open_windows_table(object sender, System.Windows.Input.MouseEventArgs e)
          {
            tabel_input_parametr new_Tag = new tabel_input_parametr();
-                SetCellComparer(cell_selected);
+                data_shared_program.cell_comper = cell_selected;
                 new_Tag.proj_data = proj_data;
                 new_Tag.Owner = this;
                 new_Tag.Show();

@@ -24,85 +24,85 @@ namespace Privitia
             {
                 int tag_num;
 
-                SetWindowX(label_and_description_windows, (int)windows.Left + (int)windows.ActualWidth);
+                label_and_description_windows.window_x = (int)windows.Left + (int)windows.ActualWidth;
                 label_and_description_windows.window_y = (int)windows.Top;
 
                 Memory memory = new Memory();
-                tag_num = CheckTagExist(memory, input_text_element.Text, proj_data);
+                tag_num = memory.check_tag_exist(input_text_element.Text, proj_data);
 
                 if (tag_num >= 0)
                 {
                     if (proj_data.tags[tag_num].Variable == "一般変数")
                     {
-                        SetMemoryValue(memory, TagFormatter.Combine((string)GetRegistryVariable(proj_data.tags[tag_num]), (string)GetRegistryNumber(proj_data.tags[tag_num]), TagFormatter.Instance1));
+                        memory.memory_ = string.Concat(proj_data.tags[tag_num].Variable, proj_data.tags[tag_num].Registry_number);
                     }
                     else
                     {
-                        SetMemoryValue(memory, proj_data.tags[tag_num].Registry_number);
+                        memory.memory_ = proj_data.tags[tag_num].Registry_number;
                     }
                 }
                 else
                 {
                     memory.memory_ = input_text_element.Text;
                 }
-                label_and_description_windows.reg_select = (string)GetMemoryValue(memory);
+                label_and_description_windows.reg_select = memory.memory_;
             }
             else if (output_windows_element.Visibility == System.Windows.Visibility.Visible)
             {
                 int tag_num;
 
                 label_and_description_windows.window_x = (int)windows.Left + (int)windows.ActualWidth;
-                SetWindowY(label_and_description_windows, (int)windows.Top);
+                label_and_description_windows.window_y = (int)windows.Top;
 
                 Memory memory = new Memory();
                 tag_num = memory.check_tag_exist(output_text_element.Text, proj_data);
                 if (tag_num >= 0)
                 {
-                    if ((string)GetRegistryVariable(proj_data.tags[tag_num]) == "一般変数")
+                    if (proj_data.tags[tag_num].Variable == "一般変数")
                     {
-                        SetMemoryValue(memory, TagFormatter.Combine((string)GetRegistryVariable(proj_data.tags[tag_num]), (string)GetRegistryNumber(proj_data.tags[tag_num]), TagFormatter.Instance1));
+                        memory.memory_ = string.Concat(proj_data.tags[tag_num].Variable, proj_data.tags[tag_num].Registry_number);
                     }
                     else
                     {
-                        memory.memory_ = (string)GetRegistryNumber(proj_data.tags[tag_num]);
+                        memory.memory_ = proj_data.tags[tag_num].Registry_number;
                     }
                 }
                 else
                 {
                     memory.memory_ = output_text_element.Text;
                 }
-                label_and_description_windows.reg_select = (string)GetMemoryValue(memory);
+                label_and_description_windows.reg_select = memory.memory_;
             }
             else if (input_windows_function.Visibility == System.Windows.Visibility.Visible)
             {
                 int tag_num;
 
-                SetWindowX(label_and_description_windows, (int)windows.Left + (int)windows.ActualWidth);
+                label_and_description_windows.window_x = (int)windows.Left + (int)windows.ActualWidth;
                 label_and_description_windows.window_y = (int)windows.Top;
 
                 Memory memory = new Memory();
-                tag_num = CheckTagExist(memory, reg_label, proj_data);
+                tag_num = memory.check_tag_exist(reg_label, proj_data);
 
                 if (tag_num >= 0)
                 {
-                    if ((string)GetRegistryVariable(proj_data.tags[tag_num]) == "一般変数")
+                    if (proj_data.tags[tag_num].Variable == "一般変数")
                     {
-                        SetMemoryValue(memory, TagFormatter.Combine((string)GetRegistryVariable(proj_data.tags[tag_num]), (string)GetRegistryNumber(proj_data.tags[tag_num]), TagFormatter.Instance1));
+                        memory.memory_ = string.Concat(proj_data.tags[tag_num].Variable, proj_data.tags[tag_num].Registry_number);
                     }
                     else
                     {
-                        memory.memory_ = (string)GetRegistryNumber(proj_data.tags[tag_num]);
+                        memory.memory_ = proj_data.tags[tag_num].Registry_number;
                     }
                 }
                 else
                 {
-                    SetMemoryValue(memory, reg_label);
+                    memory.memory_ = reg_label;
                 }
-                SetRegSelect(label_and_description_windows, GetMemoryValue(memory));
+                label_and_description_windows.reg_select = memory.memory_;
             }
 
-            DialogOpener.Open(label_and_description_windows, this, DialogOpener.Instance);
-            WindowCommand.Register(label_and_description_windows, WindowCommand.ObjectKey);
+            label_and_description_windows.Owner = this;
+            label_and_description_windows.ShowDialog();
         }
     }
 }
