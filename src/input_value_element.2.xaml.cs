@@ -10,26 +10,26 @@ namespace Privitia
 		{
 			if (e.Key == Key.Tab)
 			{
-				ControlEnabler.SetConnectionState(fun_popup, false, ControlEnabler.Instance);
+				fun_popup.IsOpen = false;
 			}
-			TextBox textBox = EventSourceHelper.GetControlProperty(e, EventSourceHelper.Instance) as TextBox;
-			ComboBox comboBox = EventSourceHelper.GetControlProperty(e, EventSourceHelper.Instance) as ComboBox;
+			TextBox textBox = e.Source as TextBox;
+			ComboBox comboBox = e.Source as ComboBox;
 			Canvas canvas = new Canvas();
 			int num = 0;
 			if (textBox != null)
 			{
-				canvas = (MenuItemContextLookup.Invoke(textBox, MenuItemContextLookup.Instance) as Canvas);
-				num = SingletonHolder33.Invoke(SingletonHolder28.Invoke(canvas, SingletonHolder28.Instance8), SingletonHolder33.Instance1);
+				canvas = (textBox.Parent as Canvas);
+				num = System.Convert.ToInt32((object)canvas.Uid);
 			}
 			else if (comboBox != null)
 			{
-				canvas = (MenuItemContextLookup.Invoke(comboBox, MenuItemContextLookup.Instance) as Canvas);
-				num = SingletonHolder33.Invoke(SingletonHolder28.Invoke(canvas, SingletonHolder28.Instance8), SingletonHolder33.Instance1);
+				canvas = (comboBox.Parent as Canvas);
+				num = System.Convert.ToInt32((object)canvas.Uid);
 			}
 			bool flag;
-			if (textBox != null && e.Key == Key.Down && CheckedStateReader.IsReady(textBox, CheckedStateReader.Instance))
+			if (textBox != null && e.Key == Key.Down && textBox.IsKeyboardFocusWithin)
 			{
-				flag = (SingletonHolder58.ReadSignal(ItemsAccessor.Invoke(fun_listbox_search, ItemsAccessor.Instance), SingletonHolder58.Instance5) > 0);
+				flag = (fun_listbox_search.Items.Count > 0);
 			}
 			else
 			{
@@ -37,30 +37,30 @@ namespace Privitia
 			}
 			if (flag)
 			{
-				text_uid_box_open_search = SingletonHolder28.Invoke(canvas, SingletonHolder28.Instance8);
-				SingletonHolder56.Invoke(fun_listbox_search, 0, SingletonHolder56.Instance1);
-				ControlReset.Invoke(fun_listbox_search, ControlReset.Instance);
+				text_uid_box_open_search = canvas.Uid;
+				fun_listbox_search.SelectedIndex = 0;
+				fun_listbox_search.Focus();
 			}
-			if (KeyStateChecker.Invoke(Key.F2, KeyStateChecker.Instance))
+			if (Keyboard.IsKeyDown(Key.F2))
 			{
 				TextBox textBox2 = new TextBox();
-				for (int i = 0; i < SingletonHolder58.ReadSignal(ChildrenAccessor.Invoke(input_windows_function_stak_reg, ChildrenAccessor.Instance), SingletonHolder58.Instance3); i++)
+				for (int i = 0; i < input_windows_function_stak_reg.Children.Count; i++)
 				{
-					Canvas canvas2 = ChildFinder.Invoke(ChildrenAccessor.Invoke(input_windows_function_stak_reg, ChildrenAccessor.Instance), i, ChildFinder.Instance) as Canvas;
-					TextBox textBox3 = ChildFinder.Invoke(ChildrenAccessor.Invoke(canvas2, ChildrenAccessor.Instance), 1, ChildFinder.Instance) as TextBox;
-					if (CheckedStateReader.IsReady(textBox3, CheckedStateReader.Instance))
+					Canvas canvas2 = input_windows_function_stak_reg.Children[i] as Canvas;
+					TextBox textBox3 = canvas2.Children[1] as TextBox;
+					if (textBox3.IsKeyboardFocusWithin)
 					{
-						reg_label = SingletonHolder28.Invoke(textBox3, SingletonHolder28.Instance2);
+						reg_label = textBox3.Text;
 						textBox2 = textBox3;
 						break;
 					}
 				}
 				visible__lablediscription();
-				ControlReset.Invoke(textBox2, ControlReset.Instance);
+				textBox2.Focus();
 			}
-			if (KeyStateChecker.Invoke(Key.Escape, KeyStateChecker.Instance))
+			if (Keyboard.IsKeyDown(Key.Escape))
 			{
-				SingletonHolder05.Invoke(this, SingletonHolder05.Instance1);
+				this.Close();
 			}
 		}
 
@@ -69,34 +69,34 @@ namespace Privitia
 			checked
 			{
 				Cell cell = new Cell();
-				int index = GetRowSelect(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected[CountRows(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected) - 1]);
-				int index2 = GetColumnSelect(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected[CountRows(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected) - 1]);
-				cell = proj_data.pages_project[GetPageSelected(proj_data)].rows_page[index].elements_row[index2];
+				int index = proj_data.pages_project[proj_data.page_selected].cells_selected[proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1].row_select;
+				int index2 = proj_data.pages_project[proj_data.page_selected].cells_selected[proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1].column_select;
+				cell = proj_data.pages_project[proj_data.page_selected].rows_page[index].elements_row[index2];
 				Memory memory = new Memory();
-				memory.valid = (string[])GetMemoryValid(cell.memory[uid_]);
-				SetMemoryValue(memory, add_label);
-				SetMinimum(memory, cell.memory[uid_].minimum);
-				SetMaximum(memory, GetMaximum(cell.memory[uid_]));
-				int tag_uid = CheckTagExist(memory, add_label, proj_data);
+				memory.valid = cell.memory[uid_].valid;
+				memory.memory_ = add_label;
+				memory.minimum = cell.memory[uid_].minimum;
+				memory.maximum = cell.memory[uid_].maximum;
+				int tag_uid = memory.check_tag_exist(add_label, proj_data);
 				if (tag_uid >= 0)
 				{
-					if (StringMatcher.AreEqual(proj_data.tags[tag_uid].Variable, (string)GetResource(7796), StringMatcher.Ordinal))
+					if (proj_data.tags[tag_uid].Variable == (string)GetResource(7796))
 					{
-						SetMemoryValue(memory, SingletonHolder38.Invoke((string)GetRegistryVariable(proj_data.tags[tag_uid]), (string)GetRegistryNumber(proj_data.tags[tag_uid]), SingletonHolder38.Instance1));
+						memory.memory_ = string.Concat(proj_data.tags[tag_uid].Variable, proj_data.tags[tag_uid].Registry_number);
 					}
 					else
 					{
-						SetMemoryValue(memory, GetRegistryNumber(proj_data.tags[tag_uid]));
+						memory.memory_ = proj_data.tags[tag_uid].Registry_number;
 					}
 				}
 				bool flag;
-				if (IsValidRange(memory, GetMemoryValue(memory)) || tag_uid >= 0 || CheckRange(memory, GetMemoryValue(memory)))
+				if (memory.chek_valid_range(memory.memory_) || tag_uid >= 0 || memory.chek_range(memory.memory_))
 				{
 					flag = false;
 				}
 				else
 				{
-					flag = (SingletonHolder58.ReadSignal(add_label, SingletonHolder58.Instance1) > 0);
+					flag = (add_label.Length > 0);
 				}
 				if (!flag)
 				{
@@ -107,42 +107,42 @@ namespace Privitia
 					return;
 				}
 				tag_input tag_input = new tag_input();
-				ContextOpener.Invoke(tag_input, this, ContextOpener.Instance);
+				tag_input.Owner = this;
 				if (proj_data.tags.Count > 0)
 				{
-					SingletonHolder47.Invoke(tag_input.tag_name, (string)GetRegistryTagName(proj_data.tags[proj_data.tags.Count - 1]), SingletonHolder47.Instance1);
-					SingletonHolder47.Invoke(tag_input.variable, ((string)GetRegistryNumber(proj_data.tags[proj_data.tags.Count - 1])).Substring(0, 1), SingletonHolder47.Instance5);
-					SingletonHolder47.Invoke(tag_input.Registry_number, ((string)GetRegistryNumber(proj_data.tags[proj_data.tags.Count - 1])).Substring(1), SingletonHolder47.Instance1);
+					tag_input.tag_name.Text = proj_data.tags[proj_data.tags.Count - 1].tag_name;
+					tag_input.variable.Text = proj_data.tags[proj_data.tags.Count - 1].Registry_number.Substring(0, 1);
+					tag_input.Registry_number.Text = proj_data.tags[proj_data.tags.Count - 1].Registry_number.Substring(1);
 				}
 				tag_input.opration = (string)GetResource(8008);
-				SingletonHolder47.Invoke(tag_input.tag_name, add_label, SingletonHolder47.Instance1);
-				if (System.Array.IndexOf(memory.valid, ResourceStrings.ResourceStrings.GetString(712)) >= 0 | System.Array.IndexOf((string[])GetMemoryValid(memory), ResourceStrings.ResourceStrings.GetString(718)) >= 0 | System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(730)) >= 0 | System.Array.IndexOf(memory.valid, (string)GetResource(724)) >= 0 | System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(736)) >= 0 | System.Array.IndexOf((string[])GetMemoryValid(memory), ResourceStrings.ResourceStrings.GetString(742)) >= 0)
+				tag_input.tag_name.Text = add_label;
+				if (System.Array.IndexOf(memory.valid, ResourceStrings.ResourceStrings.GetString(712)) >= 0 | System.Array.IndexOf(memory.valid, ResourceStrings.ResourceStrings.GetString(718)) >= 0 | System.Array.IndexOf(memory.valid, (string)GetResource(730)) >= 0 | System.Array.IndexOf(memory.valid, (string)GetResource(724)) >= 0 | System.Array.IndexOf(memory.valid, (string)GetResource(736)) >= 0 | System.Array.IndexOf(memory.valid, ResourceStrings.ResourceStrings.GetString(742)) >= 0)
 				{
 					data_shared_program.tag_type_bit_or_word = (string)GetResource(8020);
-					if (SingletonHolder58.ReadSignal(data_shared_program.tag_type_bit, SingletonHolder58.Instance1) == 0)
+					if (data_shared_program.tag_type_bit.Length == 0)
 					{
 						data_shared_program.tag_type_bit = ResourceStrings.ResourceStrings.GetString(724);
 					}
 				}
-				if (System.Array.IndexOf(memory.valid, ResourceStrings.ResourceStrings.GetString(766)) >= 0 | System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(774)) >= 0 | System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(790)) >= 0 | System.Array.IndexOf((string[])GetMemoryValid(memory), ResourceStrings.ResourceStrings.GetString(782)) >= 0 | (System.Array.IndexOf((string[])GetMemoryValid(memory), ResourceStrings.ResourceStrings.GetString(736)) >= 0 && System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(724)) == -1) | (System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(742)) >= 0 && System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(724)) == -1) | System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(748)) >= 0 | System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(754)) >= 0 | System.Array.IndexOf((string[])GetMemoryValid(memory), (string)GetResource(760)) >= 0)
+				if (System.Array.IndexOf(memory.valid, ResourceStrings.ResourceStrings.GetString(766)) >= 0 | System.Array.IndexOf(memory.valid, (string)GetResource(774)) >= 0 | System.Array.IndexOf(memory.valid, (string)GetResource(790)) >= 0 | System.Array.IndexOf(memory.valid, ResourceStrings.ResourceStrings.GetString(782)) >= 0 | (System.Array.IndexOf(memory.valid, ResourceStrings.ResourceStrings.GetString(736)) >= 0 && System.Array.IndexOf(memory.valid, (string)GetResource(724)) == -1) | (System.Array.IndexOf(memory.valid, (string)GetResource(742)) >= 0 && System.Array.IndexOf(memory.valid, (string)GetResource(724)) == -1) | System.Array.IndexOf(memory.valid, (string)GetResource(748)) >= 0 | System.Array.IndexOf(memory.valid, (string)GetResource(754)) >= 0 | System.Array.IndexOf(memory.valid, (string)GetResource(760)) >= 0)
 				{
 					data_shared_program.tag_type_bit_or_word = (string)GetResource(8030);
-					if (SingletonHolder58.ReadSignal(data_shared_program.tag_type_word, SingletonHolder58.Instance1) == 0)
+					if (data_shared_program.tag_type_word.Length == 0)
 					{
 						data_shared_program.tag_type_word = ResourceStrings.ResourceStrings.GetString(748);
 					}
 				}
-				SetProjData(tag_input, proj_data);
-				CheckBoxState.Register(tag_input, CheckBoxState.ObjectKey);
-				if (!StringMatcher.AreEqual(tag_input.button_cilik, (string)GetResource(8042), StringMatcher.IgnoreCase))
+				tag_input.proj_data = proj_data;
+				tag_input.ShowDialog();
+				if (!string.Equals(tag_input.button_cilik, (string)GetResource(8042), System.StringComparison.OrdinalIgnoreCase))
 				{
 					return;
 				}
 				tags_reg tags_reg = new tags_reg();
-				SetTag(memory, SingletonHolder38.Invoke((string)GetRegistryVariable(tags_reg), (string)GetRegistryNumber(tags_reg), SingletonHolder38.Instance1));
-				SetRegistryTagName(tags_reg, SingletonHolder28.Invoke(tag_input.tag_name, SingletonHolder28.Instance2));
-				SetRegistryVariable(tags_reg, data_shared_program.tag_type_bit_or_word);
-				tags_reg.Registry_number = SingletonHolder28.Invoke(tag_input.variable, SingletonHolder28.Instance3) + SingletonHolder28.Invoke(tag_input.Registry_number, SingletonHolder28.Instance2);
+				memory.Tag = string.Concat(tags_reg.Variable, tags_reg.Registry_number);
+				tags_reg.tag_name = tag_input.tag_name.Text;
+				tags_reg.Variable = data_shared_program.tag_type_bit_or_word;
+				tags_reg.Registry_number = tag_input.variable.Text + tag_input.Registry_number.Text;
 				proj_data.tags.Add(tags_reg);
 				if (type_input == 0)
 				{
@@ -161,24 +161,24 @@ namespace Privitia
 
 		private void Input_register_textbox_PreviewKeyDown(object sender, KeyEventArgs e)
 		{
-			TextBox textBox = EventSourceHelper.GetControlProperty(e, EventSourceHelper.Instance) as TextBox;
-			ComboBox comboBox = EventSourceHelper.GetControlProperty(e, EventSourceHelper.Instance) as ComboBox;
+			TextBox textBox = e.Source as TextBox;
+			ComboBox comboBox = e.Source as ComboBox;
 			Canvas canvas = new Canvas();
 			int num = 0;
 			if (textBox != null)
 			{
-				canvas = (MenuItemContextLookup.Invoke(textBox, MenuItemContextLookup.Instance) as Canvas);
-				num = SingletonHolder33.Invoke(SingletonHolder28.Invoke(canvas, SingletonHolder28.Instance8), SingletonHolder33.Instance1);
+				canvas = (textBox.Parent as Canvas);
+				num = System.Convert.ToInt32((object)canvas.Uid);
 			}
 			else if (comboBox != null)
 			{
-				canvas = (MenuItemContextLookup.Invoke(comboBox, MenuItemContextLookup.Instance) as Canvas);
-				num = SingletonHolder33.Invoke(SingletonHolder28.Invoke(canvas, SingletonHolder28.Instance8), SingletonHolder33.Instance1);
+				canvas = (comboBox.Parent as Canvas);
+				num = System.Convert.ToInt32((object)canvas.Uid);
 			}
 			bool flag;
 			if (e.Key == Key.Return)
 			{
-				flag = ((textBox != null && CheckedStateReader.IsReady(textBox, CheckedStateReader.Instance)) || (comboBox != null && CheckedStateReader.IsReady(comboBox, CheckedStateReader.Instance)));
+				flag = ((textBox != null && textBox.IsKeyboardFocusWithin) || (comboBox != null && comboBox.IsKeyboardFocusWithin));
 			}
 			else
 			{
@@ -188,36 +188,36 @@ namespace Privitia
 			{
 				return;
 			}
-			if (textBox != null && CheckedStateReader.IsReady(textBox, CheckedStateReader.Instance))
+			if (textBox != null && textBox.IsKeyboardFocusWithin)
 			{
-				chek_add_auto_add_tag(textBox, SingletonHolder28.Invoke(textBox, SingletonHolder28.Instance2), num);
+				chek_add_auto_add_tag(textBox, textBox.Text, num);
 			}
 			checked
 			{
-				if (num >= SingletonHolder58.ReadSignal(ChildrenAccessor.Invoke(input_windows_function_stak_reg, ChildrenAccessor.Instance), SingletonHolder58.Instance3) - 1)
+				if (num >= input_windows_function_stak_reg.Children.Count - 1)
 				{
 					ok_input_windows_function_fun();
 				}
 				else
 				{
-					Canvas canvas2 = ChildFinder.Invoke(ChildrenAccessor.Invoke(input_windows_function_stak_reg, ChildrenAccessor.Instance), num + 1, ChildFinder.Instance) as Canvas;
-					if (SingletonHolder58.ReadSignal(ChildrenAccessor.Invoke(canvas2, ChildrenAccessor.Instance), SingletonHolder58.Instance3) > 1)
+					Canvas canvas2 = input_windows_function_stak_reg.Children[num + 1] as Canvas;
+					if (canvas2.Children.Count > 1)
 					{
-						ControlReset.Invoke(ChildFinder.Invoke(ChildrenAccessor.Invoke(canvas2, ChildrenAccessor.Instance), 1, ChildFinder.Instance), ControlReset.Instance);
-						TextBox textBox2 = ChildFinder.Invoke(ChildrenAccessor.Invoke(canvas2, ChildrenAccessor.Instance), 1, ChildFinder.Instance) as TextBox;
-						if (textBox2 != null && SingletonHolder58.ReadSignal(SingletonHolder28.Invoke(textBox2, SingletonHolder28.Instance2), SingletonHolder58.Instance1) > 0)
+						canvas2.Children[1].Focus();
+						TextBox textBox2 = canvas2.Children[1] as TextBox;
+						if (textBox2 != null && textBox2.Text.Length > 0)
 						{
-							SingletonHolder05.Invoke(textBox2, SingletonHolder05.Instance6);
+							textBox2.SelectAll();
 						}
 					}
-					else if (SingletonHolder58.ReadSignal(ChildrenAccessor.Invoke(canvas2, ChildrenAccessor.Instance), SingletonHolder58.Instance3) == 1)
+					else if (canvas2.Children.Count == 1)
 					{
 						ok_input_windows_function_fun();
 					}
 				}
 			}
-			VisibilitySetter.SetVisibility(fun_listbox_search, Visibility.Hidden, VisibilitySetter.VisibleState);
-			ControlEnabler.SetConnectionState(fun_popup, false, ControlEnabler.Instance);
+			fun_listbox_search.Visibility = Visibility.Hidden;
+			fun_popup.IsOpen = false;
 		}
 	}
 }

@@ -30,8 +30,8 @@ namespace Privitia
             elem_numb = proj_data.pages_project[proj_data.page_selected].cells_selected[sel_ind].column_select;
 
             sel_cel = proj_data.pages_project[proj_data.page_selected].rows_page[row_numb].elements_row[elem_numb];
-            elem_numb -= GetCellParentColumn(sel_cel);
-            row_numb -= GetCellParentRow(sel_cel);
+            elem_numb -= sel_cel.cell_parent_column;
+            row_numb -= sel_cel.cell_parent_row;
             sel_cel = proj_data.pages_project[proj_data.page_selected].rows_page[row_numb].elements_row[elem_numb];
 
             var combo_box = sender as ComboBox;

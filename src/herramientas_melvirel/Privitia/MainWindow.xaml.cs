@@ -64,11 +64,11 @@ namespace Privitia
         public void selcted_element(int row_selected, int column_selected, bool clear_other_select)
         {
             Cell cell_selected_data = new Cell();
-            if (row_selected >= (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count()))
+            if (row_selected >= (proj_data.pages_project[proj_data.page_selected].rows_page.Count()))
             {
-                row_selected = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count() - 1;
+                row_selected = proj_data.pages_project[proj_data.page_selected].rows_page.Count() - 1;
             }
-            if (column_selected >= (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row.Count()))
+            if (column_selected >= (proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row.Count()))
             {
                 row_selected = 0; column_selected = 0;
             }
@@ -84,9 +84,9 @@ namespace Privitia
                // process multi fo row column
                 double position_row_to_highligth = 0;
                 double position_column_to_highligth = 0;
-                cell_selected_data = ((Cell)clone_object(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row[column_selected]));
-                position_row_to_highligth = (((row_selected + get_rowspan_value(cell_selected_data) - 1) - get_cell_parent_rowspan_value(cell_selected_data)) * project_data.height_cell) * (program_setting.zoom / 100d);
-                position_column_to_highligth = (((column_selected + get_columnspan_value(cell_selected_data)) - 1) - (get_cell_parent_columnspan_value(cell_selected_data))) * (project_data.width_cell) * (program_setting.zoom / 100d) + 38;
+                cell_selected_data = ((Cell)CopyCell(proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected]));
+                position_row_to_highligth = (((row_selected + cell_selected_data.rowspan - 1) - cell_selected_data.cell_parent_row) * project_data.height_cell) * (program_setting.zoom / 100d);
+                position_column_to_highligth = (((column_selected + cell_selected_data.columnspan) - 1) - (cell_selected_data.cell_parent_column)) * (project_data.width_cell) * (program_setting.zoom / 100d) + 38;
          
                   
                 bool scroll_on_x = ((position_column_to_highligth + project_data.width_cell* (program_setting.zoom / 100d) + 20) > scrol_mainlader.HorizontalOffset + scrol_mainlader.ViewportWidth);
@@ -104,21 +104,21 @@ namespace Privitia
               
                       row_column_number_vert_cell first_position = get_minimum_select_network_or_cell();
                 row_column_number_vert_cell last_position = get_maximum_select_network_or_cell();
-                for (int a = RowIndexOf(first_position); a <= RowIndexOf(last_position); a++)
+                for (int a = first_position.row_select; a <= last_position.row_select; a++)
                 {
-                    for (int c = ColumnIndexOf(first_position); c <= ColumnIndexOf(last_position); c++)
+                    for (int c = first_position.column_select; c <= last_position.column_select; c++)
                     {
-                        Cell element_of_selection_01 = ((Cell)clone_object(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[a].elements_row[c]));
-                        for (int cs = 0; cs < get_rowspan_value(element_of_selection_01); cs++)
+                        Cell element_of_selection_01 = ((Cell)CopyCell(proj_data.pages_project[proj_data.page_selected].rows_page[a].elements_row[c]));
+                        for (int cs = 0; cs < element_of_selection_01.rowspan; cs++)
                         {
-                            for (int css = 0; css < get_columnspan_value(element_of_selection_01); css++)
+                            for (int css = 0; css < element_of_selection_01.columnspan; css++)
                             {
-                                proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[a + cs].elements_row[c + css].cell_select = true;
-                                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected;
+                                proj_data.pages_project[proj_data.page_selected].rows_page[a + cs].elements_row[c + css].cell_select = true;
+                                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[proj_data.page_selected].cells_selected;
                                 row_column_number_vert_cell temp = new row_column_number_vert_cell();
                                 temp.row_select = a + cs;
                                 temp.column_select = c + css;
-                                hightlight_cell_color(temp, false);
+                                SetSelectionVertical(temp, false);
          
                                 temp_list.Add(temp);
                             }
@@ -138,9 +138,9 @@ namespace Privitia
                 double position_row_to_highligth = 0;
                 double position_column_to_highligth = 0;
                 
-                cell_selected_data = ((Cell)clone_object(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row[column_selected]));
-                position_row_to_highligth = (((row_selected+ get_rowspan_value(cell_selected_data) - 1) - get_cell_parent_rowspan_value(cell_selected_data)) * project_data.height_cell) * (program_setting.zoom / 100d);
-                position_column_to_highligth = (((column_selected + get_columnspan_value(cell_selected_data))-1)  - (get_cell_parent_columnspan_value(cell_selected_data))) * (project_data.width_cell) * (program_setting.zoom / 100d) + 38;
+                cell_selected_data = ((Cell)CopyCell(proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected]));
+                position_row_to_highligth = (((row_selected+ cell_selected_data.rowspan - 1) - cell_selected_data.cell_parent_row) * project_data.height_cell) * (program_setting.zoom / 100d);
+                position_column_to_highligth = (((column_selected + cell_selected_data.columnspan)-1)  - (cell_selected_data.cell_parent_column)) * (project_data.width_cell) * (program_setting.zoom / 100d) + 38;
                 
 
                 bool scroll_on_x = ((position_column_to_highligth   + project_data.width_cell * (program_setting.zoom / 100d) + 20) > scrol_mainlader.HorizontalOffset + scrol_mainlader.ViewportWidth);
@@ -161,21 +161,21 @@ namespace Privitia
 
                 row_column_number_vert_cell first_position = get_minimum_select_network_or_cell();
                 row_column_number_vert_cell last_position = get_maximum_select_network_or_cell();
-                for (int a = RowIndexOf(first_position); a <= RowIndexOf(last_position); a++)
+                for (int a = first_position.row_select; a <= last_position.row_select; a++)
                 {
-                    for (int c = ColumnIndexOf(first_position); c <= ColumnIndexOf(last_position); c++)
+                    for (int c = first_position.column_select; c <= last_position.column_select; c++)
                     {
-                        Cell element_of_selection_01 = ((Cell)clone_object(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[a].elements_row[c]));
-                        for (int cs = 0; cs < get_rowspan_value(element_of_selection_01); cs++)
+                        Cell element_of_selection_01 = ((Cell)CopyCell(proj_data.pages_project[proj_data.page_selected].rows_page[a].elements_row[c]));
+                        for (int cs = 0; cs < element_of_selection_01.rowspan; cs++)
                         {
-                            for (int css = 0; css < get_columnspan_value(element_of_selection_01); css++)
+                            for (int css = 0; css < element_of_selection_01.columnspan; css++)
                             {
-                                proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[a + cs].elements_row[c + css].cell_select = true;
-                                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected;
+                                proj_data.pages_project[proj_data.page_selected].rows_page[a + cs].elements_row[c + css].cell_select = true;
+                                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[proj_data.page_selected].cells_selected;
                                 row_column_number_vert_cell temp = new row_column_number_vert_cell();
                                 temp.row_select = a + cs;
                                 temp.column_select = c + css;
-                                hightlight_cell_color(temp, false);
+                                SetSelectionVertical(temp, false);
 
                                 temp_list.Add(temp);
                             }
@@ -191,9 +191,9 @@ namespace Privitia
                 // process multi fo row column
                 double position_row_to_highligth = 0;
                 double position_column_to_highligth = 0;
-                Cell cell_selected_data2 = ((Cell)clone_object(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row[column_selected]));
-                position_row_to_highligth = (((row_selected - get_cell_parent_rowspan_value(cell_selected_data2))) * project_data.height_cell) * (program_setting.zoom / 100d);
-                position_column_to_highligth = (((column_selected - get_cell_parent_columnspan_value(cell_selected_data2)) )) * (project_data.width_cell) * (program_setting.zoom / 100d) + 38;
+                Cell cell_selected_data2 = ((Cell)CopyCell(proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected]));
+                position_row_to_highligth = (((row_selected - cell_selected_data2.cell_parent_row)) * project_data.height_cell) * (program_setting.zoom / 100d);
+                position_column_to_highligth = (((column_selected - cell_selected_data2.cell_parent_column) )) * (project_data.width_cell) * (program_setting.zoom / 100d) + 38;
         
 
                 bool scroll_on_x = ((position_column_to_highligth + project_data.width_cell * (program_setting.zoom / 100d) + 20) > scrol_mainlader.HorizontalOffset + scrol_mainlader.ViewportWidth);
@@ -223,15 +223,15 @@ namespace Privitia
 
 
 
-                proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row[column_selected].cell_select = false;
-                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected;
+                proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected].cell_select = false;
+                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[proj_data.page_selected].cells_selected;
                 row_column_number_vert_cell temp = new row_column_number_vert_cell();
                 int element_passed = 0;
                 foreach (row_column_number_vert_cell a in temp_list)
                 {
                     if (
-                            (RowIndexOf(a) == row_selected)
-                            && (ColumnIndexOf(a) == column_selected)
+                            (a.row_select == row_selected)
+                            && (a.column_select == column_selected)
                         )
                     {
                         break;
@@ -241,7 +241,7 @@ namespace Privitia
                 //Remove from selection array
                 if (element_passed < temp_list.Count)
                 {
-                    proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.RemoveAt(element_passed);
+                    proj_data.pages_project[proj_data.page_selected].cells_selected.RemoveAt(element_passed);
                 }
                 // taken out: the last line below would mark it again
                 return;
@@ -252,9 +252,9 @@ namespace Privitia
                 // process multi fo row column
                 double position_row_to_highligth = 0;
                 double position_column_to_highligth = 0;
-                Cell cell_selected_data2 = ((Cell)clone_object(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row[column_selected]));
-                position_row_to_highligth = (((row_selected - get_cell_parent_rowspan_value(cell_selected_data2))) * project_data.height_cell) * (program_setting.zoom / 100d);
-                position_column_to_highligth = (((column_selected - get_cell_parent_columnspan_value(cell_selected_data2)))) * (project_data.width_cell) * (program_setting.zoom / 100d) + 38;
+                Cell cell_selected_data2 = ((Cell)CopyCell(proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected]));
+                position_row_to_highligth = (((row_selected - cell_selected_data2.cell_parent_row)) * project_data.height_cell) * (program_setting.zoom / 100d);
+                position_column_to_highligth = (((column_selected - cell_selected_data2.cell_parent_column))) * (project_data.width_cell) * (program_setting.zoom / 100d) + 38;
 
 
                 bool scroll_on_x = ((position_column_to_highligth + project_data.width_cell * (program_setting.zoom / 100d) + 20) > scrol_mainlader.HorizontalOffset + scrol_mainlader.ViewportWidth);
@@ -283,25 +283,25 @@ namespace Privitia
 
 
 
-                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected;
+                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[proj_data.page_selected].cells_selected;
                 row_column_number_vert_cell temp = new row_column_number_vert_cell();
                 temp.row_select = row_selected;
                 temp.column_select = column_selected;
-                hightlight_cell_color(temp, false);
+                SetSelectionVertical(temp, false);
                 temp_list.Add(temp);
             }
             else
             {
                 all_unselected(true, true);
-                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected;
+                List<row_column_number_vert_cell> temp_list = proj_data.pages_project[proj_data.page_selected].cells_selected;
                 row_column_number_vert_cell temp = new row_column_number_vert_cell();
                 temp.row_select = row_selected;
                 temp.column_select = column_selected;
-                hightlight_cell_color(temp, false);
+                SetSelectionVertical(temp, false);
                 temp_list.Add(temp);
             }
 
-            set_cell_selection(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row[column_selected], true);
+            SetCellSelected(proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected], true);
         }
             }
    
