@@ -68,7 +68,7 @@ namespace Privitia
                 bool not_find = true;
                 for (int j = 0; j < Label_used.Count; j++)
                 {
-                    if (StringMatcher.AreEqual((string)GetMessage(Label_used[j]), jump_used[i].message, StringMatcher.IgnoreCase))
+                    if (string.Equals((string)GetMessage(Label_used[j]), jump_used[i].message, System.StringComparison.OrdinalIgnoreCase))
                     {
                         not_find = false;
                         int adrs_label = (((byte_compile[Label_used[j].compile_byte_index + 4]) << 8) + ((byte_compile[Label_used[j].compile_byte_index + 5]) << 0));
@@ -83,7 +83,7 @@ namespace Privitia
                 if (not_find == true)
                 {
                     row_column_number_compil no_label = jump_used[i];
-                    SetMessage(no_label, StringFormatter.b8((string)GetItemByIndex(4516), (string)GetMessage(no_label), (string)GetItemByIndex(4548), (string)GetPageName(proj_data.pages_project[no_label.page_select]), StringFormatter.JQg));
+                    SetMessage(no_label, string.Concat((string)GetItemByIndex(4516), (string)GetMessage(no_label), (string)GetItemByIndex(4548), (string)GetPageName(proj_data.pages_project[no_label.page_select])));
                     publice_massage_variable.chap_fanction_postion.Add(no_label);
                 }
             }
@@ -94,7 +94,7 @@ namespace Privitia
                 bool not_find = true;
                 for (int j = 0; j < function_used.Count; j++)
                 {
-                    if (StringMatcher.AreEqual((string)GetMessage(function_used[j]), interrupt_used[i].message, StringMatcher.IgnoreCase))
+                    if (string.Equals((string)GetMessage(function_used[j]), interrupt_used[i].message, System.StringComparison.OrdinalIgnoreCase))
                     {
                         not_find = false;
                         int adrs_function = function_used[j].compile_byte_index;
@@ -109,7 +109,7 @@ namespace Privitia
                 if (not_find == true)
                 {
                     row_column_number_compil con_inn = interrupt_used[i];
-                    con_inn.message = StringFormatter.b8((string)GetItemByIndex(4610), con_inn.message, ResourceStrings.ResourceStrings.qZdWvqGMnV(4652), (string)GetPageName(proj_data.pages_project[GetPageSelect(con_inn)]), StringFormatter.JQg);
+                    con_inn.message = string.Concat((string)GetItemByIndex(4610), con_inn.message, ResourceStrings.ResourceStrings.GetString(4652), (string)GetPageName(proj_data.pages_project[GetPageSelect(con_inn)]));
                     publice_massage_variable.chap_fanction_postion.Add(con_inn);
                 }
             }
@@ -120,7 +120,7 @@ namespace Privitia
                 bool not_find = true;
                 for (int j = 0; j < function_used.Count; j++)
                 {
-                    if (StringMatcher.AreEqual(function_used[j].message, (string)GetMessage(call_faunction[i]), StringMatcher.IgnoreCase))
+                    if (string.Equals(function_used[j].message, (string)GetMessage(call_faunction[i]), System.StringComparison.OrdinalIgnoreCase))
                     {
                         not_find = false;
                         int adrs_of_banch = 0;
@@ -138,7 +138,7 @@ namespace Privitia
                 if (not_find == true)
                 {
                     row_column_number_compil con_ca = call_faunction[i];
-                    SetMessage(con_ca, StringFormatter.b8((string)GetItemByIndex(4720), (string)GetMessage(con_ca), (string)GetItemByIndex(4652), (string)GetPageName(proj_data.pages_project[GetPageSelect(con_ca)]), StringFormatter.JQg));
+                    SetMessage(con_ca, string.Concat((string)GetItemByIndex(4720), (string)GetMessage(con_ca), (string)GetItemByIndex(4652), (string)GetPageName(proj_data.pages_project[GetPageSelect(con_ca)])));
                     publice_massage_variable.chap_fanction_postion.Add(con_ca);
                 }
             }
@@ -159,7 +159,7 @@ namespace Privitia
             while (function_return_used.Count > 0)
             {
                 row_column_number_compil c_rtr = function_return_used[0];
-                SetMessage(c_rtr, StringFormatter.b8((string)GetItemByIndex(4904), c_rtr.message, (string)GetItemByIndex(4922), proj_data.pages_project[GetPageSelect(c_rtr)].name_page, StringFormatter.JQg));
+                SetMessage(c_rtr, string.Concat((string)GetItemByIndex(4904), c_rtr.message, (string)GetItemByIndex(4922), proj_data.pages_project[GetPageSelect(c_rtr)].name_page));
                 publice_massage_variable.chap_fanction_postion.Add(c_rtr);
                 RemoveListItemAt(function_return_used, 0);
             }
@@ -168,7 +168,7 @@ namespace Privitia
             while (for_used.Count > 0)
             {
                 row_column_number_compil c_rtr = for_used[0];
-                SetMessage(c_rtr, StringFormatter.b8((string)GetItemByIndex(4904), (string)GetMessage(c_rtr), (string)GetItemByIndex(4998), proj_data.pages_project[GetPageSelect(c_rtr)].name_page, StringFormatter.JQg));
+                SetMessage(c_rtr, string.Concat((string)GetItemByIndex(4904), (string)GetMessage(c_rtr), (string)GetItemByIndex(4998), proj_data.pages_project[GetPageSelect(c_rtr)].name_page));
                 publice_massage_variable.chap_fanction_postion.Add(c_rtr);
                 RemoveListItemAt(for_used, 0);
             }
@@ -179,7 +179,7 @@ namespace Privitia
             {
                 // استیتمنت استپ ایسلکت
                 row_column_number_compil c_ssrtr = select_step_used[0];
-                SetMessage(c_ssrtr, StringFormatter.b8((string)GetItemByIndex(4904), (string)GetMessage(c_ssrtr), (string)GetItemByIndex(5064), (string)GetPageName(proj_data.pages_project[GetPageSelect(c_ssrtr)]), StringFormatter.JQg));
+                SetMessage(c_ssrtr, string.Concat((string)GetItemByIndex(4904), (string)GetMessage(c_ssrtr), (string)GetItemByIndex(5064), (string)GetPageName(proj_data.pages_project[GetPageSelect(c_ssrtr)])));
                 publice_massage_variable.chap_fanction_postion.Add(c_ssrtr);
                 RemoveListItemAt(select_step_used, 0);
             }

@@ -42,9 +42,9 @@ namespace Privitia
                 all_unselected(true, true);
 
             if (rownumbert >= proj_data.pages_project[proj_data.page_selected].rows_page.Count)
-                rownumbert = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count - 1;
+                rownumbert = proj_data.pages_project[proj_data.page_selected].rows_page.Count - 1;
 
-            elementnumber = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert]
+            elementnumber = proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert]
                 .total_row_networknumber;
             rownumbert_parent = rownumbert - proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert]
                 .row_networknumber;
@@ -74,41 +74,41 @@ namespace Privitia
                     if (rownumbert > 0 &&
                         proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert - 1].elements_row[n].vert == true &&
                         vert_incer)
-                        proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert].elements_row[n].vert = true;
+                        proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert].elements_row[n].vert = true;
                 }
 
-                if (rownumbert + 1 >= proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count)
+                if (rownumbert + 1 >= proj_data.pages_project[proj_data.page_selected].rows_page.Count)
                     continue;
 
-                last_cell = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert + 1]
+                last_cell = proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert + 1]
                     .elements_row[project_data.column_disp - project_data.end_ofFset_pos_element];
 
-                if (!(kjJ(last_cell) == 3 & fjf(last_cell) >= 1))
+                if (!(last_cell.Type_element == 3 & last_cell.cell_parent_row >= 1))
                     continue;
 
-                end_row = G18(last_cell) - last_cell.cell_parent_row + rownumbert;
+                end_row = last_cell.rowspan - last_cell.cell_parent_row + rownumbert;
                 last_column = project_data.column_disp - project_data.end_ofFset_pos_element - 1;
 
                 for (int k = rownumbert; k < end_row; k++)
                 {
                     for (int m = last_column; m < project_data.column_disp; m++)
                     {
-                        proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[k].elements_row[m] =
-                            (Cell)(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[k + 1].elements_row[m].DeepCopy());
+                        proj_data.pages_project[proj_data.page_selected].rows_page[k].elements_row[m] =
+                            (Cell)(proj_data.pages_project[proj_data.page_selected].rows_page[k + 1].elements_row[m].DeepCopy());
                         buf_Cell = new Cell();
-                        proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[k + 1].elements_row[m] =
+                        proj_data.pages_project[proj_data.page_selected].rows_page[k + 1].elements_row[m] =
                             (Cell)(buf_Cell.DeepCopy());
                     }
 
-                    buf_Cell = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[k].elements_row[last_column];
+                    buf_Cell = proj_data.pages_project[proj_data.page_selected].rows_page[k].elements_row[last_column];
                     if (buf_Cell.columnspan > 1)
                     {
-                        for (int m = last_column - p1N(buf_Cell) + 1; m < last_column; m++)
+                        for (int m = last_column - buf_Cell.columnspan + 1; m < last_column; m++)
                         {
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[k].elements_row[m] =
-                                (Cell)(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[k + 1].elements_row[m].DeepCopy());
+                            proj_data.pages_project[proj_data.page_selected].rows_page[k].elements_row[m] =
+                                (Cell)(proj_data.pages_project[proj_data.page_selected].rows_page[k + 1].elements_row[m].DeepCopy());
                             buf_Cell = new Cell();
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[k + 1].elements_row[m] =
+                            proj_data.pages_project[proj_data.page_selected].rows_page[k + 1].elements_row[m] =
                                 (Cell)(buf_Cell.DeepCopy());
                         }
                     }
@@ -129,9 +129,9 @@ namespace Privitia
             Row newrow;
 
             all_unselected(true, true);
-            elementnumber = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert]
+            elementnumber = proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert]
                 .total_row_networknumber;
-            rownumbert_parent = rownumbert - proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert]
+            rownumbert_parent = rownumbert - proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert]
                 .row_networknumber;
 
             s = 1;
@@ -148,25 +148,25 @@ namespace Privitia
                 for (int g = 0; g < project_data.column_firist; ++g)
                 {
                     if (rownumbert > 0)
-                        proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert - 1].elements_row[g].vert = false;
+                        proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert - 1].elements_row[g].vert = false;
 
-                    if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert].elements_row[g].parent == true)
+                    if (proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert].elements_row[g].parent == true)
                         remove_span = true;
                     else
-                        remove_span = WjV(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert].elements_row[g]) > 0;
+                        remove_span = proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert].elements_row[g].element_number > 0;
 
                     if (!remove_span)
                         continue;
 
                     empty_cell = new Cell();
-                    num_buf_parl = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert].elements_row[g].cell_parent_column;
-                    rownumbert_buffer = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert].elements_row[g].cell_parent_row;
+                    num_buf_parl = proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert].elements_row[g].cell_parent_column;
+                    rownumbert_buffer = proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert].elements_row[g].cell_parent_row;
 
                     rownumbert_buffer = rownumbert - rownumbert_buffer;
                     num_buf_parl = g - num_buf_parl;
 
-                    rowspan = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert_buffer].elements_row[num_buf_parl].rowspan;
-                    columnspan = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[rownumbert_buffer].elements_row[num_buf_parl].columnspan;
+                    rowspan = proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert_buffer].elements_row[num_buf_parl].rowspan;
+                    columnspan = proj_data.pages_project[proj_data.page_selected].rows_page[rownumbert_buffer].elements_row[num_buf_parl].columnspan;
 
                     for (int r = 0; r < rowspan; r++)
                         for (int c = 0; c < columnspan; c++)
@@ -174,15 +174,15 @@ namespace Privitia
                                 .elements_row[num_buf_parl + c] = empty_cell.DeepCopy();
                 }
 
-                proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.RemoveAt(rownumbert);
+                proj_data.pages_project[proj_data.page_selected].rows_page.RemoveAt(rownumbert);
 
-                if (project_data.row_disp > proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count)
+                if (project_data.row_disp > proj_data.pages_project[proj_data.page_selected].rows_page.Count)
                 {
                     newrow = new Row();
                     for (int n = 0; n < project_data.column_firist; n++)
                         newrow.elements_row.Add(new Cell());
 
-                    proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Add(newrow);
+                    proj_data.pages_project[proj_data.page_selected].rows_page.Add(newrow);
                 }
             }
 
@@ -239,7 +239,7 @@ namespace Privitia
 
             proj_data.page_selected = page_number;
             scrolbar_vertical_mainlader.Value = proj_data.pages_project[proj_data.page_selected].scrolbar_state_v;
-            scrolbar_horizantal_mainlader.Value = proj_data.pages_project[CurrentPageIndex(proj_data)].scrolbar_state_h;
+            scrolbar_horizantal_mainlader.Value = proj_data.pages_project[proj_data.page_selected].scrolbar_state_h;
 
             loading_project_button_tree();
             number_network_update(false);
@@ -261,10 +261,10 @@ namespace Privitia
                     TreeViewItem tree_item = context_menu.PlacementTarget as TreeViewItem;
                     if (tree_item != null)
                     {
-                        if (string.Equals(Convert.ToString(tree_item.Header), (string)wNg(62042), StringComparison.OrdinalIgnoreCase))
-                            creat_page(ResourceStrings.ResourceStrings.qZdWvqGMnV(6584), project_data.row_firist, project_data.column_firist);
-                        else if (string.Equals(Convert.ToString(tree_item.Header), (string)wNg(62070), StringComparison.OrdinalIgnoreCase))
-                            creat_page((string)wNg(5796), project_data.row_firist, project_data.column_firist);
+                        if (string.Equals(Convert.ToString(tree_item.Header), (string)get_string_resource(62042), StringComparison.OrdinalIgnoreCase))
+                            creat_page(ResourceStrings.ResourceStrings.GetString(6584), project_data.row_firist, project_data.column_firist);
+                        else if (string.Equals(Convert.ToString(tree_item.Header), (string)get_string_resource(62070), StringComparison.OrdinalIgnoreCase))
+                            creat_page((string)get_string_resource(5796), project_data.row_firist, project_data.column_firist);
                     }
                 }
             }

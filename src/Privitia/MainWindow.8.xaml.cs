@@ -36,7 +36,7 @@ namespace Privitia
                 return;
             }
 
-            if (canvase_function_source.Name == (string)wNg(65104))
+            if (canvase_function_source.Name == (string)get_string_resource(65104))
             {
                 index_select_function = 2;
             }
@@ -97,11 +97,11 @@ namespace Privitia
             canvase_function.Tag = index_select_function.ToString();
             grid_totall_function.Children.Add(canvase_function);
             grid_totall_function.Children.Add(canvase_diplay);
-            tjU(cell_b, grid_totall_function, 1, 0, 0, index_select_function, true, false, false);
+            CreateCellElement(cell_b, grid_totall_function, 1, 0, 0, index_select_function, true, false, false);
             grid_totall_function.Children.Clear();
             creat_moving_page_rows();
             proj_data.page_move_element.rows_page[0].elements_row[0] = cell_b;
-            set_element_in_hand(true);
+            SetDragVisible(true);
             Canvas.SetTop(canvase_function, buuton_hight);
             Canvas.SetLeft(canvase_function, buuton_width);
             canvase_all.Children.Add(canvase_function);
@@ -113,9 +113,9 @@ namespace Privitia
             bool continue_new = true;
             number_network_update(true);
             data_shared_program.proj_data = proj_data;
-            if (project_grid.Visibility == Visibility.Visible && !vrG(proj_data))
+            if (project_grid.Visibility == Visibility.Visible && !CheckSave(proj_data))
             {
-                System.Windows.Forms.DialogResult save_result = MessageBox.Show((string)wNg(63376), (string)wNg(63482), MessageBoxButtons.YesNoCancel);
+                System.Windows.Forms.DialogResult save_result = MessageBox.Show((string)get_string_resource(63376), (string)get_string_resource(63482), MessageBoxButtons.YesNoCancel);
                 if (save_result == System.Windows.Forms.DialogResult.Yes)
                 {
                     continue_new = save(false, false, false);
@@ -133,14 +133,14 @@ namespace Privitia
             loding_recent_file();
             creat_project_grid.Visibility = Visibility.Visible;
             project_grid.Visibility = Visibility.Hidden;
-            if (!NjQ() & !qj9())
+            if (!IsOnlineRunning() & !IsSimulationEnabled())
             {
                 proj_data = new project_data().DeepCopy();
             }
-            Wre(false);
-            Mr8(false);
+            SetOnlineRunning(false);
+            SetSimulationEnabled(false);
             menu_icons_visibil_update();
-            this.Title = (string)wNg(63516);
+            this.Title = (string)get_string_resource(63516);
             Label label_programe = new Label();
             label_programe.Name = new_project.Name;
             Label_PreviewMouseLeftButtonDown(label_programe, new MouseButtonEventArgs(Mouse.PrimaryDevice, 0, MouseButton.Left));
@@ -148,23 +148,23 @@ namespace Privitia
 
         private void cilick_Save_as(string event_sorce)
         {
-            bool save_ready = !NjQ() || (step_online_2 == (string)wNg(568) && step_online == (string)wNg(568));
+            bool save_ready = !IsOnlineRunning() || (step_online_2 == (string)get_string_resource(568) && step_online == (string)get_string_resource(568));
             if (!save_ready)
             {
-                MessageBox.Show((string)wNg(64280));
+                MessageBox.Show((string)get_string_resource(64280));
                 return;
             }
 
-            ej3(proj_data);
-            if (!vrG(proj_data))
+            SetProjectData(proj_data);
+            if (!CheckSave(proj_data))
             {
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
-                saveFileDialog.Filter = ResourceStrings.ResourceStrings.qZdWvqGMnV(61032);
+                saveFileDialog.Filter = ResourceStrings.ResourceStrings.GetString(61032);
                 if (program_setting.recent_directory.Count > 0)
                 {
                     saveFileDialog.InitialDirectory = System.Text.Encoding.UTF8.GetString(program_setting.recent_directory[0]);
                 }
-                saveFileDialog.DefaultExt = ResourceStrings.ResourceStrings.qZdWvqGMnV(61100);
+                saveFileDialog.DefaultExt = ResourceStrings.ResourceStrings.GetString(61100);
                 if (File.Exists(saveFileDialog.FileName))
                 {
                     save(false, false, false);
@@ -184,7 +184,7 @@ namespace Privitia
 
         private void cilick_lader_pages_export(string event_sorce)
         {
-            ej3(proj_data);
+            SetProjectData(proj_data);
             compile_(false);
             List<byte> by5 = new List<byte>();
             for (int i = 0; i < compilee.index_byte_compile; i++)
@@ -195,10 +195,10 @@ namespace Privitia
             List<byte> by6 = fun_tools.coding_date(by5);
             int num = 65535;
             int num2 = 0;
-            for (int i = 0; i < Mrq(by6); i++)
+            for (int i = 0; i < CountBytes(by6); i++)
             {
                 num2 += by6[i];
-                num = Oje(by6[i], num);
+                num = ComputeFlashCrc(by6[i], num);
             }
 
             by6.Add((byte)76);
@@ -211,15 +211,15 @@ namespace Privitia
             by6.Add((byte)(num & 255));
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            string data = (string)wNg(65350);
-            saveFileDialog.Filter = string.Concat((string)wNg(65368), data, (string)wNg(65388), data);
+            string data = (string)get_string_resource(65350);
+            saveFileDialog.Filter = string.Concat((string)get_string_resource(65368), data, (string)get_string_resource(65388), data);
             saveFileDialog.DefaultExt = data;
             if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 try
                 {
                     byte[] datafs = new byte[by6.Count];
-                    for (int i = 0; i < Mrq(by6); i++)
+                    for (int i = 0; i < CountBytes(by6); i++)
                     {
                         datafs[i] = by6[i];
                     }
@@ -227,7 +227,7 @@ namespace Privitia
                 }
                 catch
                 {
-                    MessageBox.Show((string)wNg(63584));
+                    MessageBox.Show((string)get_string_resource(63584));
                 }
             }
         }

@@ -58,8 +58,8 @@ namespace Privitia
                             mem_check.valid = valid;
                             if (mem_check.chek_valid_range(mem_check.memory_))
                             {
-                                if ((MemoryChecks.Contains(mem_check.memory_, ResourceStrings.ResourceStrings.GetString(736), MemoryChecks.Comparison)) |
-                                    (MemoryChecks.Contains(mem_check.memory_, ResourceStrings.ResourceStrings.GetString(742), MemoryChecks.Comparison)))
+                                if ((mem_check.memory_.Contains(ResourceStrings.ResourceStrings.GetString(736))) |
+                                    (mem_check.memory_.Contains(ResourceStrings.ResourceStrings.GetString(742))))
                                 {
                                     list_adr.Add(mem_check.memory_);
                                 }
@@ -90,8 +90,8 @@ namespace Privitia
                     mem_check.memory_ = proj_data.status_pages[number_index_status_page].memory[veri];
                     if (mem_check.chek_valid_range(mem_check.memory_))
                     {
-                        if ((MemoryChecks.Contains(mem_check.memory_, ResourceStrings.ResourceStrings.GetString(736), MemoryChecks.Comparison)) |
-                            (MemoryChecks.Contains(mem_check.memory_, ResourceStrings.ResourceStrings.GetString(742), MemoryChecks.Comparison)))
+                        if ((mem_check.memory_.Contains(ResourceStrings.ResourceStrings.GetString(736))) |
+                            (mem_check.memory_.Contains(ResourceStrings.ResourceStrings.GetString(742))))
                         {
                             list_adr.Add(mem_check.memory_);
                         }
@@ -105,8 +105,8 @@ namespace Privitia
             {
                 for (int horiz = veri + 1; horiz < list_adr.Count; horiz++)
                 {
-                    if (StringMatcher.AreEqual(list_adr[horiz], list_adr[veri],
-                        StringMatcher.IgnoreCase))
+                    if (string.Equals(list_adr[horiz], list_adr[veri],
+                        StringComparison.OrdinalIgnoreCase))
                     {
                         list_adr.RemoveAt(veri);
                         horiz = list_adr.Count;
@@ -126,16 +126,16 @@ namespace Privitia
                 if (cell1.Type_element == cell2.Type_element)
                     if (cell1.element_number == cell2.element_number)
                         if (cell1.rowspan == cell2.rowspan)
-                            if (StringMatcher.AreEqual(cell1.element_name, cell2.element_name,
-                                StringMatcher.Ordinal))
+                            if (string.Equals(cell1.element_name, cell2.element_name,
+                                StringComparison.Ordinal))
                                 if (cell1.columnspan == cell2.columnspan)
                                     if (GetCellVert(cell1) == GetCellVert(cell2))
                                         if (cell1.cell_parent_column == cell2.cell_parent_column)
                                             if (GetCellParentRow(cell1) == GetCellParentRow(cell2) &&
                                                 GetCellFreeMemory(cell1) == GetCellFreeMemory(cell2) &&
                                                 GetCellParent(cell1) == GetCellParent(cell2) &&
-                                                StringMatcher.AreEqual(GetCellStickerElement(cell1) as string,
-                                                    GetCellStickerElement(cell2) as string, StringMatcher.Ordinal))
+                                                string.Equals(GetCellStickerElement(cell1) as string,
+                                                    GetCellStickerElement(cell2) as string, StringComparison.Ordinal))
                                             if (cell1.total_input == cell2.total_input)
                                                 if (cell1.total_output == cell2.total_output)
                                                     if (cell1.tabel_column == cell2.tabel_column)
@@ -150,9 +150,9 @@ namespace Privitia
                                                             bool header_check = true;
                                                             if (open_ == false)
                                                             {
-                                                                if (!(StringMatcher.AreEqual(cell1.header_string,
+                                                                if (!(string.Equals(cell1.header_string,
                                                                     cell2.header_string,
-                                                                    StringMatcher.Ordinal)))
+                                                                    StringComparison.Ordinal)))
                                                                     header_check = false;
                                                             }
 
@@ -172,10 +172,10 @@ namespace Privitia
                                                                     int num = 0;
                                                                     while (num < cell1.tabel.Count)
                                                                     {
-                                                                        if ((StringMatcher.AreEqual(
+                                                                        if ((string.Equals(
                                                                             cell1.tabel[num].memory_,
                                                                             cell2.tabel[num].memory_,
-                                                                            StringMatcher.Ordinal)) == false)
+                                                                            StringComparison.Ordinal)) == false)
                                                                         {
                                                                             tabel_check = false;
                                                                             break;
@@ -195,11 +195,11 @@ namespace Privitia
                                                                         while (num < cell1.memory.Count)
                                                                         {
                                                                             if (
-                                                                                (StringMatcher.AreEqual(
+                                                                                (string.Equals(
                                                                                     cell1
                                                                                         .memory[num].memory_,
                                                                                     cell2.memory[num].memory_,
-                                                                                    StringMatcher.Ordinal)) == false)
+                                                                                    StringComparison.Ordinal)) == false)
                                                                             {
                                                                                 memory_check = false;
                                                                                 break;
@@ -222,15 +222,15 @@ namespace Privitia
                 if (cell1.Type_element == cell2.Type_element)
                     if (cell1.element_number == cell2.element_number)
                         if (cell1.rowspan == cell2.rowspan)
-                            if (StringMatcher.AreEqual(cell1.element_name, cell2.element_name,
-                                StringMatcher.Ordinal))
+                            if (string.Equals(cell1.element_name, cell2.element_name,
+                                StringComparison.Ordinal))
                                 if (cell1.columnspan == cell2.columnspan)
                                     if (cell1.cell_parent_column == cell2.cell_parent_column)
                                         if (GetCellParentRow(cell1) == GetCellParentRow(cell2) &&
                                             GetCellFreeMemory(cell1) == GetCellFreeMemory(cell2) &&
                                             GetCellParent(cell1) == GetCellParent(cell2) &&
-                                            StringMatcher.AreEqual(GetCellStickerElement(cell1) as string,
-                                                GetCellStickerElement(cell2) as string, StringMatcher.Ordinal))
+                                            string.Equals(GetCellStickerElement(cell1) as string,
+                                                GetCellStickerElement(cell2) as string, StringComparison.Ordinal))
                                             if (cell1.total_input == cell2.total_input)
                                                 if (cell1.total_output == cell2.total_output)
                                                     if (cell1.tabel_column == cell2.tabel_column)
@@ -245,9 +245,9 @@ namespace Privitia
                                                             bool header_check = true;
                                                             if (open_ == false)
                                                             {
-                                                                if (!(StringMatcher.AreEqual(cell1.header_string,
+                                                                if (!(string.Equals(cell1.header_string,
                                                                     cell2.header_string,
-                                                                    StringMatcher.Ordinal)))
+                                                                    StringComparison.Ordinal)))
                                                                     header_check = false;
                                                             }
 
@@ -267,10 +267,10 @@ namespace Privitia
                                                                     int num = 0;
                                                                     while (num < cell1.tabel.Count)
                                                                     {
-                                                                        if ((StringMatcher.AreEqual(
+                                                                        if ((string.Equals(
                                                                             cell1.tabel[num].memory_,
                                                                             cell2.tabel[num].memory_,
-                                                                            StringMatcher.Ordinal)) == false)
+                                                                            StringComparison.Ordinal)) == false)
                                                                         {
                                                                             tabel_check = false;
                                                                             break;
@@ -290,11 +290,11 @@ namespace Privitia
                                                                         while (num < cell1.memory.Count)
                                                                         {
                                                                             if (
-                                                                                (StringMatcher.AreEqual(
+                                                                                (string.Equals(
                                                                                     cell1
                                                                                         .memory[num].memory_,
                                                                                     cell2.memory[num].memory_,
-                                                                                    StringMatcher.Ordinal)) == false)
+                                                                                    StringComparison.Ordinal)) == false)
                                                                             {
                                                                                 memory_check = false;
                                                                                 break;
