@@ -58,7 +58,7 @@ namespace Privitia
         #region editing
         public void Undo_()
         {
-            bool rows_page_control_z_empty = proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Count > 0;
+            bool rows_page_control_z_empty = proj_data.pages_project[proj_data.page_selected].control_z.Count > 0;
             if (rows_page_control_z_empty)
             {
                 all_unselected(true, true);
@@ -66,9 +66,9 @@ namespace Privitia
                 menu_icons_visibil_update();
                 loading_scrolbar();
                 scrolbar_vertical_mainlader.Value = proj_data.pages_project[proj_data.page_selected].row_vertical_scrolbar;
-                scrolbar_horizantal_mainlader.Value = proj_data.pages_project[CurrentPageIndex(proj_data)].column_horizontal_scrolbar;
+                scrolbar_horizantal_mainlader.Value = proj_data.pages_project[proj_data.page_selected].column_horizontal_scrolbar;
                 number_network_update(false);
-                int selected_row_y = proj_data.pages_project[CurrentPageIndex(proj_data)].control_y[proj_data.pages_project[CurrentPageIndex(proj_data)].control_y.Count - 1].row_index;
+                int selected_row_y = proj_data.pages_project[proj_data.page_selected].control_y[proj_data.pages_project[proj_data.page_selected].control_y.Count - 1].row_index;
                 ununenble_cells_edit(proj_data, selected_row_y, proj_data.pages_project[proj_data.page_selected].rows_page[selected_row_y].elements_row);
                 refresh_list_cells_selected();
                 loading_data_laderelement(true, true);
@@ -76,18 +76,18 @@ namespace Privitia
         }
         public void redo_()
         {
-            bool rows_page_control_y_empty = proj_data.pages_project[CurrentPageIndex(proj_data)].control_y.Count > 0;
+            bool rows_page_control_y_empty = proj_data.pages_project[proj_data.page_selected].control_y.Count > 0;
             if (rows_page_control_y_empty)
             {
                 all_unselected(true, true);
                 fun_tools.control_y_redo(proj_data);
                 menu_icons_visibil_update();
                 loading_scrolbar();
-                scrolbar_vertical_mainlader.Value = proj_data.pages_project[CurrentPageIndex(proj_data)].row_vertical_scrolbar;
-                scrolbar_horizantal_mainlader.Value = proj_data.pages_project[CurrentPageIndex(proj_data)].column_horizontal_scrolbar;
+                scrolbar_vertical_mainlader.Value = proj_data.pages_project[proj_data.page_selected].row_vertical_scrolbar;
+                scrolbar_horizantal_mainlader.Value = proj_data.pages_project[proj_data.page_selected].column_horizontal_scrolbar;
                 number_network_update(false);
-                int selected_row_z = proj_data.pages_project[CurrentPageIndex(proj_data)].control_z[proj_data.pages_project[proj_data.page_selected].control_z.Count - 1].row_index;
-                ununenble_cells_edit(proj_data, selected_row_z, proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[selected_row_z].elements_row);
+                int selected_row_z = proj_data.pages_project[proj_data.page_selected].control_z[proj_data.pages_project[proj_data.page_selected].control_z.Count - 1].row_index;
+                ununenble_cells_edit(proj_data, selected_row_z, proj_data.pages_project[proj_data.page_selected].rows_page[selected_row_z].elements_row);
                 refresh_list_cells_selected();
                 loading_data_laderelement(true, true);
             }
@@ -114,7 +114,7 @@ namespace Privitia
                     bool row_started = false;
                     for (int i = 0; i < project_data.column_disp; i++)
                     {
-                        bool select = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[numb_rowpage].elements_row[i].cell_select;
+                        bool select = proj_data.pages_project[proj_data.page_selected].rows_page[numb_rowpage].elements_row[i].cell_select;
                         bool select_vert = proj_data.pages_project[proj_data.page_selected].rows_page[numb_rowpage].elements_row[i].vert_select;
                         if (!(select | select_vert))
                         {
@@ -140,13 +140,13 @@ namespace Privitia
                             }
                             old_numb_rowpage = numb_rowpage;
                         }
-                        Cell row_cell = (Cell)proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[numb_rowpage].elements_row[i].Clone();
+                        Cell row_cell = (Cell)proj_data.pages_project[proj_data.page_selected].rows_page[numb_rowpage].elements_row[i].Clone();
                         int _min_index = proj_data.page_copy_element.rows_page.Count - 1;
                         if (select)
                         {
                             proj_data.page_copy_element.rows_page[_min_index].elements_row[i] = row_cell;
                         }
-                        bool dif_coment_select = !select_vert & !proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[numb_rowpage].row_comment;
+                        bool dif_coment_select = !select_vert & !proj_data.pages_project[proj_data.page_selected].rows_page[numb_rowpage].row_comment;
                         if (dif_coment_select)
                         {
                             row_cell.cell_select = false;
@@ -158,7 +158,7 @@ namespace Privitia
                     }
                 }
                 Clipboard.Clear();
-                Clipboard.SetData((string)wNg(61660), proj_data.page_copy_element);
+                Clipboard.SetData((string)get_string_resource(61660), proj_data.page_copy_element);
                 if (!proj_data.write_line_online_edite)
                 {
                     Mouse.OverrideCursor = null;

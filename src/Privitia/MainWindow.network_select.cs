@@ -59,7 +59,7 @@ namespace Privitia
 		private void network_select(int row_selected_page)
 		{
 			Row row = this.proj_data.pages_project[proj_data.page_selected].rows_page[row_selected_page];
-			row_selected_page -= get_row_position_in_network(row);
+			row_selected_page -= row.row_networknumber;
 			int count_row_select = proj_data.pages_project[proj_data.page_selected].row_select.Count;
 			bool no_shift = Keyboard.IsKeyUp(Key.LeftShift) && Keyboard.IsKeyUp(Key.RightShift);
 			if (no_shift)
@@ -78,7 +78,7 @@ namespace Privitia
 						for (int j = 0; j < project_data.column_disp; j++)
 						{
 							proj_data.pages_project[proj_data.page_selected].rows_page[i + row_selected_page].elements_row[j].cell_select = true;
-							set_cell_vert_select(proj_data.pages_project[proj_data.page_selected].rows_page[i + row_selected_page].elements_row[j], false);
+							SetCellVertSelect(proj_data.pages_project[proj_data.page_selected].rows_page[i + row_selected_page].elements_row[j], false);
 							proj_data.pages_project[proj_data.page_selected].cells_selected.Add(new row_column_number_vert_cell
 							{
 								row_select = i + row_selected_page,
@@ -98,7 +98,7 @@ namespace Privitia
 						for (int l = 0; l < project_data.column_disp; l++)
 						{
 							proj_data.pages_project[proj_data.page_selected].rows_page[k].elements_row[l].cell_select = false;
-							set_cell_vert_select(proj_data.pages_project[proj_data.page_selected].rows_page[k].elements_row[l], false);
+							SetCellVertSelect(proj_data.pages_project[proj_data.page_selected].rows_page[k].elements_row[l], false);
 						}
 					}
 					for (int m = 0; m < proj_data.pages_project[proj_data.page_selected].row_select.Count; m++)
@@ -134,7 +134,7 @@ namespace Privitia
 						continue;
 					}
 					row_range.select_network = true;
-					bool flag4 = get_row_position_in_network(row_range) == 0;
+					bool flag4 = row_range.row_networknumber == 0;
 					if (flag4)
 					{
 						proj_data.pages_project[proj_data.page_selected].row_select.Add(n);
@@ -142,7 +142,7 @@ namespace Privitia
 					for (int o = 0; o < project_data.column_disp; o++)
 					{
 						proj_data.pages_project[proj_data.page_selected].rows_page[n].elements_row[o].cell_select = true;
-						set_cell_vert_select(proj_data.pages_project[proj_data.page_selected].rows_page[n].elements_row[o], false);
+						SetCellVertSelect(proj_data.pages_project[proj_data.page_selected].rows_page[n].elements_row[o], false);
 						proj_data.pages_project[proj_data.page_selected].cells_selected.Add(new row_column_number_vert_cell
 						{
 							row_select = n,
@@ -163,7 +163,7 @@ namespace Privitia
 					for (int q = 0; q < project_data.column_disp; q++)
 					{
 						proj_data.pages_project[proj_data.page_selected].rows_page[p].elements_row[q].cell_select = false;
-						set_cell_vert_select(proj_data.pages_project[proj_data.page_selected].rows_page[p].elements_row[q], false);
+						SetCellVertSelect(proj_data.pages_project[proj_data.page_selected].rows_page[p].elements_row[q], false);
 					}
 				}
 				for (int r = 0; r < proj_data.pages_project[proj_data.page_selected].row_select.Count; r++)
@@ -184,7 +184,7 @@ namespace Privitia
 					for (int t = 0; t < project_data.column_disp; t++)
 					{
 						proj_data.pages_project[proj_data.page_selected].rows_page[s].elements_row[t].cell_select = true;
-						set_cell_vert_select(proj_data.pages_project[proj_data.page_selected].rows_page[s].elements_row[t], false);
+						SetCellVertSelect(proj_data.pages_project[proj_data.page_selected].rows_page[s].elements_row[t], false);
 						proj_data.pages_project[proj_data.page_selected].cells_selected.Add(new row_column_number_vert_cell
 						{
 							row_select = s,

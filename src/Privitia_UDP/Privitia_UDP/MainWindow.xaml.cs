@@ -55,7 +55,7 @@ namespace Privitia
 
         internal static object GetText(int e)
         {
-            return ResourceStrings.ResourceStrings.qZdWvqGMnV(e);
+            return ResourceStrings.ResourceStrings.GetString(e);
         }
         internal static bool IsCpuConfigDisplayed()
         {
@@ -570,7 +570,7 @@ namespace Privitia.Properties
         }
         internal static object GetStringAt(int e)
         {
-            return ResourceStrings.ResourceStrings.qZdWvqGMnV(e);
+            return ResourceStrings.ResourceStrings.GetString(e);
         }
     }
 }

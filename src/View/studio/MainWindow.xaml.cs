@@ -112,7 +112,7 @@ namespace Privitia
 
                     MenuItem Favorite_other = new MenuItem();
                     Favorite_other.Click += Favorite_context_clik;
-                    Favorite_other.Header = wNg(20736);
+                    Favorite_other.Header = get_string_resource(20736);
 
                     Favorite_menu.Items.Add(Favorite_minus);
                     Favorite_menu.Items.Add(Favorite_clear);
@@ -180,7 +180,7 @@ namespace Privitia
                                 if (tag_disp == false)  // TExt Box
                                 {
                                     if (string.Equals(proj_data.tags[t].Variable,
-                                        (string)wNg(61059),
+                                        (string)get_string_resource(61059),
                                         StringComparison.OrdinalIgnoreCase))
                                     {
                                         proj_data.pages_project[i].rows_page[k].elements_row[j].memory[jj].memory_ = (string)proje_proprties.tags_value_format(proj_data.tags[t]);
@@ -200,7 +200,7 @@ namespace Privitia
                                 {
                                     proj_data.pages_project[i].rows_page[k].elements_row[j].memory[jj].memory_ = proj_data.tags[t].Registry_number;
                                     if (proj_data.pages_project[i].rows_page[k].elements_row[j].memory[jj].DataContext != null)
-                                        proj_data.pages_project[i].rows_page[k].elements_row[j].memory[jj].memory_ = (string)find_DataContext_item(proj_data.pages_project[i].rows_page[k].elements_row[j].memory[jj]);
+                                        proj_data.pages_project[i].rows_page[k].elements_row[j].memory[jj].memory_ = (string)proj_data.pages_project[i].rows_page[k].elements_row[j].memory[jj].DataContext;
 
                                     proje_proprties.value_foramt_node_selection(proj_data.pages_project[i].rows_page[k].elements_row[j].memory[jj]
                                         , proj_data.tags[t].Registry_number);

@@ -55,8 +55,8 @@ namespace Privitia {
 						for (int i = 1; i < 8; i++) {
 							last_time |= (long)buf[Index + 1 + i] << (8 * i);
 						}
-						DateTime now = SystemClock.GetNow(SystemClock.ClockSource);
-						double duration = UnixTimeConverter.ComputeTimeout(ref now, UnixTimeConverter.DefaultTimeout) / 10000L - last_time;
+						DateTime now = DateTime.Now;
+						double duration = now.Ticks / 10000L - last_time;
 						double range = a_q - a_v;
 
 						if (a_r > ypos) {
@@ -104,8 +104,8 @@ namespace Privitia {
 			}
 
 			if (save_time) {
-				DateTime now = SystemClock.GetNow(SystemClock.ClockSource);
-				long y = UnixTimeConverter.ComputeTimeout(ref now, UnixTimeConverter.DefaultTimeout) / 10000L - count_to_pos;
+				DateTime now = DateTime.Now;
+				long y = now.Ticks / 10000L - count_to_pos;
 				for (int i = 0; i < 8; i++) {
 					buf[Index + 1 + i] =
 						(byte)((y >> (i * 8)) & 255);
