@@ -19,12 +19,12 @@ namespace Privitia
 			if (textBox != null)
 			{
 				canvas = (textBox.Parent as Canvas);
-				num = System.Convert.ToInt32((object)canvas.Uid);
+				num = System.Convert.ToInt32(canvas.Uid);
 			}
 			else if (comboBox != null)
 			{
 				canvas = (comboBox.Parent as Canvas);
-				num = System.Convert.ToInt32((object)canvas.Uid);
+				num = System.Convert.ToInt32(canvas.Uid);
 			}
 			bool flag;
 			if (textBox != null && e.Key == Key.Down && textBox.IsKeyboardFocusWithin)
@@ -168,12 +168,12 @@ namespace Privitia
 			if (textBox != null)
 			{
 				canvas = (textBox.Parent as Canvas);
-				num = System.Convert.ToInt32((object)canvas.Uid);
+				num = System.Convert.ToInt32(canvas.Uid);
 			}
 			else if (comboBox != null)
 			{
 				canvas = (comboBox.Parent as Canvas);
-				num = System.Convert.ToInt32((object)canvas.Uid);
+				num = System.Convert.ToInt32(canvas.Uid);
 			}
 			bool flag;
 			if (e.Key == Key.Return)
