@@ -17,13 +17,13 @@ namespace Privitia
       do
       {
         // manipulation string input
-        input_string = StringSlicer.b8(SingletonHolder28.b8(input_string, SingletonHolder28.Instance4), 0, 1, StringSlicer.l5);
+        input_string = input_string.ToUpper().Substring(0, 1);
         stringH = (string)ResolveString(9632);
         if (!IsUninitialized()) break;
-        if (StringMatcher.AreEqual(input_string, (string)ResolveString(712), StringMatcher.IgnoreCase)
-          | StringMatcher.AreEqual(input_string, (string)ResolveString(718), StringMatcher.IgnoreCase)
-          | StringMatcher.AreEqual(input_string, (string)ResolveString(724), StringMatcher.IgnoreCase)
-          | StringMatcher.AreEqual(input_string, (string)ResolveString(730), StringMatcher.IgnoreCase))
+        if (string.Equals(input_string, (string)ResolveString(712), StringComparison.OrdinalIgnoreCase)
+          | string.Equals(input_string, (string)ResolveString(718), StringComparison.OrdinalIgnoreCase)
+          | string.Equals(input_string, (string)ResolveString(724), StringComparison.OrdinalIgnoreCase)
+          | string.Equals(input_string, (string)ResolveString(730), StringComparison.OrdinalIgnoreCase))
           stringH = (string)ResolveString(50610);
       }
       while (false);
@@ -57,7 +57,7 @@ namespace Privitia
 
     internal static void SetLabel(object e, object o) => ((Memory_inf)e).Lable = (string)o;
     internal static void SetDescription(object e, object o) => ((Memory_inf)e).Description = (string)o;
-    internal static object ResolveString(int e) { return ResourceStrings.ResourceStrings.qZdWvqGMnV(e); }
+    internal static object ResolveString(int e) { return ResourceStrings.ResourceStrings.GetString(e); }
     internal static bool IsUninitialized() => current == null;
     internal static Memory_alluction GetInstance() => current;
     public static Memory_alluction current;

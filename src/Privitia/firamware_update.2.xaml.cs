@@ -16,7 +16,7 @@ namespace Privitia
         public void send_creat_byte()
         {
             DateTime now;
-            bool chip_hardware = StringMatcher.AreEqual(secection_hardware, (string)LoadResource(3302), StringMatcher.IgnoreCase);
+            bool chip_hardware = string.Equals(secection_hardware, (string)LoadResource(3302), StringComparison.OrdinalIgnoreCase);
             if (chip_hardware)
             {
                 bool need_read = (read_button || !read_fw_ok) && !clear_fw;
@@ -60,27 +60,27 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(crc_read >> 8 & 255);
 
-                    bool serial_read = StringMatcher.AreEqual(type_communaction, (string)LoadResource(540), StringMatcher.IgnoreCase)
-                        && CheckedStateReader.IsReady(serialPort1, CheckedStateReader.ReadySignal)
+                    bool serial_read = string.Equals(type_communaction, (string)LoadResource(540), StringComparison.OrdinalIgnoreCase)
+                        && serialPort1.IsOpen
                         && !closing_win
-                        && SingletonHolder58.ReadSignal(serialPort1, SingletonHolder58.SignalKey) == 0;
+                        && serialPort1.BytesToWrite == 0;
                     if (serial_read)
                     {
                         send = true;
-                        SerialPortWriter.WriteBytes(serialPort1, buf_tx, 1, index_for_tx, SerialPortWriter.WriteTimeout);
-                        now = SystemClock.GetNow(SystemClock.ClockSource);
-                        time_out_resend = DateTimeTicks.ComputeTimeout(ref now, DateTimeTicks.DefaultTimeout);
+                        serialPort1.Write(buf_tx, 1, index_for_tx);
+                        now = DateTime.Now;
+                        time_out_resend = now.Ticks;
                         return;
                     }
-                    bool wifi_read = StringMatcher.AreEqual(type_communaction, (string)LoadResource(700), StringMatcher.IgnoreCase)
-                        && WifiHelper.ReadWifiStatus(wifi_conection, WifiHelper.StatusKey) == WifiStatus.Connected;
+                    bool wifi_read = string.Equals(type_communaction, (string)LoadResource(700), StringComparison.OrdinalIgnoreCase)
+                        && wifi_conection.ConnectionStatus == WifiStatus.Connected;
                     if (wifi_read)
                     {
                         send = true;
                         buf_tx[0] = (byte)index_for_tx;
                         Send(buf_tx);
-                        now = SystemClock.GetNow(SystemClock.ClockSource);
-                        time_out_resend = DateTimeTicks.ComputeTimeout(ref now, DateTimeTicks.DefaultTimeout);
+                        now = DateTime.Now;
+                        time_out_resend = now.Ticks;
                     }
                     return;
                 }
@@ -119,27 +119,27 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(crc_clear >> 8 & 255);
 
-                    bool serial_clear = StringMatcher.AreEqual(type_communaction, (string)LoadResource(540), StringMatcher.IgnoreCase)
-                        && CheckedStateReader.IsReady(serialPort1, CheckedStateReader.ReadySignal)
+                    bool serial_clear = string.Equals(type_communaction, (string)LoadResource(540), StringComparison.OrdinalIgnoreCase)
+                        && serialPort1.IsOpen
                         && !closing_win
-                        && SingletonHolder58.ReadSignal(serialPort1, SingletonHolder58.SignalKey) == 0;
+                        && serialPort1.BytesToWrite == 0;
                     if (serial_clear)
                     {
                         send = true;
-                        SerialPortWriter.WriteBytes(serialPort1, buf_tx, 1, index_for_tx, SerialPortWriter.WriteTimeout);
-                        now = SystemClock.GetNow(SystemClock.ClockSource);
-                        time_out_resend = DateTimeTicks.ComputeTimeout(ref now, DateTimeTicks.DefaultTimeout);
+                        serialPort1.Write(buf_tx, 1, index_for_tx);
+                        now = DateTime.Now;
+                        time_out_resend = now.Ticks;
                         return;
                     }
-                    bool wifi_clear = StringMatcher.AreEqual(type_communaction, (string)LoadResource(700), StringMatcher.IgnoreCase)
-                        && WifiHelper.ReadWifiStatus(wifi_conection, WifiHelper.StatusKey) == WifiStatus.Connected;
+                    bool wifi_clear = string.Equals(type_communaction, (string)LoadResource(700), StringComparison.OrdinalIgnoreCase)
+                        && wifi_conection.ConnectionStatus == WifiStatus.Connected;
                     if (wifi_clear)
                     {
                         send = true;
                         buf_tx[0] = (byte)index_for_tx;
                         Send(buf_tx);
-                        now = SystemClock.GetNow(SystemClock.ClockSource);
-                        time_out_resend = DateTimeTicks.ComputeTimeout(ref now, DateTimeTicks.DefaultTimeout);
+                        now = DateTime.Now;
+                        time_out_resend = now.Ticks;
                     }
                     return;
                 }
@@ -218,27 +218,27 @@ namespace Privitia
                 index_for_tx++;
                 buf_tx[index_for_tx] = (byte)(crc_write >> 8 & 255);
 
-                bool serial_write = StringMatcher.AreEqual(type_communaction, (string)LoadResource(540), StringMatcher.IgnoreCase)
-                    && CheckedStateReader.IsReady(serialPort1, CheckedStateReader.ReadySignal)
+                bool serial_write = string.Equals(type_communaction, (string)LoadResource(540), StringComparison.OrdinalIgnoreCase)
+                    && serialPort1.IsOpen
                     && !closing_win
-                    && SingletonHolder58.ReadSignal(serialPort1, SingletonHolder58.SignalKey) == 0;
+                    && serialPort1.BytesToWrite == 0;
                 if (serial_write)
                 {
                     send = true;
-                    SerialPortWriter.WriteBytes(serialPort1, buf_tx, 1, index_for_tx, SerialPortWriter.WriteTimeout);
-                    now = SystemClock.GetNow(SystemClock.ClockSource);
-                    time_out_resend = DateTimeTicks.ComputeTimeout(ref now, DateTimeTicks.DefaultTimeout);
+                    serialPort1.Write(buf_tx, 1, index_for_tx);
+                    now = DateTime.Now;
+                    time_out_resend = now.Ticks;
                     return;
                 }
-                bool wifi_write = StringMatcher.AreEqual(type_communaction, (string)LoadResource(700), StringMatcher.IgnoreCase)
-                    && WifiHelper.ReadWifiStatus(wifi_conection, WifiHelper.StatusKey) == WifiStatus.Connected;
+                bool wifi_write = string.Equals(type_communaction, (string)LoadResource(700), StringComparison.OrdinalIgnoreCase)
+                    && wifi_conection.ConnectionStatus == WifiStatus.Connected;
                 if (wifi_write)
                 {
                     send = true;
                     buf_tx[0] = (byte)index_for_tx;
                     Send(buf_tx);
-                    now = SystemClock.GetNow(SystemClock.ClockSource);
-                    time_out_resend = DateTimeTicks.ComputeTimeout(ref now, DateTimeTicks.DefaultTimeout);
+                    now = DateTime.Now;
+                    time_out_resend = now.Ticks;
                 }
                 return;
             }
@@ -289,7 +289,7 @@ namespace Privitia
             index_for_tx++;
             buf_tx[index_for_tx] = 84;
             index_for_tx++;
-            bool end_marker = StringMatcher.AreEqual(secection_hardware, (string)LoadResource(2836), StringMatcher.IgnoreCase);
+            bool end_marker = string.Equals(secection_hardware, (string)LoadResource(2836), StringComparison.OrdinalIgnoreCase);
             if (end_marker)
             {
                 buf_tx[index_for_tx] = 69;
@@ -333,27 +333,27 @@ namespace Privitia
             index_for_tx++;
             buf_tx[index_for_tx] = (byte)(crc_block >> 8 & 255);
 
-            bool serial_block = StringMatcher.AreEqual(type_communaction, (string)LoadResource(540), StringMatcher.IgnoreCase)
-                && CheckedStateReader.IsReady(serialPort1, CheckedStateReader.ReadySignal)
+            bool serial_block = string.Equals(type_communaction, (string)LoadResource(540), StringComparison.OrdinalIgnoreCase)
+                && serialPort1.IsOpen
                 && !closing_win
-                && SingletonHolder58.ReadSignal(serialPort1, SingletonHolder58.SignalKey) == 0;
+                && serialPort1.BytesToWrite == 0;
             if (serial_block)
             {
                 send = true;
-                SerialPortWriter.WriteBytes(serialPort1, buf_tx, 1, index_for_tx, SerialPortWriter.WriteTimeout);
-                now = SystemClock.GetNow(SystemClock.ClockSource);
-                time_out_resend = DateTimeTicks.ComputeTimeout(ref now, DateTimeTicks.DefaultTimeout);
+                serialPort1.Write(buf_tx, 1, index_for_tx);
+                now = DateTime.Now;
+                time_out_resend = now.Ticks;
                 return;
             }
-            bool wifi_block = StringMatcher.AreEqual(type_communaction, (string)LoadResource(700), StringMatcher.IgnoreCase)
-                && WifiHelper.ReadWifiStatus(wifi_conection, WifiHelper.StatusKey) == WifiStatus.Connected;
+            bool wifi_block = string.Equals(type_communaction, (string)LoadResource(700), StringComparison.OrdinalIgnoreCase)
+                && wifi_conection.ConnectionStatus == WifiStatus.Connected;
             if (wifi_block)
             {
                 send = true;
                 buf_tx[0] = (byte)index_for_tx;
                 Send(buf_tx);
-                now = SystemClock.GetNow(SystemClock.ClockSource);
-                time_out_resend = DateTimeTicks.ComputeTimeout(ref now, DateTimeTicks.DefaultTimeout);
+                now = DateTime.Now;
+                time_out_resend = now.Ticks;
             }
         }
     }

@@ -180,8 +180,8 @@ namespace Privitia
             {
                 rate_time = vars_main.rate_time_frimwer * rate_time_OS;
                 source_dt = vars_main.Reg_T_h[timer_number];
-                sample_date_two = SystemClock.GetNow(SystemClock.ClockSource);
-                current_dt = (int)(UnixTimeConverter.ComputeTimeout(ref sample_date_two, UnixTimeConverter.DefaultTimeout) / 1000);
+                sample_date_two = DateTime.Now;
+                current_dt = (int)(sample_date_two.Ticks / 1000);
                 accumulated_time = current_dt - source_dt;
                 if (accumulated_time < 0)
                 {
@@ -217,8 +217,8 @@ namespace Privitia
                 {
                     vars_main.Reg_T[timer_number] = 0;
                 }
-                sample_date_two = SystemClock.GetNow(SystemClock.ClockSource);
-                vars_main.Reg_T_h[timer_number] = (int)(UnixTimeConverter.ComputeTimeout(ref sample_date_two, UnixTimeConverter.DefaultTimeout) / 1000);
+                sample_date_two = DateTime.Now;
+                vars_main.Reg_T_h[timer_number] = (int)(sample_date_two.Ticks / 1000);
             }
         }
 
@@ -232,8 +232,8 @@ namespace Privitia
             {
                 rate_time = vars_main.rate_time_frimwer * rate_time_OS;
                 source_dt = vars_main.Reg_T_h[timer_number];
-                sample_date_two = SystemClock.GetNow(SystemClock.ClockSource);
-                current_dt = (int)(UnixTimeConverter.ComputeTimeout(ref sample_date_two, UnixTimeConverter.DefaultTimeout) / 1000);
+                sample_date_two = DateTime.Now;
+                current_dt = (int)(sample_date_two.Ticks / 1000);
                 accumulated_time = current_dt - source_dt;
                 if (accumulated_time < 0)
                 {
@@ -262,8 +262,8 @@ namespace Privitia
             {
                 vars_main.MB_T[timer_number] = 1;
                 vars_main.Reg_T[timer_number] = timer_setting_OS;
-                sample_date_two = SystemClock.GetNow(SystemClock.ClockSource);
-                vars_main.Reg_T_h[timer_number] = (int)(UnixTimeConverter.ComputeTimeout(ref sample_date_two, UnixTimeConverter.DefaultTimeout) / 1000);
+                sample_date_two = DateTime.Now;
+                vars_main.Reg_T_h[timer_number] = (int)(sample_date_two.Ticks / 1000);
             }
             if (vars_main.Reg_T[timer_number] > 0)
             {
