@@ -36,7 +36,7 @@ namespace Privitia
                         last = last.Substring(space + 1, last.Length - space - 1).Trim();
                     }
 
-                    if (space > 0 && is_valid_memory(mem, first) && is_valid_memory(mem, last) && last_memory_with_value(proj_data.status_pages) > 0)
+                    if (space > 0 && CheckValidRange(mem, first) && CheckValidRange(mem, last) && CountStatusPages(proj_data.status_pages) > 0)
                     {
                         int digit;
                         first = first.ToUpper();
@@ -91,7 +91,7 @@ namespace Privitia
                                 status_pages.Children[row + 1].Focus();
                         }
                     }
-                    else if (is_valid_memory(mem, text_box.Text) && last_memory_with_value(proj_data.status_pages) > 0)
+                    else if (CheckValidRange(mem, text_box.Text) && CountStatusPages(proj_data.status_pages) > 0)
                     {
                         text_box.Text = text_box.Text.Trim().ToUpper();
                         proj_data.status_pages[list_statuse_pages.SelectedIndex].memory[row] = text_box.Text;
@@ -119,7 +119,7 @@ namespace Privitia
                     string[] valid = new string[] { "X", "Y", "M", "S", "T", "C", "W", "D", "F", "WX", "WY", "WM", "WS" };
                     mem.valid = valid;
 
-                    if (is_valid_memory(mem, address_box.Text))
+                    if (CheckValidRange(mem, address_box.Text))
                         mem.memory_ = address_box.Text;
                     else
                         mem.memory_ = null;
@@ -138,7 +138,7 @@ namespace Privitia
                     else
                     {
                         mem.valid = valid;
-                        if (is_connected())
+                        if (IsOnlineRunning())
                             MainWindow.write_list.Add(new memory_and_value { MemoryBuffer = mem, value = text_box.Text, section_name = "Port" });
                         else if (data_shared_program.simolation_enabel)
                             Memory_alluction.Set_value(mem, text_box.Text, "Port", value);

@@ -103,15 +103,15 @@ namespace Privitia
             proj_data.pages_project = decompile_pircrss.proj_data.pages_project;
             decompile_pircrss.total_decompile_byte = total_byte;
             cmp_dcmp = new compil_and_decompile_hardware();
-            wr0(cmp_dcmp, upload);
-            IrI(cmp_dcmp, upload);
+            DecompileModule(cmp_dcmp, upload);
+            DecompileCpu(cmp_dcmp, upload);
             if (total_byte == 0)
             {
                 proj_data = new project_data().DeepCopy();
                 MessageBox.Show("No data was read from the device, a new project is created.");
                 creat_new_project(false, project_data.height_cell, project_data.width_cell, project_data.row_disp, project_data.column_firist);
             }
-            jr3();
+            UpdateHeadersInformation();
             hardware.creat_list_cpu();
             hardware.creat_list_madul();
             number_network_update(true);
@@ -134,14 +134,14 @@ namespace Privitia
             oke = false;
             Mouse.OverrideCursor = Cursors.Wait;
             number_network_update(true);
-            HrP(publice_massage_variable.chap_fanction_postion);
+            ClearCompilSelections(publice_massage_variable.chap_fanction_postion);
             compil_pircrss = new compilee();
-            jru(publice_massage_variable.chap_function);
-            xro(compil_pircrss, proj_data);
-            kr4(compil_pircrss);
+            ClearStrings(publice_massage_variable.chap_function);
+            SetCompileProjectData(compil_pircrss, proj_data);
+            CompileProject(compil_pircrss);
             cmpih = new compil_and_decompile_hardware();
-            rrS(cmpih);
-            frh(cmpih);
+            CompileModule(cmpih);
+            CompileCpu(cmpih);
 
             if (publice_massage_variable.chap_fanction_postion.Count == 0
                 && compilee.index_byte_compile < vars_main.max_lader_buf

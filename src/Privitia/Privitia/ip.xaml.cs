@@ -150,7 +150,7 @@ namespace Privitia
                 else
                 {
                     ip_connect_ = false;
-                    Say("error: ping" );
+                    Mesage_view.Items.Add("error: ping");
                 }
 
 
@@ -160,7 +160,7 @@ namespace Privitia
             catch
             {
 
-                Say("error: ping");
+                Mesage_view.Items.Add("error: ping");
 
                 return false;
             }
@@ -258,7 +258,7 @@ namespace Privitia
                                     try
                                     {
                                         open_port();
-                                        req_cI_whil(true);
+                                        SetOnlineRunning(true);
                                         dispatcherTimer_online.Start();
                                         send_creat_byte();
                                     }
@@ -271,7 +271,7 @@ namespace Privitia
                                 {
                                     Mouse.OverrideCursor = null;
                                     close_port();
-                                    req_cI_whil(false);
+                                    SetOnlineRunning(false);
                                 }
                             }
                             else
