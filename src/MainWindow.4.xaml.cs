@@ -38,9 +38,9 @@ namespace Privitia
                 return output;
             }
 
-            if (kjJ(input_cell) == 0 && WjV(input_cell) > 0)
+            if (input_cell.Type_element == 0 && input_cell.element_number > 0)
             {
-                col_right = column_select + p1N(input_cell);
+                col_right = column_select + input_cell.columnspan;
                 if (col_right >= project_data.column_disp)
                 {
                     col_right = project_data.column_disp - 1;
@@ -50,7 +50,7 @@ namespace Privitia
                 cell_right = rows_page[row_select].elements_row[col_right];
                 cell_first = rows_page[row_select].elements_row[0];
 
-                if (WjV(cell_current) > 1)
+                if (cell_current.element_number > 1)
                 {
                     output = false;
                 }
@@ -58,16 +58,16 @@ namespace Privitia
                 {
                     output = false;
                 }
-                else if (kjJ(cell_first) == 4)
+                else if (cell_first.Type_element == 4)
                 {
                     output = false;
                 }
-                else if (kjJ(cell_right) == 3 && Rjk(cell_right) <= fjf(cell_right))
+                else if (cell_right.Type_element == 3 && cell_right.total_input <= cell_right.cell_parent_row)
                 {
                     output = false;
                 }
             }
-            else if (kjJ(input_cell) == 1)
+            else if (input_cell.Type_element == 1)
             {
                 col_left = column_select - 1;
                 if (col_left < 0)
@@ -79,7 +79,7 @@ namespace Privitia
                 cell_left = rows_page[row_select].elements_row[col_left];
                 cell_first = rows_page[row_select].elements_row[0];
 
-                if (WjV(cell_current) > 1)
+                if (cell_current.element_number > 1)
                 {
                     output = false;
                 }
@@ -91,12 +91,12 @@ namespace Privitia
                 {
                     output = false;
                 }
-                else if (kjJ(cell_left) == 3 && p1u(cell_left) <= fjf(cell_left))
+                else if (cell_left.Type_element == 3 && cell_left.total_output <= cell_left.cell_parent_row)
                 {
                     output = false;
                 }
             }
-            else if (kjJ(input_cell) == 2)
+            else if (input_cell.Type_element == 2)
             {
                 row_up = row_select - 1;
                 if (row_up < 0)
@@ -105,7 +105,7 @@ namespace Privitia
                 }
 
                 col_right = column_select + 1;
-                int col_end = column_select + p1N(input_cell);
+                int col_end = column_select + input_cell.columnspan;
                 if (col_end >= project_data.column_disp)
                 {
                     col_right = 0;
@@ -121,11 +121,11 @@ namespace Privitia
                 {
                     output = false;
                 }
-                else if (WjV(cell_current) > 1 | WjV(cell_right) > 1)
+                else if (cell_current.element_number > 1 | cell_right.element_number > 1)
                 {
                     output = false;
                 }
-                else if (column_select >= project_data.column_disp - p1N(input_cell))
+                else if (column_select >= project_data.column_disp - input_cell.columnspan)
                 {
                     output = false;
                 }
@@ -133,16 +133,16 @@ namespace Privitia
                 {
                     output = false;
                 }
-                else if (kjJ(cell_right) == 3 && p1u(cell_right) <= T1x(cell_right))
+                else if (cell_right.Type_element == 3 && cell_right.total_output <= cell_right.cell_parent_column)
                 {
                     output = false;
                 }
-                else if (Ej1(cell_up) | Ej1(cell_right))
+                else if (cell_up.vert | cell_right.vert)
                 {
                     output = false;
                 }
             }
-            else if (kjJ(input_cell) == 3)
+            else if (input_cell.Type_element == 3)
             {
                 row_up = row_select - 1;
                 if (row_up < 0)
@@ -150,31 +150,31 @@ namespace Privitia
                     row_up = 0;
                 }
 
-                if (row_select + G18(input_cell) >= rows_page.Count | !(column_select == project_data.column_disp - project_data.end_ofFset_pos_element))
+                if (row_select + input_cell.rowspan >= rows_page.Count | !(column_select == project_data.column_disp - project_data.end_ofFset_pos_element))
                 {
                     output = false;
                 }
                 else
                 {
-                    for (i = 0; i < G18(input_cell); i++)
+                    for (i = 0; i < input_cell.rowspan; i++)
                     {
-                        for (j = 0; j < p1N(input_cell); j++)
+                        for (j = 0; j < input_cell.columnspan; j++)
                         {
                             Cell cell = rows_page[row_select + i].elements_row[column_select + j];
-                            if (Ej1(cell) | cell.element_number > 0)
+                            if (cell.vert | cell.element_number > 0)
                             {
                                 output = false;
                             }
                         }
 
                         Cell cell_last = rows_page[row_select + i].elements_row[project_data.column_disp - 1];
-                        if (Ej1(cell_last))
+                        if (cell_last.vert)
                         {
                             output = false;
                         }
                     }
 
-                    for (j = 0; j <= p1N(input_cell); j++)
+                    for (j = 0; j <= input_cell.columnspan; j++)
                     {
                         cell_up = rows_page[row_up].elements_row[column_select + j];
                         if (cell_up.vert)
@@ -183,40 +183,40 @@ namespace Privitia
                         }
                     }
 
-                    for (i = Rjk(input_cell); i < G18(input_cell); i++)
+                    for (i = input_cell.total_input; i < input_cell.rowspan; i++)
                     {
                         cell_left = rows_page[i + row_select].elements_row[column_select - 1];
-                        if (WjV(cell_left) > 0)
+                        if (cell_left.element_number > 0)
                         {
                             output = false;
                         }
                     }
 
-                    for (i = p1u(input_cell); i < G18(input_cell); i++)
+                    for (i = input_cell.total_output; i < input_cell.rowspan; i++)
                     {
-                        cell_right = rows_page[i + row_select].elements_row[column_select + p1N(input_cell)];
+                        cell_right = rows_page[i + row_select].elements_row[column_select + input_cell.columnspan];
                         if (cell_right.element_number > 0)
                         {
                             output = false;
                         }
                     }
 
-                    for (i = 0; i < G18(input_cell); i++)
+                    for (i = 0; i < input_cell.rowspan; i++)
                     {
                         cell_first = rows_page[i + row_select].elements_row[0];
-                        if (kjJ(cell_first) == 4)
+                        if (cell_first.Type_element == 4)
                         {
                             output = false;
                         }
                     }
                 }
             }
-            else if (kjJ(input_cell) == 4)
+            else if (input_cell.Type_element == 4)
             {
                 for (j = 0; j < project_data.column_disp; j++)
                 {
                     Cell cell = rows_page[row_select].elements_row[j];
-                    if (WjV(cell) > 0 | cell.vert | Ej1(cell))
+                    if (cell.element_number > 0 | cell.vert | cell.vert)
                     {
                         output = false;
                     }
@@ -249,22 +249,22 @@ namespace Privitia
                 {
                     output = false;
                 }
-                else if (kjJ(cell_current) == 3 | kjJ(cell_down) == 3 | cell_down_left.Type_element == 3 | cell_left.Type_element == 3)
+                else if (cell_current.Type_element == 3 | cell_down.Type_element == 3 | cell_down_left.Type_element == 3 | cell_left.Type_element == 3)
                 {
                     output = false;
                 }
-                else if (kjJ(cell_down_first) == 4 | kjJ(cell_first) == 4)
+                else if (cell_down_first.Type_element == 4 | cell_first.Type_element == 4)
                 {
                     output = false;
                 }
-                else if (cell_down.Type_element == 2 | kjJ(cell_current) == 2)
+                else if (cell_down.Type_element == 2 | cell_current.Type_element == 2)
                 {
-                    if (kjJ(cell_current) == 2 && cell_current.cell_parent_column > 0)
+                    if (cell_current.Type_element == 2 && cell_current.cell_parent_column > 0)
                     {
                         output = false;
                     }
 
-                    if (kjJ(cell_down) == 2 && T1x(cell_down) > 0)
+                    if (cell_down.Type_element == 2 && cell_down.cell_parent_column > 0)
                     {
                         output = false;
                     }

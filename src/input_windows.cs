@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 
 namespace Privitia
 {
@@ -14,10 +15,10 @@ namespace Privitia
         private void chek_input_box_function(TextBox input_text_function_)
         {
             Cell cell_ = new Cell();
-            int number_selected = proj_data.pages_project[GetPageSelected(proj_data)].cells_selected.Count - 1;
-            int column_ = GetColumnSelect(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected[number_selected]);
+            int number_selected = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
+            int column_ = proj_data.pages_project[proj_data.page_selected].cells_selected[number_selected].column_select;
             int row_ = proj_data.pages_project[proj_data.page_selected].cells_selected[number_selected].row_select;
-            cell_ = proj_data.pages_project[GetPageSelected(proj_data)].rows_page[row_].elements_row[column_];
+            cell_ = proj_data.pages_project[proj_data.page_selected].rows_page[row_].elements_row[column_];
 
             Memory memory_ = new Memory();
             Canvas canvas_input_windows = input_text_function_.Parent as Canvas;
@@ -29,14 +30,14 @@ namespace Privitia
             {
                 number_memory = parsed_number;
             }
-            memory_ = (Memory)DeepCopyMemory(cell_.memory[number_memory]);
+            memory_ = cell_.memory[number_memory].DeepCopy();
 
             Memory trans_memory_ = new Memory();
-            trans_memory_ = (Memory)CloneMemory(memory_);
-            SetMemoryValue(trans_memory_, input_text_function_.Text);
+            trans_memory_ = (Memory)memory_.Clone();
+            trans_memory_.memory_ = input_text_function_.Text;
 
-            label_search = fun_tools.get_search_label(input_text_function_.Text, proj_data, (string[])GetMemoryValid(trans_memory_));
-            tag_search = fun_tools.get_search_tag(input_text_function_.Text, proj_data, (string[])GetMemoryValid(trans_memory_));
+            label_search = fun_tools.get_search_label(input_text_function_.Text, proj_data, trans_memory_.valid);
+            tag_search = fun_tools.get_search_tag(input_text_function_.Text, proj_data, trans_memory_.valid);
 
             int coord_y = number_memory * 30 + (int)input_text_function_.ActualHeight + 30;
             int coord_x = (int)Canvas.GetLeft(input_text_function_);
@@ -44,13 +45,13 @@ namespace Privitia
             Canvas.SetLeft(fun_stack_listbox_search, coord_x);
             fun_listbox_search.Items.Clear();
 
-            for (int gr = 0; gr < CountTags(label_search); gr++)
+            for (int gr = 0; gr < label_search.Count; gr++)
             {
                 ListBoxItem lis_function = new ListBoxItem();
-                lis_function.Content = label_search[gr].Name + (string)GetResource(5210) + (string)GetTagLabel(label_search[gr]);
-                lis_function.Uid = (string)GetTagName(label_search[gr]);
-                PropertyWriter.b8(lis_function, ResourceLookup.b8(ResourceLookup.UHj), PropertyWriter.z8P);
-                PropertySetter.b8(lis_function, ResourceValueLookup.b8(ResourceValueLookup.FHv), PropertySetter.eHy);
+                lis_function.Content = label_search[gr].Name + (string)GetResource(5210) + label_search[gr].Label;
+                lis_function.Uid = label_search[gr].Name;
+                lis_function.Foreground = Brushes.White;
+                lis_function.FontWeight = FontWeights.Bold;
                 fun_listbox_search.Items.Add(lis_function);
                 if (gr > 5)
                 {
@@ -58,13 +59,13 @@ namespace Privitia
                 }
             }
 
-            for (int tg = 0; tg < CountTags(tag_search); tg++)
+            for (int tg = 0; tg < tag_search.Count; tg++)
             {
                 ListBoxItem lis_tag = new ListBoxItem();
-                lis_tag.Content = (string)GetTagName(tag_search[tg]) + (string)GetResource(5210) + (string)GetTagValue(tag_search[tg]);
-                lis_tag.Uid = (string)GetTagName(tag_search[tg]);
-                PropertyWriter.b8(lis_tag, ResourceLookup.b8(ResourceLookup.BHM), PropertyWriter.z8P);
-                PropertySetter.b8(lis_tag, ResourceValueLookup.b8(ResourceValueLookup.FHv), PropertySetter.eHy);
+                lis_tag.Content = tag_search[tg].Name + (string)GetResource(5210) + tag_search[tg].Tag;
+                lis_tag.Uid = tag_search[tg].Name;
+                lis_tag.Foreground = Brushes.Yellow;
+                lis_tag.FontWeight = FontWeights.Bold;
                 fun_listbox_search.Items.Add(lis_tag);
                 if (tg > 5)
                 {
@@ -79,38 +80,38 @@ namespace Privitia
                 fun_listbox_search.Visibility = Visibility.Visible;
             }
 
-            int tag_index = CheckTagExist(trans_memory_, input_text_function_.Text, proj_data);
+            int tag_index = trans_memory_.check_tag_exist(input_text_function_.Text, proj_data);
             if (tag_index >= 0)
             {
                 if (proj_data.tags[tag_index].Variable == (string)GetResource(7796))
                 {
-                    SetMemoryValue(trans_memory_, (string)GetRegistryVariable(proj_data.tags[tag_index]) + proj_data.tags[tag_index].Registry_number);
+                    trans_memory_.memory_ = proj_data.tags[tag_index].Variable + proj_data.tags[tag_index].Registry_number;
                 }
                 else
                 {
-                    SetMemoryValue(trans_memory_, GetRegistryNumber(proj_data.tags[tag_index]));
+                    trans_memory_.memory_ = proj_data.tags[tag_index].Registry_number;
                 }
             }
 
             Button element_function_help = canvas_input_windows.Children[2] as Button;
 
-            if (IsValidRange(trans_memory_, GetMemoryValue(trans_memory_)))
+            if (trans_memory_.chek_valid_range(trans_memory_.memory_))
             {
                 bool input_ok_function_gues = false;
                 if (
-                    Array.IndexOf<string>((string[])GetMemoryValid(trans_memory_), (string)GetResource(712)) >= 0
-                    | Array.IndexOf<string>((string[])GetMemoryValid(trans_memory_), (string)GetResource(718)) >= 0
-                    | Array.IndexOf<string>((string[])GetMemoryValid(trans_memory_), (string)GetResource(730)) >= 0
-                    | Array.IndexOf<string>((string[])GetMemoryValid(trans_memory_), (string)GetResource(724)) >= 0
-                    | Array.IndexOf<string>((string[])GetMemoryValid(trans_memory_), (string)GetResource(736)) >= 0
+                    Array.IndexOf<string>(trans_memory_.valid, (string)GetResource(712)) >= 0
+                    | Array.IndexOf<string>(trans_memory_.valid, (string)GetResource(718)) >= 0
+                    | Array.IndexOf<string>(trans_memory_.valid, (string)GetResource(730)) >= 0
+                    | Array.IndexOf<string>(trans_memory_.valid, (string)GetResource(724)) >= 0
+                    | Array.IndexOf<string>(trans_memory_.valid, (string)GetResource(736)) >= 0
                     | Array.IndexOf<string>(trans_memory_.valid, (string)GetResource(742)) >= 0
-                    | Array.IndexOf<string>((string[])GetMemoryValid(trans_memory_), (string)GetResource(748)) >= 0
+                    | Array.IndexOf<string>(trans_memory_.valid, (string)GetResource(748)) >= 0
                     | Array.IndexOf<string>(trans_memory_.valid, (string)GetResource(754)) >= 0
-                    | Array.IndexOf<string>((string[])GetMemoryValid(trans_memory_), (string)GetResource(760)) >= 0
+                    | Array.IndexOf<string>(trans_memory_.valid, (string)GetResource(760)) >= 0
                 )
                 {
                     double value_number;
-                    input_ok_function_gues = !double.TryParse((string)GetMemoryValue(trans_memory_), out value_number);
+                    input_ok_function_gues = !double.TryParse(trans_memory_.memory_, out value_number);
                 }
 
                 if (input_ok_function_gues)
@@ -122,25 +123,25 @@ namespace Privitia
                     element_function_help.Visibility = Visibility.Hidden;
                 }
 
-                if (GetTotalUsedMemory(trans_memory_) > 0)
+                if (Memory_alluction.get_total_used_memory(trans_memory_) > 0)
                 {
-                    PropertyWriter.b8(input_text_function_, ResourceLookup.b8(ResourceLookup.OHx), PropertyWriter.z8P);
+                    input_text_function_.Foreground = Brushes.LightGreen;
                 }
                 else
                 {
-                    PropertyWriter.b8(input_text_function_, ResourceLookup.b8(ResourceLookup.Vk5), PropertyWriter.z8P);
+                    input_text_function_.Foreground = Brushes.White;
                 }
             }
             else
             {
-                PropertyWriter.b8(input_text_function_, ResourceLookup.b8(ResourceLookup.lkY), PropertyWriter.z8P);
+                input_text_function_.Foreground = Brushes.Red;
                 element_function_help.Visibility = Visibility.Hidden;
             }
 
             bool input_ok_function_gues_2 = false;
-            if (GetCellElementNumber(cell_) == 241 && number_memory == 0)
+            if (cell_.element_number == 241 && number_memory == 0)
             {
-                string memory_value = (string)GetMemoryValue(trans_memory_);
+                string memory_value = trans_memory_.memory_;
                 if (memory_value.Length - 1 > 0)
                 {
                     int register_number;
@@ -153,7 +154,7 @@ namespace Privitia
 
             if (input_ok_function_gues_2)
             {
-                PropertyWriter.b8(input_text_function_, ResourceLookup.b8(ResourceLookup.lkY), PropertyWriter.z8P);
+                input_text_function_.Foreground = Brushes.Red;
             }
         }
 
@@ -188,10 +189,10 @@ namespace Privitia
         private void show_hwlp_element()
         {
             Cell cell_ = new Cell();
-            int number_selected = CountRows(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected) - 1;
-            int column_ = GetColumnSelect(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected[number_selected]);
-            int row_ = GetRowSelect(proj_data.pages_project[proj_data.page_selected].cells_selected[number_selected]);
-            cell_ = proj_data.pages_project[GetPageSelected(proj_data)].rows_page[row_].elements_row[column_];
+            int number_selected = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
+            int column_ = proj_data.pages_project[proj_data.page_selected].cells_selected[number_selected].column_select;
+            int row_ = proj_data.pages_project[proj_data.page_selected].cells_selected[number_selected].row_select;
+            cell_ = proj_data.pages_project[proj_data.page_selected].rows_page[row_].elements_row[column_];
 
             int element_number = cell_.element_number;
             System.Windows.Forms.Help.ShowHelp(null, (string)GetResource(8050), System.Windows.Forms.HelpNavigator.Topic,
@@ -256,10 +257,10 @@ namespace Privitia
             else if (type_input == 2)
             {
                 Cell cell_ = new Cell();
-                int number_selected = CountRows(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected) - 1;
-                int column_ = GetColumnSelect(proj_data.pages_project[proj_data.page_selected].cells_selected[number_selected]);
-                int row_ = GetRowSelect(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected[number_selected]);
-                cell_ = proj_data.pages_project[GetPageSelected(proj_data)].rows_page[row_].elements_row[column_];
+                int number_selected = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
+                int column_ = proj_data.pages_project[proj_data.page_selected].cells_selected[number_selected].column_select;
+                int row_ = proj_data.pages_project[proj_data.page_selected].cells_selected[number_selected].row_select;
+                cell_ = proj_data.pages_project[proj_data.page_selected].rows_page[row_].elements_row[column_];
 
                 if (cell_.element_number == 219)
                 {

@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Automation;
 using System.Windows.Documents;
 using System.Windows.Ink;
+using System.Windows.Media;
 using System.Windows.Media.Animation;
 
 namespace Privitia
@@ -215,7 +216,7 @@ namespace Privitia
 
         public void defult_(Canvas canvase_elemnt)
         {
-            PropertyWriter.b8(canvase_elemnt, ResourceLookup.b8(ResourceLookup.CgQ), PropertyWriter.NgH);
+            canvase_elemnt.Background = Brushes.Transparent;
 
             Label header__ = canvase_elemnt.Children[0] as Label;
 
