@@ -135,17 +135,17 @@ namespace Privitia
                 {
                     int column_index = 0;
                     int row_index = 0;
-                    if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count > 0)
+                    if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
                     {
-                        column_index = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0].column_select;
-                        row_index = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0].row_select;
+                        column_index = proj_data.pages_project[proj_data.page_selected].cells_selected[0].column_select;
+                        row_index = proj_data.pages_project[proj_data.page_selected].cells_selected[0].row_select;
                     }
                     if (scrol_mainlader.IsLoaded)
                     {
                         bool flag_navigation = e.Key == Key.Home || e.Key == Key.End || e.Key == Key.PageUp || e.Key == Key.PageDown || e.Key == Key.Up || e.Key == Key.Down || e.Key == Key.Right || e.Key == Key.Left || e.Key == Key.Back || e.Key == Key.H;
                         if (flag_navigation)
                         {
-                            int selected_count = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count;
+                            int selected_count = proj_data.pages_project[proj_data.page_selected].cells_selected.Count;
                             row_column_number_vert_cell current = new row_column_number_vert_cell();
                             row_column_number_vert_cell most_left = new row_column_number_vert_cell();
                             row_column_number_vert_cell most_right = new row_column_number_vert_cell();
@@ -153,25 +153,25 @@ namespace Privitia
                             row_column_number_vert_cell most_bottom = new row_column_number_vert_cell();
                             if (selected_count > 0)
                             {
-                                current = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0].DeepCopy();
-                                most_left = (row_column_number_vert_cell)Cloner.DeepClone(current);
-                                most_right = (row_column_number_vert_cell)Cloner.DeepClone(current);
+                                current = proj_data.pages_project[proj_data.page_selected].cells_selected[0].DeepCopy();
+                                most_left = current.DeepCopy();
+                                most_right = current.DeepCopy();
                                 most_top = current.DeepCopy();
-                                most_bottom = (row_column_number_vert_cell)Cloner.DeepClone(current);
+                                most_bottom = current.DeepCopy();
                                 for (int i = 0; i < selected_count; i++)
                                 {
-                                    current = (row_column_number_vert_cell)Cloner.DeepClone(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[i]);
+                                    current = proj_data.pages_project[proj_data.page_selected].cells_selected[i].DeepCopy();
                                     if (current.column_select < most_left.column_select)
                                     {
-                                        most_left = (row_column_number_vert_cell)Cloner.DeepClone(current);
+                                        most_left = current.DeepCopy();
                                     }
                                     if (current.column_select > most_right.column_select)
                                     {
-                                        most_right = (row_column_number_vert_cell)Cloner.DeepClone(current);
+                                        most_right = current.DeepCopy();
                                     }
                                     if (current.row_select < most_top.row_select)
                                     {
-                                        most_top = (row_column_number_vert_cell)Cloner.DeepClone(current);
+                                        most_top = current.DeepCopy();
                                     }
                                     if (current.row_select > most_bottom.row_select)
                                     {
@@ -185,11 +185,11 @@ namespace Privitia
                                 {
                                     most_top.row_select = most_top.row_select - 1;
                                 }
-                                current = (row_column_number_vert_cell)Cloner.DeepClone(most_top);
+                                current = most_top.DeepCopy();
                             }
                             if (e.Key == Key.Down)
                             {
-                                if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count - 1 > most_bottom.row_select)
+                                if (proj_data.pages_project[proj_data.page_selected].rows_page.Count - 1 > most_bottom.row_select)
                                 {
                                     most_bottom.row_select = most_bottom.row_select + 1;
                                 }
@@ -204,7 +204,7 @@ namespace Privitia
                                 {
                                     most_right.column_select = 0;
                                 }
-                                current = (row_column_number_vert_cell)Cloner.DeepClone(most_right);
+                                current = most_right.DeepCopy();
                             }
                             if (e.Key == Key.Left)
                             {
@@ -213,7 +213,7 @@ namespace Privitia
                                 {
                                     most_left.column_select = project_data.column_firist - 1;
                                 }
-                                current = (row_column_number_vert_cell)Cloner.DeepClone(most_left);
+                                current = most_left.DeepCopy();
                             }
                             if (e.Key == Key.Back)
                             {
@@ -226,7 +226,7 @@ namespace Privitia
                                     {
                                         for (int c = 0; c < project_data.column_disp; c++)
                                         {
-                                            bool flag_used = IsCellBusy(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index - 1].elements_row[c]) || CellKind(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index - 1].elements_row[c]) > 0 || HasVerticalLine(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index - 1].elements_row[c]) || proj_data.pages_project[proj_data.page_selected].rows_page[row_index - 1].row_networknumber > 0;
+                                            bool flag_used = proj_data.pages_project[proj_data.page_selected].rows_page[row_index - 1].elements_row[c].parent || proj_data.pages_project[proj_data.page_selected].rows_page[row_index - 1].elements_row[c].element_number > 0 || proj_data.pages_project[proj_data.page_selected].rows_page[row_index - 1].elements_row[c].vert || proj_data.pages_project[proj_data.page_selected].rows_page[row_index - 1].row_networknumber > 0;
                                             if (flag_used)
                                             {
                                                 previous_row_empty = false;
@@ -240,7 +240,7 @@ namespace Privitia
                                     }
                                     for (int c = 0; c < project_data.column_disp; c++)
                                     {
-                                        bool flag_used = IsCellBusy(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].elements_row[c]) || CellKind(proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[c]) > 0 || proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[c].vert || proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].row_networknumber > 0;
+                                        bool flag_used = proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[c].parent || proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[c].element_number > 0 || proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[c].vert || proj_data.pages_project[proj_data.page_selected].rows_page[row_index].row_networknumber > 0;
                                         if (flag_used)
                                         {
                                             row_empty = false;
@@ -258,7 +258,7 @@ namespace Privitia
                                     if (most_top.row_select > 0)
                                     {
                                         most_top.row_select = most_top.row_select - 1;
-                                        current = (row_column_number_vert_cell)Cloner.DeepClone(most_top);
+                                        current = most_top.DeepCopy();
                                     }
                                 }
                                 else
@@ -267,7 +267,7 @@ namespace Privitia
                                     {
                                         most_left.column_select = most_left.column_select - 1;
                                     }
-                                    current = (row_column_number_vert_cell)Cloner.DeepClone(most_left);
+                                    current = most_left.DeepCopy();
                                 }
                                 if (selected_count > 1)
                                 {
@@ -286,11 +286,11 @@ namespace Privitia
                                 {
                                     if (column_index == project_data.column_disp - project_data.end_ofFset_pos_element - 1)
                                     {
-                                        Cell next_cell = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].elements_row[column_index + 1];
-                                        if (IsCellBusy(next_cell))
+                                        Cell next_cell = proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[column_index + 1];
+                                        if (next_cell.parent)
                                         {
-                                            Cell parent_cell = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index - CellParentRow(next_cell)].elements_row[column_index + 1];
-                                            if (CellRowReach(parent_cell) - next_cell.cell_parent_row <= 0)
+                                            Cell parent_cell = proj_data.pages_project[proj_data.page_selected].rows_page[row_index - next_cell.cell_parent_row].elements_row[column_index + 1];
+                                            if (parent_cell.rowspan - next_cell.cell_parent_row <= 0)
                                             {
                                                 column_index++;
                                             }
@@ -310,7 +310,7 @@ namespace Privitia
                                         number_network_update(false);
                                         if (fun_tools.remove_repead_control_z(proj_data, row_index, 1, 0))
                                         {
-                                            RefreshRow(proj_data, row_index, RowSize(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index]));
+                                            M12(proj_data, row_index, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
                                         }
                                     }
                                 }
@@ -347,27 +347,27 @@ namespace Privitia
                         }
                         else if (e.Key == Key.V && Keyboard.IsKeyUp(Key.LeftCtrl) && Keyboard.IsKeyUp(Key.RightCtrl))
                         {
-                            if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count > 0)
+                            if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
                             {
-                                row_column_number_vert_cell selected = (row_column_number_vert_cell)Cloner.DeepClone(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0]);
-                                if (HasVerticalLine(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].elements_row[column_index]))
+                                row_column_number_vert_cell selected = proj_data.pages_project[proj_data.page_selected].cells_selected[0].DeepCopy();
+                                if (proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[column_index].vert)
                                 {
                                     fun_tools.add_control_z(proj_data, row_index, 1, 0, 1);
-                                    SetVerticalLine(proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[column_index], false);
+                                    SetCellVertical(proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[column_index], false);
                                     number_network_update(false);
                                     if (fun_tools.remove_repead_control_z(proj_data, row_index, 1, 0))
                                     {
-                                        RefreshRow(proj_data, row_index, RowSize(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index]));
+                                        M12(proj_data, row_index, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
                                     }
                                 }
                                 else if (check_vert_alow(row_index, column_index))
                                 {
                                     fun_tools.add_control_z(proj_data, row_index, 1, 0, 1);
-                                    SetVerticalLine(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].elements_row[column_index], true);
+                                    SetCellVertical(proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[column_index], true);
                                     number_network_update(false);
                                     if (fun_tools.remove_repead_control_z(proj_data, row_index, 1, 0))
                                     {
-                                        RefreshRow(proj_data, row_index, RowSize(proj_data.pages_project[proj_data.page_selected].rows_page[row_index]));
+                                        M12(proj_data, row_index, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
                                     }
                                 }
                                 selcted_element(selected.row_select, selected.column_select, false);
@@ -380,28 +380,28 @@ namespace Privitia
                         }
                         else if (e.Key == Key.Return)
                         {
-                            int rowspan = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].elements_row[column_index].rowspan;
-                            int columnspan = CellColumnSpan(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].elements_row[column_index]);
+                            int rowspan = proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[column_index].rowspan;
+                            int columnspan = proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[column_index].columnspan;
                             bool flag_whole_element = proj_data.pages_project[proj_data.page_selected].cells_selected.Count == rowspan * columnspan;
                             if (flag_whole_element)
                             {
-                                Cell cell = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].elements_row[column_index];
-                                fun_tools.add_control_z(proj_data, row_index - CellParentRow(cell), CellRowSpan(cell), 0, 1);
-                                if (cell.element_number == 2 || cell.element_number == 3 || CellKind(cell) == 4 || CellKind(cell) == 5)
+                                Cell cell = proj_data.pages_project[proj_data.page_selected].rows_page[row_index].elements_row[column_index];
+                                fun_tools.add_control_z(proj_data, row_index - cell.cell_parent_row, cell.rowspan, 0, 1);
+                                if (cell.element_number == 2 || cell.element_number == 3 || cell.element_number == 4 || cell.element_number == 5)
                                 {
                                     open_window_input_parametr();
                                 }
-                                else if (CellKind(cell) == 9 || CellKind(cell) == 10)
+                                else if (cell.element_number == 9 || cell.element_number == 10)
                                 {
                                     open_window_output_parametr();
                                 }
-                                else if (MemoryLength(cell.memory) > 0 && (CellFunctionKind(cell) == 3 || CellFunctionKind(cell) == 2 || cell.Type_element == 4))
+                                else if (CountMemories(cell.memory) > 0 && (cell.Type_element == 3 || cell.Type_element == 2 || cell.Type_element == 4))
                                 {
                                     open_window_function_parametr();
                                 }
-                                if (fun_tools.remove_repead_control_z(proj_data, row_index - CellParentRow(cell), CellRowSpan(cell), 0))
+                                if (fun_tools.remove_repead_control_z(proj_data, row_index - cell.cell_parent_row, cell.rowspan, 0))
                                 {
-                                    fun_tools.select_line_online_edite(proj_data, row_index - CellParentRow(cell), proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index].total_row_networknumber);
+                                    fun_tools.select_line_online_edite(proj_data, row_index - cell.cell_parent_row, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
                                 }
                             }
                         }
@@ -535,17 +535,17 @@ namespace Privitia
             {
                 lader_grid_moving.Visibility = Visibility.Hidden;
                 int drag_row = 0;
-                if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count > 0)
+                if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
                 {
                     drag_row = proj_data.pages_project[proj_data.page_selected].cells_selected[0].row_select;
                 }
-                if (IsDragging())
+                if (IsDragLader())
                 {
                     draq_sit_right_clilik_down(drag_row, 0);
                 }
                 project_data.drag_visible = false;
-                ResetDrag(false);
-                RefreshRows(proj_data.page_move_element.rows_page);
+                SetDragLader(false);
+                ClearRows(proj_data.page_move_element.rows_page);
                 number_network_update(false);
                 loading_data_laderelement(true, true);
                 return;

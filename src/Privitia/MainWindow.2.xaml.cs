@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using Forms = System.Windows.Forms;
 using System.Windows.Threading;
 
@@ -15,9 +16,9 @@ namespace Privitia
                 current_page = proj_data.page_selected;
             }
 
-            for (int k = current_page; k < get_page_count(proj_data.pages_project); k++)
+            for (int k = current_page; k < CountPages(proj_data.pages_project); k++)
             {
-                int total_row = get_row_count(proj_data.pages_project[k].rows_page);
+                int total_row = CountRows(proj_data.pages_project[k].rows_page);
                 int network_number = 0;
                 int column_count = project_data.column_firist;
 
@@ -28,13 +29,13 @@ namespace Privitia
 
                     while (network_open)
                     {
-                        set_network_number(proj_data.pages_project[k].rows_page[n], network_number);
+                        SetNetworkNumber(proj_data.pages_project[k].rows_page[n], network_number);
 
                         for (int i = 0; i < column_count; i++)
                         {
-                            set_row_networknumber(proj_data.pages_project[k].rows_page[n], row_in_network);
+                            SetRowNetworkNumber(proj_data.pages_project[k].rows_page[n], row_in_network);
 
-                            if (is_cell_connect_next_row(proj_data.pages_project[k].rows_page[n].elements_row[i]))
+                            if (proj_data.pages_project[k].rows_page[n].elements_row[i].vert)
                             {
                                 n++;
                                 break;
@@ -44,7 +45,7 @@ namespace Privitia
                             {
                                 //เช็ค cell row ต่อไป หากมีการเชื่อมอยู่ ให้บวกกัน block row อ้อมไปนับด้วย
                                 if (n + 1 < total_row
-                                    && is_cell_merged(proj_data.pages_project[k].rows_page[n + 1].elements_row[i])
+                                    && proj_data.pages_project[k].rows_page[n + 1].elements_row[i].parent
                                     && proj_data.pages_project[k].rows_page[n + 1].elements_row[i].cell_parent_row > 0)
                                 {
                                     n++;
@@ -127,7 +128,7 @@ namespace Privitia
         public void loading_moving(int row_number_move)
         {
             int step;
-            int total_row = get_row_count(proj_data.page_move_element.rows_page);
+            int total_row = CountRows(proj_data.page_move_element.rows_page);
 
             if (proj_data.page_move_element.rows_page.Count > 0)
             {
@@ -168,7 +169,7 @@ namespace Privitia
                             step = 1;
                         }
 
-                        setting_element_canvas(my_cell, lader_grid_moving, find_next_step, colum_x_will_be, colum_x_will_be - step, my_element_number, true, true, false);
+                        CreateCellElement(my_cell, lader_grid_moving, find_next_step, colum_x_will_be, colum_x_will_be - step, my_element_number, true, true, false);
 
                     }
                 }
@@ -177,9 +178,9 @@ namespace Privitia
 
         public void loading_data_laderelement(bool creat_canvase, bool memory_creat)
         {
-            int i = get_page_selected(proj_data);
+            int i = GetSelectedPage(proj_data);
 
-            if (get_page_count(proj_data.pages_project) == 0)
+            if (CountPages(proj_data.pages_project) == 0)
             {
                 return;
             }
@@ -188,7 +189,7 @@ namespace Privitia
             int j = project_data.row_disp * project_data.column_disp;
 
             //กำหนด full row คำนวน ว่า row ที่ เพิ่ม เต็ม scroll view หรือยัง
-            double total_y = get_row_count(proj_data.pages_project[i].rows_page) * project_data.height_cell;
+            double total_y = CountRows(proj_data.pages_project[i].rows_page) * project_data.height_cell;
             double scroll_y = total_y - project_data.row_disp * project_data.height_cell;
 
             if (scroll_y > 0)
@@ -225,7 +226,7 @@ namespace Privitia
                 for (int k = 0; k < project_data.column_disp; k++)
                 {
                     setting_cell = proj_data.pages_project[i].rows_page[z].elements_row[k];
-                    int width = get_cell_width(setting_cell);
+                    int width = setting_cell.element_number;
                     int setting_id_number = (q * project_data.column_disp) + k + project_data.row_disp + j;
                     int setting_parent_column = (q * project_data.column_disp) + k + project_data.row_disp;
 
@@ -239,10 +240,10 @@ namespace Privitia
                         step = 1;
                     }
 
-                    setting_element_canvas(setting_cell, main_grid_ladder, setting_id_number, setting_parent_column, setting_parent_column - step, width, creat_canvase, memory_creat, memory_creat);
+                    CreateCellElement(setting_cell, main_grid_ladder, setting_id_number, setting_parent_column, setting_parent_column - step, width, creat_canvase, memory_creat, memory_creat);
                 }
 
-                if (is_row_used(proj_data.pages_project[i].rows_page[z]) == true)
+                if (proj_data.pages_project[i].rows_page[z].select_network == true)
                 {
                     main_grid_ladder.Children[q].Visibility = Visibility.Visible;
                 }
@@ -254,30 +255,30 @@ namespace Privitia
                 var setting_id_row_number_network = main_grid_number_network.Children[q] as Canvas;
                 var id_row_number_network = setting_id_row_number_network.Children[0] as Label;
 
-                if (get_row_networknumber(proj_data.pages_project[i].rows_page[z]) == 0)
+                if (GetRowNetworkNumber(proj_data.pages_project[i].rows_page[z]) == 0)
                 {
-                    id_row_number_network.Content = get_network_number(proj_data.pages_project[i].rows_page[z]).ToString();
+                    id_row_number_network.Content = GetNetworkNumber(proj_data.pages_project[i].rows_page[z]).ToString();
 
-                    if (get_network_number(proj_data.pages_project[i].rows_page[z]) > 9999)
+                    if (GetNetworkNumber(proj_data.pages_project[i].rows_page[z]) > 9999)
                     {
                         Canvas.SetLeft(id_row_number_network, -5);
                     }
 
-                    if (is_row_selected(proj_data.pages_project[i].rows_page[z]) == true)
+                    if (IsNetworkSelected(proj_data.pages_project[i].rows_page[z]) == true)
                     {
-                        setting_id_row_number_network.Background = ResourceLookup.GetBrush(ResourceLookup.SelectedNetworkBackground);
-                        id_row_number_network.Foreground = ResourceLookup.GetBrush(ResourceLookup.SelectedNetworkForeground);
+                        setting_id_row_number_network.Background = Brushes.SteelBlue;
+                        id_row_number_network.Foreground = Brushes.White;
                     }
                     else
                     {
-                        setting_id_row_number_network.Background = ResourceLookup.GetBrush(ResourceLookup.NetworkBackground);
-                        id_row_number_network.Foreground = ResourceLookup.GetBrush(ResourceLookup.NetworkForeground);
+                        setting_id_row_number_network.Background = Brushes.LightGray;
+                        id_row_number_network.Foreground = Brushes.Black;
                     }
                 }
                 else
                 {
-                    setting_id_row_number_network.Background = ResourceLookup.GetBrush(ResourceLookup.BlankBrush);
-                    id_row_number_network.Foreground = ResourceLookup.GetBrush(ResourceLookup.BlankBrush);
+                    setting_id_row_number_network.Background = Brushes.Transparent;
+                    id_row_number_network.Foreground = Brushes.Transparent;
                 }
             }
         }
