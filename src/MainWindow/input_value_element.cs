@@ -26,19 +26,19 @@ namespace Privitia
             index3_proj_cell = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
 
             // выбранная ячейка
-            int cell_column = GetColumnSelect(proj_data.pages_project[proj_data.page_selected].cells_selected[index3_proj_cell]);
-            int cell_row = GetRowSelect(proj_data.pages_project[proj_data.page_selected].cells_selected[index3_proj_cell]);
+            int cell_column = proj_data.pages_project[proj_data.page_selected].cells_selected[index3_proj_cell].column_select;
+            int cell_row = proj_data.pages_project[proj_data.page_selected].cells_selected[index3_proj_cell].row_select;
 
             Cell Element_select = proj_data.pages_project[proj_data.page_selected].rows_page[cell_row].elements_row[cell_column];
 
             // переход к главной ячейке элемента
-            cell_column -= GetCellParentColumn(Element_select);
+            cell_column -= Element_select.cell_parent_column;
             cell_row -= Element_select.cell_parent_row;
 
             Element_select = proj_data.pages_project[proj_data.page_selected].rows_page[cell_row].elements_row[cell_column];
 
             // назвние элемента
-            input_windows_function_element_name.Content = GetElementName(Element_select);
+            input_windows_function_element_name.Content = Element_select.element_name;
 
             // задание текущий элемент -  выбранным ячейкам
             cell_selected = Element_select;
@@ -46,7 +46,7 @@ namespace Privitia
             int open_windows = 70;
 
             if (Element_select.element_number <= 1 ||
-                !(GetCellType(Element_select) == 3 || GetCellType(Element_select) == 2 || GetCellType(Element_select) == 4))
+                !(Element_select.Type_element == 3 || Element_select.Type_element == 2 || Element_select.Type_element == 4))
             {
                 return;
             }
@@ -56,7 +56,7 @@ namespace Privitia
             // значение памяти 0
             if (memory_lenght > 0)
             {
-                input_windows_function_label.Content = GetStickerMemory(Element_select.memory[0]);
+                input_windows_function_label.Content = Element_select.memory[0].Sticker_memory;
             }
 
             // строки для остальных значений памяти
@@ -71,7 +71,7 @@ namespace Privitia
                 function_Content1.PreviewKeyDown += new KeyEventHandler(Input_register_textbox_PreviewKeyDown);
                 function_Content1.ToolTip = fun_tools.get_Tooltip(Element_select.memory[for_int], Element_select);
 
-                function_Content.Content = GetStickerMemory(Element_select.memory[for_int]);
+                function_Content.Content = Element_select.memory[for_int].Sticker_memory;
 
                 Canvase.Children.Add(function_Content);
                 Canvase.Children.Add(function_Content1);
@@ -1026,7 +1026,7 @@ namespace Privitia
             input_windows_function.Height = open_windows + 60;
 
             // задание координат окна
-            if (GetCellType(Element_select) == 3)
+            if (Element_select.Type_element == 3)
             {
                 window_x -= (int)input_windows_function.ActualWidth;
                 window_y -= 70;

@@ -46,7 +46,7 @@ namespace Privitia
         private string text_uid_box_open_search;
         public input_value_element()
         {
-            InitializeShared();
+            ResourceStrings.ResourceStrings.Initialize();
             type_input = 0;
             reg_label = "";
             text_uid_box_open_search = null;
@@ -130,35 +130,35 @@ namespace Privitia
         {            
             Cell cell_selected = new Cell();
 
-            int last = CountRows(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected) - 1;
-            int column = proj_data.pages_project[GetPageSelected(proj_data)].cells_selected[last].column_select;
-            int row = GetRowSelect(proj_data.pages_project[proj_data.page_selected].cells_selected[last]);
-            cell_selected = proj_data.pages_project[GetPageSelected(proj_data)].rows_page[row].elements_row[column];
+            int last = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
+            int column = proj_data.pages_project[proj_data.page_selected].cells_selected[last].column_select;
+            int row = proj_data.pages_project[proj_data.page_selected].cells_selected[last].row_select;
+            cell_selected = proj_data.pages_project[proj_data.page_selected].rows_page[row].elements_row[column];
 
-            bool condition_1 = GetCellElementNumber(cell_selected) > 1
-                && GetCellType(cell_selected) == 0
-                && ((cell_selected.element_number == 2) | (GetCellElementNumber(cell_selected) == 3) | GetCellElementNumber(cell_selected) == 4 | GetCellElementNumber(cell_selected) == 5);
+            bool condition_1 = cell_selected.element_number > 1
+                && cell_selected.Type_element == 0
+                && ((cell_selected.element_number == 2) | (cell_selected.element_number == 3) | cell_selected.element_number == 4 | cell_selected.element_number == 5);
             if (!condition_1)
                 return;
 
             set_posation(row, column);
 
             this.input_text_element.Text = cell_selected.memory[0].memory_;
-            this.input_text_element.ToolTip = GetTooltip(cell_selected.memory[0], cell_selected);
+            this.input_text_element.ToolTip = fun_tools.get_Tooltip(cell_selected.memory[0], cell_selected);
 
-            bool condition_2 = GetCellElementNumber(cell_selected) == 2;
+            bool condition_2 = cell_selected.element_number == 2;
             if (condition_2)
             {
                 combobox_select_input.SelectedIndex = 0; return;
             }
 
-            bool condition_3 = GetCellElementNumber(cell_selected) == 3;
+            bool condition_3 = cell_selected.element_number == 3;
             if (condition_3)
             {
                 combobox_select_input.SelectedIndex = 1; return;
             }
 
-            bool condition_4 = GetCellElementNumber(cell_selected) == 4;
+            bool condition_4 = cell_selected.element_number == 4;
             if (condition_4)
             {
                 combobox_select_input.SelectedIndex = 2; return;
@@ -177,26 +177,26 @@ namespace Privitia
             int column;
             Cell cell = new Cell();
 
-            int y = CountRows(proj_data.pages_project[GetPageSelected(proj_data)].cells_selected) - 1;
-            column = proj_data.pages_project[GetPageSelected(proj_data)].cells_selected[y].column_select;
-            int row = GetRowSelect(proj_data.pages_project[proj_data.page_selected].cells_selected[y]);
+            int y = proj_data.pages_project[proj_data.page_selected].cells_selected.Count - 1;
+            column = proj_data.pages_project[proj_data.page_selected].cells_selected[y].column_select;
+            int row = proj_data.pages_project[proj_data.page_selected].cells_selected[y].row_select;
 
-            cell = proj_data.pages_project[GetPageSelected(proj_data)].rows_page[row].elements_row[column];
+            cell = proj_data.pages_project[proj_data.page_selected].rows_page[row].elements_row[column];
 
             Memory element_id = new Memory();
-            element_id = (Memory)CloneMemory(cell.memory[0]);
-            SetMemoryValue(element_id, this.input_text_element.Text);
+            element_id = (Memory)cell.memory[0].Clone();
+            element_id.memory_ = this.input_text_element.Text;
 
-            label_search = fun_tools.get_search_label(this.input_text_element.Text, proj_data, (String[])GetMemoryValid(element_id));
-            tag_search = fun_tools.get_search_tag(this.input_text_element.Text, proj_data, (String[])GetMemoryValid(element_id));
+            label_search = fun_tools.get_search_label(this.input_text_element.Text, proj_data, element_id.valid);
+            tag_search = fun_tools.get_search_tag(this.input_text_element.Text, proj_data, element_id.valid);
 
             this.listbox_search.Items.Clear();
 
-            for (int i = 0; i < CountTags(label_search); i++)
+            for (int i = 0; i < label_search.Count; i++)
             {
                 ListBoxItem item1 = new ListBoxItem();
-                item1.Content = (string)GetTagName(label_search[i]) + " " + (string)GetTagLabel(label_search[i]);
-                item1.Uid = (string)GetTagName(label_search[i]);
+                item1.Content = label_search[i].Name + " " + label_search[i].Label;
+                item1.Uid = label_search[i].Name;
                 item1.Foreground = System.Windows.Media.Brushes.White;
                 item1.FontWeight = System.Windows.FontWeights.Bold;
                 this.listbox_search.Items.Add(item1);
@@ -204,10 +204,10 @@ namespace Privitia
                     break;
             }
 
-            for (int i = 0; i < CountTags(tag_search); i++)
+            for (int i = 0; i < tag_search.Count; i++)
             {
                 var item = new ListBoxItem();
-                item.Content = tag_search[i].Name + " " + (string)GetTagValue(tag_search[i]);
+                item.Content = tag_search[i].Name + " " + tag_search[i].Tag;
                 item.Uid = tag_search[i].Name;
                 item.Foreground = System.Windows.Media.Brushes.Yellow;
                 item.FontWeight = System.Windows.FontWeights.Bold;
@@ -223,19 +223,19 @@ namespace Privitia
                 this.input_popup.IsOpen = true;
             }
 
-            int order_function_cell = CheckTagExist(element_id, this.input_text_element.Text, proj_data);
+            int order_function_cell = element_id.check_tag_exist(this.input_text_element.Text, proj_data);
 
             bool someBool = order_function_cell >= 0;
             if (someBool)
             {
-                bool is_variable = (string)GetRegistryVariable(proj_data.tags[order_function_cell]) == (string)GetResource(7796);
+                bool is_variable = proj_data.tags[order_function_cell].Variable == (string)GetResource(7796);
                 if (is_variable)
-                    SetMemoryValue(element_id, (string)GetRegistryVariable(proj_data.tags[order_function_cell]) + (string)GetRegistryNumber(proj_data.tags[order_function_cell]));
+                    element_id.memory_ = proj_data.tags[order_function_cell].Variable + proj_data.tags[order_function_cell].Registry_number;
                 else
-                    SetMemoryValue(element_id, GetRegistryNumber(proj_data.tags[order_function_cell]));
+                    element_id.memory_ = proj_data.tags[order_function_cell].Registry_number;
             }
 
-            bool chek_add_reg = element_id.chek_valid_range((string)GetMemoryValue(element_id));
+            bool chek_add_reg = element_id.chek_valid_range(element_id.memory_);
             if (!chek_add_reg)
             {
                 input_lable_disription_input_windows_element.Visibility = System.Windows.Visibility.Hidden;
@@ -251,14 +251,14 @@ namespace Privitia
                 System.Array.IndexOf(element_id.valid, "AO") >= 0 | System.Array.IndexOf(element_id.valid, "AI") >= 0
                 | System.Array.IndexOf(element_id.valid, "AC") >= 0
                 | System.Array.IndexOf(element_id.valid, "STATE_IO_WK_BYTE") >= 0)
-                && !double.TryParse((string)GetMemoryValue(element_id), out chek);
+                && !double.TryParse(element_id.memory_, out chek);
 
             if (show_description)
                 input_lable_disription_input_windows_element.Visibility = System.Windows.Visibility.Visible;
             else
                 input_lable_disription_input_windows_element.Visibility = System.Windows.Visibility.Hidden;
 
-            bool someBool3 = GetTotalUsedMemory(element_id) > 0;
+            bool someBool3 = Memory_alluction.get_total_used_memory(element_id) > 0;
             if (someBool3)
                 this.input_text_element.Foreground = System.Windows.Media.Brushes.LightGreen;
             else
