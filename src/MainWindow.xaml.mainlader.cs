@@ -19,31 +19,31 @@ namespace Privitia
     {
         private void stak_recet_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            Label Lsend = EventSourceHelper.GetControlProperty(e, EventSourceHelper.Source) as Label;
+            Label Lsend = e.Source as Label;
             bool read = (Lsend != null);
 
             if (read)
             {
                 int number = Convert.ToInt32(Lsend.Tag);
 
-                bool folder_isread = Directory.Exists(StringConcat.Join(EncodingSource.Get(EncodingSource.Instance1), program_setting.recent_directory[number], StringConcat.Default));
+                bool folder_isread = Directory.Exists(Encoding.UTF8.GetString(program_setting.recent_directory[number]));
 
                 if (folder_isread)
                 {
-                    bool file_isread = File.Exists(StringFormatter.Format(StringConcat.Join(EncodingSource.Get(EncodingSource.Instance1), program_setting.recent_directory[number], StringConcat.Default), (string)get_resource_string(24010), StringConcat.Join(EncodingSource.Get(EncodingSource.Instance1), program_setting.recent_file_name[number], StringConcat.Default), (string)get_resource_string(61100), StringFormatter.Default));
+                    bool file_isread = File.Exists(string.Concat(Encoding.UTF8.GetString(program_setting.recent_directory[number]), (string)get_resource_string(24010), Encoding.UTF8.GetString(program_setting.recent_file_name[number]), (string)get_resource_string(61100)));
 
                     if (file_isread)
                     {
                         var File_ = new System.Windows.Forms.SaveFileDialog();
 
-                        ItemTextSetter.Set(File_, StringFormatter.Format(StringConcat.Join(EncodingSource.Get(EncodingSource.Instance1), program_setting.recent_directory[number], StringConcat.Default), ResourceStrings.ResourceStrings.GetString(24010), StringConcat.Join(EncodingSource.Get(EncodingSource.Instance1), program_setting.recent_file_name[number], StringConcat.Default), (string)get_resource_string(61100), StringFormatter.Default), ItemTextSetter.Instance10);
+                        File_.FileName = string.Concat(Encoding.UTF8.GetString(program_setting.recent_directory[number]), ResourceStrings.ResourceStrings.GetString(24010), Encoding.UTF8.GetString(program_setting.recent_file_name[number]), (string)get_resource_string(61100));
 
-                        update_project_data(proj_data);
+                        SetProjectData(proj_data);
 
                         save_and_open_ver0 open_data = new save_and_open_ver0();
                         open_data.byte_out.Clear();
 
-                        byte[] file_bytes = ByteArrayConverter.Convert(TextAccessor.Get(File_, TextAccessor.Instance6), ByteArrayConverter.Default);
+                        byte[] file_bytes = File.ReadAllBytes(File_.FileName);
 
                         int crc = 65535;
                         int sum = 0;
@@ -52,7 +52,7 @@ namespace Privitia
                         {
                             open_data.byte_out.Add(file_bytes[i]);
                             sum += file_bytes[i];
-                            crc = crc_update(file_bytes[i], crc);
+                            crc = ComputeFlashCrc(file_bytes[i], crc);
                         }
 
                         bool check_ok = file_bytes.Length >= 6
@@ -65,27 +65,27 @@ namespace Privitia
 
                         if (check_ok)
                         {
-                            open_file(open_data, TextAccessor.Get(File_, TextAccessor.Instance6));
+                            open_file(open_data, File_.FileName);
                         }
                         else
                         {
-                            StatusLogger.Log((string)get_resource_string(61112), StatusLogger.Default);
+                            MessageBox.Show((string)get_resource_string(61112));
                         }
                     }
                     else
                     {
-                        remove_recent_entry(program_setting.recent_file_name, SingletonHolder33.Get(TextAccessor.Get(Lsend, TextAccessor.Instance8), SingletonHolder33.Instance1));
-                        remove_recent_entry(program_setting.recent_directory, SingletonHolder33.Get(TextAccessor.Get(Lsend, TextAccessor.Instance8), SingletonHolder33.Instance1));
+                        RemoveByteArrayAt(program_setting.recent_file_name, Convert.ToInt32(Convert.ToString(Lsend.Tag)));
+                        RemoveByteArrayAt(program_setting.recent_directory, Convert.ToInt32(Convert.ToString(Lsend.Tag)));
 
-                        ErrorReporter.Report(ResourceStrings.ResourceStrings.GetString(63256), ResourceStrings.ResourceStrings.GetString(1488), ErrorReporter.Default);
+                        MessageBox.Show(ResourceStrings.ResourceStrings.GetString(63256), ResourceStrings.ResourceStrings.GetString(1488));
                     }
                 }
                 else
                 {
-                    remove_recent_entry(program_setting.recent_file_name, SingletonHolder33.Get(TextAccessor.Get(Lsend, TextAccessor.Instance8), SingletonHolder33.Instance1));
-                    remove_recent_entry(program_setting.recent_directory, SingletonHolder33.Get(TextAccessor.Get(Lsend, TextAccessor.Instance8), SingletonHolder33.Instance1));
+                    RemoveByteArrayAt(program_setting.recent_file_name, Convert.ToInt32(Convert.ToString(Lsend.Tag)));
+                    RemoveByteArrayAt(program_setting.recent_directory, Convert.ToInt32(Convert.ToString(Lsend.Tag)));
 
-                    ErrorReporter.Report((string)get_resource_string(63316), (string)get_resource_string(1488), ErrorReporter.Default);
+                    MessageBox.Show((string)get_resource_string(63316), (string)get_resource_string(1488));
                 }
 
                 loding_recent_file ();
@@ -101,22 +101,22 @@ namespace Privitia
 
         public void upload()
         {
-            reset_project_data(proj_data, true);
+            ResetAllPlc(proj_data, true);
             upload_download_disp.step_online = "";
 
             start_communaction start_communaction_ = new start_communaction();
-            DialogOpener.Open(start_communaction_, this, DialogOpener.Default);
-            WindowCommand.Register(start_communaction_, WindowCommand.ObjectKey);
+            start_communaction_.Owner = this;
+            start_communaction_.ShowDialog();
 
             upload_download_disp upload_download_disp_ = new upload_download_disp();
             upload_download_disp.type_communaction = (string)get_resource_string(12704);
 
             if (start_communaction.is_open)
             {
-                DialogOpener.Open(upload_download_disp_, this, DialogOpener.Default);
-                WindowCommand.Register(upload_download_disp_, WindowCommand.ObjectKey);
+                upload_download_disp_.Owner = this;
+                upload_download_disp_.ShowDialog();
 
-                if (port_ready())
+                if (IsOnlineRunning())
                 {
                     dispatcherTimer_main.Stop();
 
@@ -126,28 +126,28 @@ namespace Privitia
             }
             else
             {
-                ControlHelper.Invoke(upload_download_disp_, ControlHelper.Instance18);
+                upload_download_disp_.Close();
             }
 
             if (upload_download_disp_.cancell_button) return;
 
-            if (!StringComparer.AreEqual((string)upload_download_disp.step_online, (string)get_resource_string(9950), StringComparer.IgnoreCase)) return;
+            if (!string.Equals(upload_download_disp.step_online, (string)get_resource_string(9950), StringComparison.OrdinalIgnoreCase)) return;
 
             decompile (vars_main.buf, vars_main.flash_read_write_lenght[vars_main.number_lader_buf], true);
 
             creat_byte_label_description_and_upside_down.total_bytes = vars_main.flash_read_write_lenght[vars_main.number_element_comment];
 
-            load_ladder_data();
-            load_variable_data();
+            ApplyUpsideDown();
+            CreatePlcSeriesList();
             hardware.creat_list_cpu();
-            refresh_workspace ();
+            CreateModuleList ();
 
-            VisibilitySetter.SetVisibility(creat_project_grid, System.Windows.Visibility.Hidden, VisibilitySetter.VisibleState);
-            VisibilitySetter.SetVisibility(project_grid, System.Windows.Visibility.Visible, VisibilitySetter.VisibleState);
+            creat_project_grid.Visibility = System.Windows.Visibility.Hidden;
+            project_grid.Visibility = System.Windows.Visibility.Visible;
             data_shared_program.save_allow = false;
 
-            ScrollBarBinder.Set(scrolbar_vertical_mainlader, 0d, ScrollBarBinder.Default);
-            ScrollBarBinder.Set(scrolbar_horizantal_mainlader, 0d, ScrollBarBinder.Default);
+            scrolbar_vertical_mainlader.Value = 0d;
+            scrolbar_horizantal_mainlader.Value = 0d;
 
             if (compile_(true))
             {
@@ -165,16 +165,16 @@ namespace Privitia
 
             number_network_update(true);
 
-            update_project_data(proj_data);
+            SetProjectData(proj_data);
 
-            if (!project_saved(proj_data))
+            if (!CheckSave(proj_data))
             {
                 System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNoCancel;
 
                 System.Windows.Forms.DialogResult result;
 
                 // Displays the MessageBox.
-                result = SingletonHolder43.Show((string)get_resource_string(63376), (string)get_resource_string(63482), buttons, SingletonHolder43.Instance1);
+                result = System.Windows.Forms.MessageBox.Show((string)get_resource_string(63376), (string)get_resource_string(63482), buttons);
 
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
@@ -190,22 +190,22 @@ namespace Privitia
             {
                 loding_recent_file();
 
-                VisibilitySetter.SetVisibility(creat_project_grid, System.Windows.Visibility.Visible, VisibilitySetter.VisibleState);
-                VisibilitySetter.SetVisibility(project_grid, System.Windows.Visibility.Hidden, VisibilitySetter.VisibleState);
+                creat_project_grid.Visibility = System.Windows.Visibility.Visible;
+                project_grid.Visibility = System.Windows.Visibility.Hidden;
 
-                reset_project_data(proj_data, true);
+                ResetAllPlc(proj_data, true);
 
-                if (!data_shared_program.online_run & !is_communicating())
+                if (!data_shared_program.online_run & !IsSimulationEnabled())
                 {
                     proj_data = new project_data().DeepCopy();
                 }
 
-                set_edit_mode(false);
-                set_online_mode(false);
+                SetOnlineRunning(false);
+                SetSimulationEnabled(false);
 
                 menu_icons_visibil_update();
 
-                ItemTextSetter.Set(this, (string)get_resource_string(63516), ItemTextSetter.Instance3);
+                Title = (string)get_resource_string(63516);
             }
 
             return close;

@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 
 namespace Privitia
 {
@@ -56,7 +57,7 @@ namespace Privitia
 
                 if (output_used && !program_setting.Duplicate_Output_tik)
                 {
-                    rc.message = StringJoiner.Join(new string[] { (string)GetItemByIndex(5158), (string)GetElementName(cell_comper), (string)GetItemByIndex(5210), cell_comper.memory[0].memory_, (string)GetItemByIndex(5220), proj_data.pages_project[page].name_page }, StringJoiner.Handler);
+                    rc.message = string.Concat(new string[] { (string)GetItemByIndex(5158), (string)GetElementName(cell_comper), (string)GetItemByIndex(5210), cell_comper.memory[0].memory_, (string)GetItemByIndex(5220), proj_data.pages_project[page].name_page });
                     publice_massage_variable.chap_fanction_postion.Add(rc);
                 }
                 return;
@@ -92,24 +93,24 @@ namespace Privitia
                 }
                 else if (cell_comper.element_number == 201)
                 {
-                    rc.message = ByteDecoder.Decode(EncodingSource.Get(EncodingSource.Instance1), byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5], ByteDecoder.Handler);
+                    rc.message = Encoding.UTF8.GetString(byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5]);
                     jump_used.Add(rc);
                 }
                 else if (cell_comper.element_number == 204)
                 {
-                    rc.message = ByteDecoder.Decode(EncodingSource.Get(EncodingSource.Instance1), byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5], ByteDecoder.Handler);
+                    rc.message = Encoding.UTF8.GetString(byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5]);
                     call_faunction.Add(rc);
                 }
                 else if (cell_comper.element_number == 207)
                 {
-                    rc.message = ByteDecoder.Decode(EncodingSource.Get(EncodingSource.Instance1), byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5], ByteDecoder.Handler);
+                    rc.message = Encoding.UTF8.GetString(byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5]);
                     interrupt_used.Add(rc);
                 }
 
                 if (number_used)
                 {
                     rc.column_select = rc.column_select + 1;
-                    rc.message = ListItemTextBuilder.Build((string)GetItemByIndex(5228), (string)GetElementName(cell_comper), (string)GetMemoryValue(cell_comper.memory[0]), ListItemTextBuilder.Handler);
+                    rc.message = string.Concat((string)GetItemByIndex(5228), (string)GetElementName(cell_comper), (string)GetMemoryValue(cell_comper.memory[0]));
                     publice_massage_variable.chap_fanction_postion.Add(rc);
                 }
 
@@ -123,7 +124,7 @@ namespace Privitia
                     }
                     else
                     {
-                        rc.message = TagFormatter.Format((string)GetItemByIndex(5276), proj_data.pages_project[page].name_page, TagFormatter.Instance1);
+                        rc.message = string.Concat((string)GetItemByIndex(5276), proj_data.pages_project[page].name_page);
                         publice_massage_variable.chap_fanction_postion.Add(rc);
                     }
                 }
@@ -136,10 +137,10 @@ namespace Privitia
                 if (cell_comper.element_number == 200)
                 {
                     bool label_found = false;
-                    rc.message = ByteDecoder.Decode(EncodingSource.Get(EncodingSource.Instance1), byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5], ByteDecoder.Handler);
+                    rc.message = Encoding.UTF8.GetString(byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5]);
                     for (int i = 0; i < Label_used.Count; i++)
                     {
-                        if (StringComparer.AreEqual(Label_used[i].message, rc.message, StringComparer.IgnoreCase))
+                        if (string.Equals(Label_used[i].message, rc.message, StringComparison.OrdinalIgnoreCase))
                         {
                             label_found = true;
                         }
@@ -150,7 +151,7 @@ namespace Privitia
                     {
                         row_column_number_compil rc_for = new row_column_number_compil();
                         rc_for = rc.DeepCopy();
-                        rc_for.message = StringFormatter.Format((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(5390), (string)GetPageName(proj_data.pages_project[page]), StringFormatter.Handler);
+                        rc_for.message = string.Concat((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(5390), (string)GetPageName(proj_data.pages_project[page]));
                         publice_massage_variable.chap_fanction_postion.Add(rc_for);
                     }
 
@@ -158,13 +159,13 @@ namespace Privitia
                     {
                         row_column_number_compil rc_function = new row_column_number_compil();
                         rc_function = rc.DeepCopy();
-                        rc_function.message = StringFormatter.Format((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(5390), (string)GetPageName(proj_data.pages_project[page]), StringFormatter.Handler);
+                        rc_function.message = string.Concat((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(5390), (string)GetPageName(proj_data.pages_project[page]));
                         publice_massage_variable.chap_fanction_postion.Add(rc_function);
                     }
 
                     if (label_found)
                     {
-                        rc.message = StringFormatter.Format((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(5470), (string)GetPageName(proj_data.pages_project[page]), StringFormatter.Handler);
+                        rc.message = string.Concat((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(5470), (string)GetPageName(proj_data.pages_project[page]));
                         publice_massage_variable.chap_fanction_postion.Add(rc);
                     }
                     return;
@@ -174,11 +175,11 @@ namespace Privitia
                 if (cell_comper.element_number == 205)
                 {
                     bool function_found = false;
-                    rc.message = ByteDecoder.Decode(EncodingSource.Get(EncodingSource.Instance1), byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5], ByteDecoder.Handler);
+                    rc.message = Encoding.UTF8.GetString(byte_compile, compil_byte_index + 6, byte_compile[compil_byte_index + 5]);
                     string function_name = rc.message;
                     for (int i = 0; i < function_used.Count; i++)
                     {
-                        if (StringComparer.AreEqual(function_used[i].message, rc.message, StringComparer.IgnoreCase))
+                        if (string.Equals(function_used[i].message, rc.message, StringComparison.OrdinalIgnoreCase))
                         {
                             function_found = true;
                         }
@@ -188,7 +189,7 @@ namespace Privitia
                     {
                         row_column_number_compil rc_same = new row_column_number_compil();
                         rc_same = rc.DeepCopy();
-                        rc_same.message = StringFormatter.Format((string)GetItemByIndex(4904), function_name, (string)GetItemByIndex(5548), proj_data.pages_project[page].name_page, StringFormatter.Handler);
+                        rc_same.message = string.Concat((string)GetItemByIndex(4904), function_name, (string)GetItemByIndex(5548), proj_data.pages_project[page].name_page);
                         publice_massage_variable.chap_fanction_postion.Add(rc_same);
                     }
 
@@ -196,7 +197,7 @@ namespace Privitia
                     {
                         row_column_number_compil rc_return = new row_column_number_compil();
                         rc_return = function_return_used[function_return_used.Count - 1].DeepCopy();
-                        rc_return.message = ListItemTextBuilder.Build((string)GetItemByIndex(5632), function_return_used[function_return_used.Count - 1].message, (string)GetItemByIndex(5668), ListItemTextBuilder.Handler);
+                        rc_return.message = string.Concat((string)GetItemByIndex(5632), function_return_used[function_return_used.Count - 1].message, (string)GetItemByIndex(5668));
                         publice_massage_variable.chap_fanction_postion.Add(rc_return);
                     }
 
@@ -204,11 +205,11 @@ namespace Privitia
                     {
                         row_column_number_compil rc_for = new row_column_number_compil();
                         rc_for = rc.DeepCopy();
-                        rc_for.message = StringFormatter.Format((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(5710), (string)GetPageName(proj_data.pages_project[page]), StringFormatter.Handler);
+                        rc_for.message = string.Concat((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(5710), (string)GetPageName(proj_data.pages_project[page]));
                         publice_massage_variable.chap_fanction_postion.Add(rc_for);
                     }
 
-                    if (StringComparer.AreEqual((string)GetPageType(proj_data.pages_project[page]), (string)GetItemByIndex(5796), StringComparer.IgnoreCase))
+                    if (string.Equals((string)GetPageType(proj_data.pages_project[page]), (string)GetItemByIndex(5796), StringComparison.OrdinalIgnoreCase))
                     {
                         rc.message = function_name;
                         function_used.Add(rc);
@@ -216,7 +217,7 @@ namespace Privitia
                     }
                     else
                     {
-                        rc.message = ListItemTextBuilder.Build((string)GetItemByIndex(5632), function_name, (string)GetItemByIndex(5806), ListItemTextBuilder.Handler);
+                        rc.message = string.Concat((string)GetItemByIndex(5632), function_name, (string)GetItemByIndex(5806));
                         publice_massage_variable.chap_fanction_postion.Add(rc);
                     }
                 }
@@ -231,7 +232,7 @@ namespace Privitia
                             rc.page_select = for_used[for_used.Count - 1].page_select;
                             rc.row_select = for_used[for_used.Count - 1].row_select;
                             rc.column_select = for_used[for_used.Count - 1].column_select;
-                            rc.message = TagFormatter.Format((string)GetItemByIndex(5852), (string)GetPageName(proj_data.pages_project[page]), TagFormatter.Instance1);
+                            rc.message = string.Concat((string)GetItemByIndex(5852), (string)GetPageName(proj_data.pages_project[page]));
                             publice_massage_variable.chap_fanction_postion.Add(rc);
                         }
                     }
@@ -245,7 +246,7 @@ namespace Privitia
                         rc.page_select = return_used[return_used.Count - 1].page_select;
                         rc.row_select = return_used[return_used.Count - 1].row_select;
                         rc.column_select = return_used[return_used.Count - 1].column_select;
-                        rc.message = TagFormatter.Format((string)GetItemByIndex(5964), (string)GetPageName(proj_data.pages_project[page]), TagFormatter.Instance1);
+                        rc.message = string.Concat((string)GetItemByIndex(5964), (string)GetPageName(proj_data.pages_project[page]));
                         publice_massage_variable.chap_fanction_postion.Add(rc);
                         return_used.RemoveAt(0);
                     }
@@ -284,7 +285,7 @@ namespace Privitia
 
                     if (next_used.Count > 0)
                     {
-                        rc.message = TagFormatter.Format((string)GetItemByIndex(6060), (string)GetPageName(proj_data.pages_project[page]), TagFormatter.Instance1);
+                        rc.message = string.Concat((string)GetItemByIndex(6060), (string)GetPageName(proj_data.pages_project[page]));
                         publice_massage_variable.chap_fanction_postion.Add(rc);
                         next_used.RemoveAt(0);
                     }
@@ -306,7 +307,7 @@ namespace Privitia
                             {
                                 same_step = false;
                             }
-                            else if (cell_comper.memory[0].memory_ != null && StringComparer.AreEqual((string)GetMemoryValue(cell_comper.memory[0]), (string)GetMemory(step_number_used[i]), StringComparer.IgnoreCase))
+                            else if (cell_comper.memory[0].memory_ != null && string.Equals((string)GetMemoryValue(cell_comper.memory[0]), (string)GetMemory(step_number_used[i]), StringComparison.OrdinalIgnoreCase))
                             {
                                 same_step = true;
                             }
@@ -316,7 +317,7 @@ namespace Privitia
                             }
                             else
                             {
-                                same_step = StringComparer.AreEqual((string)GetMemoryTag(cell_comper.memory[0]), (string)GetMemory(step_number_used[i]), StringComparer.IgnoreCase);
+                                same_step = string.Equals((string)GetMemoryTag(cell_comper.memory[0]), (string)GetMemory(step_number_used[i]), StringComparison.OrdinalIgnoreCase);
                             }
 
                             if (same_step)
@@ -382,14 +383,14 @@ namespace Privitia
                             }
                             else
                             {
-                                rc.message = StringFormatter.Format((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(6148), proj_data.pages_project[page].name_page, StringFormatter.Handler);
+                                rc.message = string.Concat((string)GetItemByIndex(4904), rc.message, (string)GetItemByIndex(6148), proj_data.pages_project[page].name_page);
                                 publice_massage_variable.chap_fanction_postion.Add(rc);
                             }
                         }
                     }
                     else
                     {
-                        rc.message = TagFormatter.Format((string)GetItemByIndex(6238), (string)GetPageName(proj_data.pages_project[page]), TagFormatter.Instance1);
+                        rc.message = string.Concat((string)GetItemByIndex(6238), (string)GetPageName(proj_data.pages_project[page]));
                         publice_massage_variable.chap_fanction_postion.Add(rc);
                     }
                 }
@@ -428,7 +429,7 @@ namespace Privitia
                     }
                     else
                     {
-                        rc.message = TagFormatter.Format((string)GetItemByIndex(6238), (string)GetPageName(proj_data.pages_project[page]), TagFormatter.Instance1);
+                        rc.message = string.Concat((string)GetItemByIndex(6238), (string)GetPageName(proj_data.pages_project[page]));
                         publice_massage_variable.chap_fanction_postion.Add(rc);
                     }
                 }
@@ -472,7 +473,7 @@ namespace Privitia
                     }
                     else
                     {
-                        rc.message = TagFormatter.Format((string)GetItemByIndex(6238), (string)GetPageName(proj_data.pages_project[page]), TagFormatter.Instance1);
+                        rc.message = string.Concat((string)GetItemByIndex(6238), (string)GetPageName(proj_data.pages_project[page]));
                         publice_massage_variable.chap_fanction_postion.Add(rc);
                     }
                 }

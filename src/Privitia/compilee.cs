@@ -16,10 +16,10 @@ namespace Privitia
 
                 // page header: marker byte, name length and name bytes
                 string page_name = (string)GetPageName(proj_data.pages_project[page_project]);
-                byte[] page_name_bytes = ByteArrayEncoder.GetBytes(SingletonHolder25.GetEncoding(SingletonHolder25.Instance1), page_name, ByteArrayEncoder.Default);
+                byte[] page_name_bytes = System.Text.Encoding.UTF8.GetBytes(page_name);
                 index_byte_compile++;
                 byte_compile[index_byte_compile] = 192;
-                bool is_page_type_match = StringMatcher.AreEqual((string)GetPageType(proj_data.pages_project[page_project]), (string)GetItemByIndex(6584), StringMatcher.IgnoreCase);
+                bool is_page_type_match = string.Equals((string)GetPageType(proj_data.pages_project[page_project]), (string)GetItemByIndex(6584), System.StringComparison.OrdinalIgnoreCase);
                 if (is_page_type_match)
                 {
                     byte_compile[index_byte_compile] |= 1;
@@ -36,9 +36,9 @@ namespace Privitia
                     index_byte_compile++;
                     byte_compile[index_byte_compile] = page_name_bytes[name_index];
                 }
-                chap_str = SingletonHolder38.Concat(chap_str, page_name, SingletonHolder38.Instance1);
+                chap_str = string.Concat(chap_str, page_name);
                 function_index = GetStringCount(publice_massage_variable.chap_function);
-                publice_massage_variable.chap_function.Add(TextFormatter.Concat(IntFormatter.Format(ref function_index, IntFormatter.Instance), (string)GetItemByIndex(6650), chap_str, TextFormatter.Instance));
+                publice_massage_variable.chap_function.Add(string.Concat(function_index.ToString(), (string)GetItemByIndex(6650), chap_str));
                 chap_str = "";
                 next_byte = index_byte_compile + 1;
 
@@ -158,12 +158,12 @@ namespace Privitia
                             SetRowSelect(row_column_number_comp, row_page + network);
                             SetColumnSelect(row_column_number_comp, network_column[network]);
                             SetCompileByteIndex(row_column_number_comp, byte_compile[index_byte_compile]);
-                            SetMessage(row_column_number_comp, SingletonHolder38.Concat(ResourceStrings.ResourceStrings.GetString(6658), (string)GetPageName(proj_data.pages_project[GetPageSelect(row_column_number_comp)]), SingletonHolder38.Instance1));
+                            SetMessage(row_column_number_comp, string.Concat(ResourceStrings.ResourceStrings.GetString(6658), (string)GetPageName(proj_data.pages_project[GetPageSelect(row_column_number_comp)])));
                             publice_massage_variable.chap_fanction_postion.Add(row_column_number_comp);
                         }
 
                         function_index = GetStringCount(publice_massage_variable.chap_function);
-                        publice_massage_variable.chap_function.Add(TextFormatter.Concat(IntFormatter.Format(ref function_index, IntFormatter.Instance), (string)GetItemByIndex(6650), chap_str, TextFormatter.Instance));
+                        publice_massage_variable.chap_function.Add(string.Concat(function_index.ToString(), (string)GetItemByIndex(6650), chap_str));
                         chap_str = "";
                         function_start = next_byte;
 
@@ -172,10 +172,10 @@ namespace Privitia
                             previous_network = network - 1;
                         next_byte = chek_back_open_line(page_project, open_line_start, next_byte, row_page + network, network_column[network], network_column[previous_network], IsCellVertical(upper_cell));
 
-                        if (SingletonHolder58.ReadSignal(chap_str, SingletonHolder58.Instance1) > 0 && GetCellParentRow(cell) == 0 && GetCellParentColumn(cell) == 0)
+                        if (chap_str.Length > 0 && GetCellParentRow(cell) == 0 && GetCellParentColumn(cell) == 0)
                         {
                             function_index = GetStringCount(publice_massage_variable.chap_function);
-                            publice_massage_variable.chap_function.Add(TextFormatter.Concat(IntFormatter.Format(ref function_index, IntFormatter.Instance), (string)GetItemByIndex(6650), chap_str, TextFormatter.Instance));
+                            publice_massage_variable.chap_function.Add(string.Concat(function_index.ToString(), (string)GetItemByIndex(6650), chap_str));
                             chap_str = "";
                         }
 
@@ -261,7 +261,7 @@ namespace Privitia
                             byte_compile[next_byte + 1] = (byte)(vertical_length >> 8);
                             byte_compile[next_byte + 2] = (byte)(vertical_length & 255);
                             index_byte_compile += 2;
-                            chap_str = SingletonHolder38.Concat(chap_str, IntFormatter.Format(ref vertical_length, IntFormatter.Instance), SingletonHolder38.Instance1);
+                            chap_str = string.Concat(chap_str, vertical_length.ToString());
 
                             bool has_left_element = false;
                             bool has_right_element = false;
@@ -281,7 +281,7 @@ namespace Privitia
                                 SetRowSelect(row_column_number_comp1, row_page + network);
                                 SetColumnSelect(row_column_number_comp1, network_column[network]);
                                 SetCompileByteIndex(row_column_number_comp1, byte_compile[index_byte_compile]);
-                                SetMessage(row_column_number_comp1, SingletonHolder38.Concat((string)GetItemByIndex(6658), (string)GetPageName(proj_data.pages_project[GetPageSelect(row_column_number_comp1)]), SingletonHolder38.Instance1));
+                                SetMessage(row_column_number_comp1, string.Concat((string)GetItemByIndex(6658), (string)GetPageName(proj_data.pages_project[GetPageSelect(row_column_number_comp1)])));
                                 publice_massage_variable.chap_fanction_postion.Add(row_column_number_comp1);
                             }
                             if (!has_right_element)
@@ -291,7 +291,7 @@ namespace Privitia
                                 SetRowSelect(row_column_number_comp2, row_page + network);
                                 SetColumnSelect(row_column_number_comp2, network_column[network] + 1);
                                 SetCompileByteIndex(row_column_number_comp2, byte_compile[index_byte_compile]);
-                                SetMessage(row_column_number_comp2, SingletonHolder38.Concat((string)GetItemByIndex(6658), (string)GetPageName(proj_data.pages_project[GetPageSelect(row_column_number_comp2)]), SingletonHolder38.Instance1));
+                                SetMessage(row_column_number_comp2, string.Concat((string)GetItemByIndex(6658), (string)GetPageName(proj_data.pages_project[GetPageSelect(row_column_number_comp2)])));
                                 publice_massage_variable.chap_fanction_postion.Add(row_column_number_comp2);
                             }
                         }
@@ -321,10 +321,10 @@ namespace Privitia
                             used_function_creat_and_error(next_cell, page_project, row_page + network, network_column[network] + 1, link_byte);
                         }
 
-                        if (SingletonHolder58.ReadSignal(chap_str, SingletonHolder58.Instance1) > 0 && cell.cell_parent_row == 0 && GetCellParentColumn(cell) == 0)
+                        if (chap_str.Length > 0 && cell.cell_parent_row == 0 && GetCellParentColumn(cell) == 0)
                         {
                             function_index = GetStringCount(publice_massage_variable.chap_function);
-                            publice_massage_variable.chap_function.Add(TextFormatter.Concat(IntFormatter.Format(ref function_index, IntFormatter.Instance), (string)GetItemByIndex(6650), chap_str, TextFormatter.Instance));
+                            publice_massage_variable.chap_function.Add(string.Concat(function_index.ToString(), (string)GetItemByIndex(6650), chap_str));
                             chap_str = "";
                         }
 
