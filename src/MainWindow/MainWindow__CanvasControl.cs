@@ -9,7 +9,7 @@ namespace Privitia
         public void Paste_()
         {
             // Edit > Paste: nothing of the copy format on the clipboard is nothing to paste
-            if (!Clipboard.ContainsData((string)wNg(61660)))
+            if (!Clipboard.ContainsData((string)get_string_resource(61660)))
             {
                 return;
             }
@@ -17,27 +17,27 @@ namespace Privitia
             row_column_number_vert_cell first_cell = new row_column_number_vert_cell();
             if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
             {
-                first_cell = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0];
+                first_cell = proj_data.pages_project[proj_data.page_selected].cells_selected[0];
             }
             all_unselected(true, true);
-            proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Add(first_cell);
-            proj_data.page_copy_element = (Page)Clipboard.GetData((string)wNg(61660));
+            proj_data.pages_project[proj_data.page_selected].cells_selected.Add(first_cell);
+            proj_data.page_copy_element = (Page)Clipboard.GetData((string)get_string_resource(61660));
             int count_element_insert = proj_data.page_copy_element.rows_page.Count;
             bool all_place_free = true;
             bool special_element = false;
             int count_elements = 0;
             creat_moving_page_rows();
-            if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count > 0)
+            if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
             {
-                int column_insert = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0].column_select;
-                int row_insert = gjL(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0]);
+                int column_insert = proj_data.pages_project[proj_data.page_selected].cells_selected[0].column_select;
+                int row_insert = GetSelectedRow(proj_data.pages_project[proj_data.page_selected].cells_selected[0]);
                 int first_column = -1;
                 for (int row = 0; row < count_element_insert; row++)
                 {
                     for (int column = 0; column < project_data.column_disp; column++)
                     {
                         Cell cell_check = proj_data.page_copy_element.rows_page[row].elements_row[column];
-                        if ((Ej1(cell_check) | cell_check.element_number > 0) && cell_check.cell_parent_column == 0 && cell_check.cell_parent_row == 0)
+                        if ((cell_check.vert | cell_check.element_number > 0) && cell_check.cell_parent_column == 0 && cell_check.cell_parent_row == 0)
                         {
                             if (first_column == -1)
                                 first_column = column;
@@ -46,7 +46,7 @@ namespace Privitia
                                 column_check = 0;
                             if (!element_add_to_lader_check(cell_check, row_insert + row, column_check))
                                 all_place_free = false;
-                            if (kjJ(cell_check) == 1 | kjJ(cell_check) == 3 | kjJ(cell_check) == 4)
+                            if (cell_check.Type_element == 1 | cell_check.Type_element == 3 | cell_check.Type_element == 4)
                                 special_element = true;
                             count_elements++;
                         }
@@ -58,27 +58,27 @@ namespace Privitia
                     {
                         column_insert = project_data.column_disp - project_data.end_ofFset_pos_element;
                     }
-                    int count_control_z = proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Count;
-                    T1W(proj_data, row_insert, count_element_insert, 0, 1);
+                    int count_control_z = proj_data.pages_project[proj_data.page_selected].control_z.Count;
+                    AddControlZ(proj_data, row_insert, count_element_insert, 0, 1);
                     for (int row = 0; row < count_element_insert; row++)
                     {
                         for (int column = 0; column < project_data.column_disp; column++)
                         {
                             Cell cell_paste = proj_data.page_copy_element.rows_page[row].elements_row[column];
-                            if ((Ej1(cell_paste) | cell_paste.element_number > 0) && cell_paste.cell_parent_column == 0 && fjf(cell_paste) == 0)
+                            if ((cell_paste.vert | cell_paste.element_number > 0) && cell_paste.cell_parent_column == 0 && cell_paste.cell_parent_row == 0)
                             {
                                 Cell cell_empty = new Cell();
-                                proj_data.page_move_element.rows_page[0].elements_row[0] = (Cell)QjK(cell_empty);
+                                proj_data.page_move_element.rows_page[0].elements_row[0] = (Cell)CopyCell(cell_empty);
                                 for (int span_row = 0; span_row < cell_paste.rowspan; span_row++)
                                 {
                                     for (int span_column = 0; span_column < cell_paste.columnspan; span_column++)
                                     {
                                         proj_data.page_copy_element.rows_page[row + span_row].elements_row[column + span_column].cell_select = false;
                                         proj_data.page_copy_element.rows_page[row + span_row].elements_row[column + span_column].vert_select = false;
-                                        proj_data.page_move_element.rows_page[span_row].elements_row[span_column] = (Cell)QjK(proj_data.page_copy_element.rows_page[row + span_row].elements_row[column + span_column]);
+                                        proj_data.page_move_element.rows_page[span_row].elements_row[span_column] = (Cell)CopyCell(proj_data.page_copy_element.rows_page[row + span_row].elements_row[column + span_column]);
                                     }
                                 }
-                                ejn(proj_data.page_move_element.rows_page[0].elements_row[0], Ej1(proj_data.page_copy_element.rows_page[row].elements_row[column]));
+                                SetCellVertical(proj_data.page_move_element.rows_page[0].elements_row[0], proj_data.page_copy_element.rows_page[row].elements_row[column].vert);
                                 if (first_column == -1)
                                     first_column = column;
                                 int column_paste = column - first_column + column_insert;
@@ -91,52 +91,52 @@ namespace Privitia
                     if (count_control_z + 1 != proj_data.pages_project[proj_data.page_selected].control_z.Count)
                     {
                         int count_control_z_new = proj_data.pages_project[proj_data.page_selected].control_z.Count;
-                        proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.RemoveRange(count_control_z + 1, count_control_z_new - count_control_z - 1);
+                        proj_data.pages_project[proj_data.page_selected].control_z.RemoveRange(count_control_z + 1, count_control_z_new - count_control_z - 1);
                     }
-                    if (z1O(proj_data, row_insert, count_element_insert, 0))
+                    if (RemoveRepeatedControlZ(proj_data, row_insert, count_element_insert, 0))
                     {
-                        M12(proj_data, row_insert, count_element_insert);
+                        SelectOnlineEditLine(proj_data, row_insert, count_element_insert);
                     }
                 }
                 else
                 {
-                    int row_network = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_insert].row_networknumber;
+                    int row_network = proj_data.pages_project[proj_data.page_selected].rows_page[row_insert].row_networknumber;
                     int row_start = row_insert - row_network;
                     add_row(row_start, count_element_insert, false, true);
                     for (int row = 0; row < count_element_insert; row++)
                     {
                         for (int column = 0; column < project_data.column_disp; column++)
                         {
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row + row_start].elements_row[column] = (Cell)QjK(proj_data.page_copy_element.rows_page[row].elements_row[column]);
-                            if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row + row_start].elements_row[column].element_number > 0)
+                            proj_data.pages_project[proj_data.page_selected].rows_page[row + row_start].elements_row[column] = (Cell)CopyCell(proj_data.page_copy_element.rows_page[row].elements_row[column]);
+                            if (proj_data.pages_project[proj_data.page_selected].rows_page[row + row_start].elements_row[column].element_number > 0)
                             {
                                 row_column_number_vert_cell cell_selected = new row_column_number_vert_cell();
-                                H1s(cell_selected, row + row_start);
-                                OjZ(cell_selected, column);
-                                j1d(cell_selected, false);
-                                proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Add(cell_selected);
-                                X1B(proj_data.pages_project[proj_data.page_selected].rows_page[row + row_start].elements_row[column], true);
+                                SetSelectedRow(cell_selected, row + row_start);
+                                SetSelectedColumn(cell_selected, column);
+                                SetSelectionVertical(cell_selected, false);
+                                proj_data.pages_project[proj_data.page_selected].cells_selected.Add(cell_selected);
+                                SetCellSelected(proj_data.pages_project[proj_data.page_selected].rows_page[row + row_start].elements_row[column], true);
                             }
                             else
                             {
-                                X1B(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row + row_start].elements_row[column], false);
+                                SetCellSelected(proj_data.pages_project[proj_data.page_selected].rows_page[row + row_start].elements_row[column], false);
                             }
-                            if (Ej1(proj_data.pages_project[proj_data.page_selected].rows_page[row + row_start].elements_row[column]))
+                            if (proj_data.pages_project[proj_data.page_selected].rows_page[row + row_start].elements_row[column].vert)
                             {
                                 row_column_number_vert_cell cell_vert_selected = new row_column_number_vert_cell();
-                                H1s(cell_vert_selected, row + row_start);
-                                OjZ(cell_vert_selected, column);
-                                j1d(cell_vert_selected, true);
-                                proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Add(cell_vert_selected);
-                                c1T(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row + row_start].elements_row[column], true);
+                                SetSelectedRow(cell_vert_selected, row + row_start);
+                                SetSelectedColumn(cell_vert_selected, column);
+                                SetSelectionVertical(cell_vert_selected, true);
+                                proj_data.pages_project[proj_data.page_selected].cells_selected.Add(cell_vert_selected);
+                                SetCellVertSelect(proj_data.pages_project[proj_data.page_selected].rows_page[row + row_start].elements_row[column], true);
                             }
                             else
                             {
-                                c1T(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row + row_start].elements_row[column], false);
+                                SetCellVertSelect(proj_data.pages_project[proj_data.page_selected].rows_page[row + row_start].elements_row[column], false);
                             }
                         }
                     }
-                    M12(proj_data, row_insert, count_element_insert);
+                    SelectOnlineEditLine(proj_data, row_insert, count_element_insert);
                 }
                 number_network_update(false);
             }
@@ -150,7 +150,7 @@ namespace Privitia
         {
             input_value_element input_no = new input_value_element();
             Point point_input = canvase_lader_all.PointToScreen(new Point(0d, 0d));
-            ErV(input_no, proj_data);
+            SetInputElementProjectData(input_no, proj_data);
             input_no.set_value(proj_data, 0, scrol_mainlader, (int)point_input.X + 40, (int)point_input.Y);
             input_no.Owner = this;
             input_no.Show();
@@ -160,7 +160,7 @@ namespace Privitia
         {
             input_value_element input_no = new input_value_element();
             Point point_input = canvase_lader_all.PointToScreen(new Point(0d, 0d));
-            ErV(input_no, proj_data);
+            SetInputElementProjectData(input_no, proj_data);
             input_no.set_value(proj_data, 1, scrol_mainlader, (int)point_input.X - 100, (int)point_input.Y);
             input_no.Owner = this;
             input_no.Show();
@@ -174,7 +174,7 @@ namespace Privitia
             input_no.Owner = this;
             input_no.proj_data = proj_data;
             input_no.Show();
-            proj_data = (project_data)srE(input_no);
+            proj_data = (project_data)GetInputElementProjectData(input_no);
             loading_data_laderelement(true, true);
         }
     }

@@ -16,19 +16,19 @@ namespace Privitia
                 for (int l = column_select; l < project_data.column_disp; l++)
                 {
                     Cell cell_visual_select = proj_data.page_move_element.rows_page[i].elements_row[l - column_select];
-                    bool b1 = get_cell_element(cell_visual_select) > 0;
+                    bool b1 = cell_visual_select.element_number > 0;
                     if (b1)
                     {
-                        set_cell_selected(cell_visual_select, true);
-                        bool vert1 = get_cell_vert(proj_data.pages_project[proj_data.page_selected].rows_page[i + row_select].elements_row[l]);
-                        proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[i + row_select].elements_row[l] = cell_visual_select.DeepCopy();
-                        set_cell_vert(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[i + row_select].elements_row[l], vert1);
-                        proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Add(new row_column_number_vert_cell(){row_select=i+ row_select, number_column=l,Vertical=false });
+                        SetCellSelected(cell_visual_select, true);
+                        bool vert1 = proj_data.pages_project[proj_data.page_selected].rows_page[i + row_select].elements_row[l].vert;
+                        proj_data.pages_project[proj_data.page_selected].rows_page[i + row_select].elements_row[l] = cell_visual_select.DeepCopy();
+                        SetCellVertical(proj_data.pages_project[proj_data.page_selected].rows_page[i + row_select].elements_row[l], vert1);
+                        proj_data.pages_project[proj_data.page_selected].cells_selected.Add(new row_column_number_vert_cell(){row_select=i+ row_select, number_column=l,Vertical=false });
                     }
                     if (cell_visual_select.vert)
                     {
-                        set_cell_vert(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[i + row_select].elements_row[l], cell_visual_select.vert);
-                        set_cell_vert_selected(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[i + row_select].elements_row[l], true);
+                        SetCellVertical(proj_data.pages_project[proj_data.page_selected].rows_page[i + row_select].elements_row[l], cell_visual_select.vert);
+                        SetCellVertSelect(proj_data.pages_project[proj_data.page_selected].rows_page[i + row_select].elements_row[l], true);
                         proj_data.pages_project[proj_data.page_selected].cells_selected.Add(new row_column_number_vert_cell(){row_select=i+ row_select, number_column=l,Vertical=true });
                     }
                 }
@@ -36,7 +36,7 @@ namespace Privitia
             int control_z_count = proj_data.pages_project[proj_data.page_selected].control_z.Count();
             if (control_z_count > 0)
             {
-                control_z_remove_at(proj_data.pages_project[CurrentPageIndex(proj_data)].control_z, control_z_count - 1);
+                RemoveControlZAt(proj_data.pages_project[proj_data.page_selected].control_z, control_z_count - 1);
             }
         }
 
@@ -52,7 +52,7 @@ namespace Privitia
                 for (int l = 0; l < project_data.column_disp; l++)
                 {
                     Cell cell_visual_select = proj_data.page_move_element.rows_page[i].elements_row[l];
-                    bool b = get_cell_element(cell_visual_select) > 0 | get_cell_vert(cell_visual_select);
+                    bool b = cell_visual_select.element_number > 0 | cell_visual_select.vert;
                     if (b)
                     {
                         if (l > number_column_max)
@@ -95,7 +95,7 @@ namespace Privitia
                 cilick_column_ladeer - cilick_column_move + number_column_min >= 0 &&
                 cilick_row_ladeer - cilick_row_move >= 0)
             {
-                fits = cilick_row_ladeer - cilick_row_move + rows_count_move <= proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count;
+                fits = cilick_row_ladeer - cilick_row_move + rows_count_move <= proj_data.pages_project[proj_data.page_selected].rows_page.Count;
             }
 
             if (fits)
@@ -105,14 +105,14 @@ namespace Privitia
                     for (int l = number_column_min; l <= number_column_max; l++)
                     {
                         Cell cell_visual_lader = proj_data.page_move_element.rows_page[i].elements_row[l];//  элемент на позиции мыши
-                        bool bo = get_cell_vert(cell_visual_lader) |
-                            get_cell_element(cell_visual_lader) > 0;   //  пустой ли элемент мыши
+                        bool bo = cell_visual_lader.vert |
+                            cell_visual_lader.element_number > 0;   //  пустой ли элемент мыши
                         if (!bo)
                         {
                             continue;
                         }
                         //////// если в элементе мыши список элементов и этот список полностью пустой
-                        if (get_cell_list_count(cell_visual_lader) == 0 && get_cell_list_filled(cell_visual_lader) == 0)
+                        if (cell_visual_lader.memory.Count == 0 && cell_visual_lader.tabel.Count == 0)
                         {
                             if (element_add_to_lader_check(cell_visual_lader, i + cilick_row_ladeer - cilick_row_move,
                                 l + cilick_column_ladeer - cilick_column_move) == false)
@@ -131,7 +131,7 @@ namespace Privitia
             if (tag_sit)
             {
                 all_unselected(true, true);
-                rows_prepare(proj_data, cilick_row_ladeer - cilick_row_move, rows_count_move, 0, 2);
+                AddControlZ(proj_data, cilick_row_ladeer - cilick_row_move, rows_count_move, 0, 2);
                 for (int i = 0; i < rows_count_move; i++)
                 {
                     for (int l = number_column_min; l <= number_column_max; l++)
@@ -141,23 +141,23 @@ namespace Privitia
                         int column_target = l + cilick_column_ladeer - cilick_column_move;
                         if (cell_visual_select.element_number > 0)
                         {
-                            bool vert_old = get_cell_vert(proj_data.pages_project[proj_data.page_selected].rows_page[row_target].elements_row[column_target]);
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_target].elements_row[column_target]
+                            bool vert_old = proj_data.pages_project[proj_data.page_selected].rows_page[row_target].elements_row[column_target].vert;
+                            proj_data.pages_project[proj_data.page_selected].rows_page[row_target].elements_row[column_target]
                                 = (Cell)cell_visual_select.DeepCopy();
-                            set_cell_selected(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_target].elements_row[column_target], true);
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Add(new row_column_number_vert_cell()
+                            SetCellSelected(proj_data.pages_project[proj_data.page_selected].rows_page[row_target].elements_row[column_target], true);
+                            proj_data.pages_project[proj_data.page_selected].cells_selected.Add(new row_column_number_vert_cell()
                             {
                                 row_select = row_target,
                                 number_column = column_target,
                                 Vertical = false
                             });
-                            set_cell_vert(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_target].elements_row[column_target], vert_old);
+                            SetCellVertical(proj_data.pages_project[proj_data.page_selected].rows_page[row_target].elements_row[column_target], vert_old);
                         }
-                        if (get_cell_vert(cell_visual_select))
+                        if (cell_visual_select.vert)
                         {
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_target].elements_row[column_target].vert = true;
-                            set_cell_vert_selected(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_target].elements_row[column_target], true);
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Add(new row_column_number_vert_cell()
+                            proj_data.pages_project[proj_data.page_selected].rows_page[row_target].elements_row[column_target].vert = true;
+                            SetCellVertSelect(proj_data.pages_project[proj_data.page_selected].rows_page[row_target].elements_row[column_target], true);
+                            proj_data.pages_project[proj_data.page_selected].cells_selected.Add(new row_column_number_vert_cell()
                             {
                                 row_select = row_target,
                                 number_column = column_target,
@@ -167,10 +167,10 @@ namespace Privitia
                     }
                 }
                 number_network_update(false);
-                if (rows_check(proj_data, cilick_row_ladeer - cilick_row_move, rows_count_move, 1))
+                if (RemoveRepeatedControlZ(proj_data, cilick_row_ladeer - cilick_row_move, rows_count_move, 1))
                 {
-                    control_z_y control_z_last = proj_data.pages_project[CurrentPageIndex(proj_data)].control_z[proj_data.pages_project[proj_data.page_selected].control_z.Count() - 2];
-                    rows_restore(proj_data, get_control_z_row(control_z_last), control_z_last.rows_page.Count());
+                    control_z_y control_z_last = proj_data.pages_project[proj_data.page_selected].control_z[proj_data.pages_project[proj_data.page_selected].control_z.Count() - 2];
+                    SelectOnlineEditLine(proj_data, control_z_last.start, control_z_last.rows_page.Count());
                     fun_tools.select_line_online_edite(proj_data, cilick_row_ladeer - cilick_row_move, rows_count_move);
                 }
             }
