@@ -75,9 +75,9 @@ namespace Privitia
         /// <param name="event_sorce">name of the object that wos call event</param>
         private void cilick_Insert_line(string event_sorce)
         {
-            if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count > 0)
+            if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
             {
-                int row_ = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0].row_select;
+                int row_ = proj_data.pages_project[proj_data.page_selected].cells_selected[0].row_select;
                 add_row(row_, 1, true, true);
 
                 selcted_element(row_, 0, false);
@@ -95,9 +95,9 @@ namespace Privitia
         private void cilick_Delet_Row(string event_sorce)
         {
            
-                if (Number_of_select_element_in_table(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected) > 0)
+                if (CountSelections(proj_data.pages_project[proj_data.page_selected].cells_selected) > 0)
                 {
-                    remove_row(get_element_selected_ladder(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0]), 1);
+                    remove_row(GetSelectedRow(proj_data.pages_project[proj_data.page_selected].cells_selected[0]), 1);
 
                 }
 
@@ -111,9 +111,9 @@ namespace Privitia
                 /// <param name="event_sorce">name of the object that wos call event</param>
         private void cilick_Select_line(string event_sorce)
         {
-            if (Number_of_select_element_in_table(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected) > 0)
+            if (CountSelections(proj_data.pages_project[proj_data.page_selected].cells_selected) > 0)
             {
-                network_select(get_element_selected_ladder(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0]));
+                network_select(GetSelectedRow(proj_data.pages_project[proj_data.page_selected].cells_selected[0]));
 
             }
 
@@ -217,7 +217,7 @@ namespace Privitia
 
                 time_on_off_run_img = 3;//to second no update img
 
-                if (IsOnlineMode())
+                if (IsOnlineRunning())
                 {
                     step_online_2 = (string)GetStringResource(65582);
                 }
@@ -261,9 +261,9 @@ namespace Privitia
 
                     step_online_2 = HttpUtility.UrlDecode("%43%6f%6d%6d%75%6e%69%63%61%74%69%6f%6e%20%54%6f%20%50%4c%43"); //"Communication To PLC";
                 }
-                else if (IsSimulationMode())
+                else if (IsSimulationEnabled())
                 {
-                    SetRunMode(false);
+                    SetSimulationRunning(false);
                 }
 
             }
@@ -372,7 +372,7 @@ namespace Privitia
 
                 dispatcherTimer_main.Start();
 
-                SetSimulationMode(true);
+                SetSimulationEnabled(true);
 
                 data_shared_program.simolation_run = false;
                 vars_main.run_stop_statuse = 0;
@@ -408,7 +408,7 @@ namespace Privitia
         {
             bool edit = false;
             bool leave = false;
-            if (IsSimulationMode())
+            if (IsSimulationEnabled())
             {
                 edit = proj_data.have_line_online_edite;
 
@@ -425,7 +425,7 @@ namespace Privitia
                 return;
             }
 
-            if (IsOnlineMode())
+            if (IsOnlineRunning())
             {
                 leave = proj_data.have_line_online_edite;
 

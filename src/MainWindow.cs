@@ -10,10 +10,10 @@ namespace Privitia
     {
         private void cilick_hardware_information_export(string event_sorce)
         {
-            RefreshProjectData(proj_data);
+            SetProjectData(proj_data);
             compil_and_decompile_hardware compiler = new compil_and_decompile_hardware();
-            CompileHardwareCpu(compiler);
-            CompileHardwareModules(compiler);
+            CompileCpu(compiler);
+            CompileModule(compiler);
 
             List<byte> raw_data = new List<byte>();
             for (int i = 0; i < vars_main.cpu_confiq.Count; i++)
@@ -110,7 +110,7 @@ namespace Privitia
 
                 decompilee decompiler = new decompilee();
                 decompiler.total_decompile_byte = decoded_data.Count;
-                DecompileLaderPages(decompiler);
+                DecompileProject(decompiler);
                 proj_data.pages_project = decompiler.proj_data.pages_project;
 
                 number_network_update(true);
@@ -190,9 +190,9 @@ namespace Privitia
 
             compil_and_decompile_hardware decompiler = new compil_and_decompile_hardware();
             decompiler.decompile_madul(false);
-            DecompileHardwareCpu(decompiler, false);
-            RefreshHardwareView();
-            RefreshModuleView();
+            DecompileCpu(decompiler, false);
+            CreateCpuList();
+            UpdateHeadersInformation();
             hardware.creat_list_madul();
             number_network_update(true);
             loading_data_laderelement(true, true);
@@ -209,13 +209,13 @@ namespace Privitia
 
         private void cilick_Replace(string event_sorce)
         {
-            bool can_edit = !data_shared_program.online_run && !IsEditLocked();
+            bool can_edit = !data_shared_program.online_run && !IsSimulationEnabled();
             if (can_edit)
             {
-                SaveUndoStep(1);
-                nrW(1);
+                fun_tools.add_control_z(proj_data, 0, proj_data.pages_project[proj_data.page_selected].rows_page.Count, 0, 1);
+                SetFindReplaceIndexItem(1);
                 find_replace.proj_data = fun_tools.project_clon(proj_data);
-                RefreshProjectData(proj_data);
+                SetProjectData(proj_data);
                 find_replace replace_window = new find_replace();
                 replace_window.Owner = this;
                 replace_window.ShowDialog();
@@ -237,13 +237,13 @@ namespace Privitia
             vvod.ShowDialog();
             if (vvod.number_button != 1 || !int.TryParse(vvod.value_s[0], out line_number))
                 return;
-            for (int i = 0; i < proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count; i++)
+            for (int i = 0; i < proj_data.pages_project[proj_data.page_selected].rows_page.Count; i++)
             {
-                if (GetRowNumber(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[i]) == line_number)
+                if (proj_data.pages_project[proj_data.page_selected].rows_page[i].networknumber == line_number)
                 {
                     network_select(i);
                     scrolbar_vertical_mainlader.Value = i * project_data.height_cell * (program_setting.zoom / 100d);
-                    i = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count;
+                    i = proj_data.pages_project[proj_data.page_selected].rows_page.Count;
                 }
             }
             loading_data_laderelement(true, true);
