@@ -14,18 +14,18 @@ namespace Privitia
     {
         private byte[] get_byte_save()
         {
-            update_project_data(proj_data);
+            SetProjectData(proj_data);
 
             compile_(false);
 
             save_and_open_ver0 save_and_open_ver0 = new save_and_open_ver0();
 
-            fill_save_data(save_and_open_ver0, proj_data);
+            SaveParameters(save_and_open_ver0, proj_data);
             SaveParameterCheck(proj_data);
 
-            byte[] byte_save = new byte[list_count(save_and_open_ver0.byte_out) + 6];
+            byte[] byte_save = new byte[CountBytes(save_and_open_ver0.byte_out) + 6];
 
-            int size = list_count(save_and_open_ver0.byte_out);
+            int size = CountBytes(save_and_open_ver0.byte_out);
 
             int crc32 = 65535;
             int sum = 0;
@@ -34,7 +34,7 @@ namespace Privitia
             {
                 byte_save[i] = save_and_open_ver0.byte_out[i];
                 sum += byte_save[i];
-                crc32 = crc_update(byte_save[i], crc32);
+                crc32 = ComputeFlashCrc(byte_save[i], crc32);
             }
 
             byte_save[size + 0] = (byte)((sum >> 24) & 0xff);

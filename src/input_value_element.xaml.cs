@@ -21,8 +21,8 @@ namespace Privitia
             int column_start = proj_data.pages_project[proj_data.page_selected].cells_selected[row_position].column_select;
             int row_start = proj_data.pages_project[proj_data.page_selected].cells_selected[row_position].row_select;
             row = proj_data.pages_project[proj_data.page_selected].rows_page[row_start].elements_row[column_start];
-            column_start -= GetCellParentColumn(row);
-            row_start -= GetCellParentRow(row);
+            column_start -= row.cell_parent_column;
+            row_start -= row.cell_parent_row;
             row = proj_data.pages_project[proj_data.page_selected].rows_page[row_start].elements_row[column_start];
             int column_cell_width = 0;
             int row_cell_height = 0;
@@ -31,7 +31,7 @@ namespace Privitia
             string registry_key = (string)GetResource(7796);
             for (column_cell_width = 0; column_cell_width < row.rowspan; column_cell_width++)
             {
-                for (row_cell_height = 0; row_cell_height < GetColumnSpan(row); row_cell_height++)
+                for (row_cell_height = 0; row_cell_height < row.columnspan; row_cell_height++)
                 {
                     element_creat = proj_data.pages_project[proj_data.page_selected].rows_page[row_start + column_cell_width].elements_row[column_start + row_cell_height];
                     for (i_length = 0; i_length < element_creat.memory.Count(); i_length++)
@@ -45,24 +45,24 @@ namespace Privitia
                         }
 
                         Memory PLC_Registry_Value_Number = new Memory();
-                        PLC_Registry_Value_Number = (Memory)CloneMemory(element_creat.memory[i_length]);
+                        PLC_Registry_Value_Number = (Memory)element_creat.memory[i_length].Clone();
                         PLC_Registry_Value_Number.memory_ = PLC_Registry_text.Text;
 
                         int number_PLC_Registry = PLC_Registry_Value_Number.check_tag_exist(PLC_Registry_text.Text, proj_data);
-                        int number_PLC = CheckNameInTagExist(PLC_Registry_Value_Number, PLC_Registry_text.Text.Trim(), proj_data);
+                        int number_PLC = PLC_Registry_Value_Number.check_name_in_tag_exist(PLC_Registry_text.Text.Trim(), proj_data);
                         element_creat.memory[i_length].Tag = null;
 
                         if (number_PLC_Registry < 0 && number_PLC < 0)
                         {
-                            element_creat.memory[i_length].memory_ = (string)DeleteNumberZeros(PLC_Registry_text.Text);
+                            element_creat.memory[i_length].memory_ = fun_tools.delete_number_zeros(PLC_Registry_text.Text);
                         }
                         else if (number_PLC_Registry >= 0)
                         {
                             if (program_setting.view_tag_Value)
                             {
-                                if ((string)GetRegistryVariable(proj_data.tags[number_PLC_Registry]) == registry_key)
+                                if (proj_data.tags[number_PLC_Registry].Variable == registry_key)
                                 {
-                                    element_creat.memory[i_length].Tag = (string)GetRegistryVariable(proj_data.tags[number_PLC_Registry]) + proj_data.tags[number_PLC_Registry].Registry_number;
+                                    element_creat.memory[i_length].Tag = proj_data.tags[number_PLC_Registry].Variable + proj_data.tags[number_PLC_Registry].Registry_number;
                                 }
                                 else
                                 {
@@ -74,7 +74,7 @@ namespace Privitia
                             {
                                 if (proj_data.tags[number_PLC_Registry].Variable == registry_key)
                                 {
-                                    element_creat.memory[i_length].memory_ = (string)GetRegistryVariable(proj_data.tags[number_PLC_Registry]) + proj_data.tags[number_PLC_Registry].Registry_number;
+                                    element_creat.memory[i_length].memory_ = proj_data.tags[number_PLC_Registry].Variable + proj_data.tags[number_PLC_Registry].Registry_number;
                                 }
                                 else
                                 {
@@ -88,17 +88,17 @@ namespace Privitia
                             {
                                 if (proj_data.tags[number_PLC].Variable == registry_key)
                                 {
-                                    element_creat.memory[i_length].Tag = (string)GetRegistryVariable(proj_data.tags[number_PLC]) + proj_data.tags[number_PLC].Registry_number;
+                                    element_creat.memory[i_length].Tag = proj_data.tags[number_PLC].Variable + proj_data.tags[number_PLC].Registry_number;
                                 }
                                 else
                                 {
                                     element_creat.memory[i_length].Tag = proj_data.tags[number_PLC].Registry_number;
                                 }
-                                element_creat.memory[i_length].memory_ = (string)GetRegistryTagName(proj_data.tags[number_PLC]);
+                                element_creat.memory[i_length].memory_ = proj_data.tags[number_PLC].tag_name;
                             }
                             else
                             {
-                                if ((string)GetRegistryVariable(proj_data.tags[number_PLC]) == registry_key)
+                                if (proj_data.tags[number_PLC].Variable == registry_key)
                                 {
                                     element_creat.memory[i_length].memory_ = proj_data.tags[number_PLC].Variable + proj_data.tags[number_PLC].Registry_number;
                                 }

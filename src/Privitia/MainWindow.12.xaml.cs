@@ -34,14 +34,14 @@ namespace Privitia
     {
         private void start_up()
         {
-            project_dinamic_to_static(proj_data, false);
+            ApplyProgramDefaults();
             DataContractSerializer settingsSerializer = new DataContractSerializer(typeof(program_setting_dinamic));
             try
             {
                 byte[] donanload = Convert.FromBase64String(Privitia.Properties.Settings.Default.user_data);
                 MemoryStream memoryStream = new MemoryStream(donanload);
                 program_setting_dinamic program_Setting_Dinamic = (program_setting_dinamic)settingsSerializer.ReadObject(memoryStream);
-                program_setting_statics_translate(program_Setting_Dinamic);
+                CopyDynamicToStatic(program_Setting_Dinamic);
                 main_windos.view_Register_Content.IsChecked = program_setting.view_Register_Content;
                 main_windos.view_Register_Value.IsChecked = program_setting.view_Register_Value;
                 main_windos.view_tag_Value.IsChecked = program_setting.view_tag_Value;
@@ -81,8 +81,8 @@ namespace Privitia
             if (temp)
             {
                 number_network_update(true);
-                write_dinamic_backup(proj_data);
-                bool temp3 = !projecttree_is_null(proj_data);
+                SetProjectData(proj_data);
+                bool temp3 = !(proj_data.pages_project.Count == 0);
                 if (temp3)
                 {
                     main_windos.Title = "";
@@ -128,7 +128,7 @@ namespace Privitia
             program_setting.Project_tool_bar = Project_tool_bar.IsChecked;
             program_setting.Tools_tool_bar = Tools_tool_bar.IsChecked;
             program_setting.Object_tool_bar = Object_tool_bar.IsChecked;
-            program_Setting_Dinamic = program_setting_statics_translate();
+            program_Setting_Dinamic = (program_setting_dinamic)CopyStaticToDynamic();
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 settingsSerializer.WriteObject(memoryStream, program_Setting_Dinamic);

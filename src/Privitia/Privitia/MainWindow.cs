@@ -27,9 +27,9 @@ namespace Privitia
         public void show_search()
         {
             find_replace fc = new find_replace();
-            IrR(fc, 0);
-            nrW(0);
-            ej3(proj_data);
+            SetFindReplaceButton(fc, 0);
+            SetFindReplaceIndexItem(0);
+            SetProjectData(proj_data);
             find_replace.proj_data = fun_tools.project_clon(proj_data);
             fc.Owner = this;
             fc.ShowDialog();
@@ -90,7 +90,7 @@ namespace Privitia
         #region buttons settings
         private void canvse_add_expantion_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (!NjQ() && !qj9())
+            if (!IsOnlineRunning() && !IsSimulationEnabled())
             {
                 hardware_selection hs = new hardware_selection();
                 data_shared_program.proj_data = proj_data;
@@ -130,14 +130,14 @@ namespace Privitia
                     creat_project_grid.Visibility = Visibility.Visible;
                     project_grid.Visibility = Visibility.Hidden;
                     hardware_selection hs = new hardware_selection();
-                    ej3(proj_data);
+                    SetProjectData(proj_data);
                     fun_tools.sleat_combo(hs);
                     hs.Owner = this;
                     hs.ShowDialog();
                     hardware.list_maduls.Clear();
                     if (hs.ok_cancel == 1)
                     {//ok=1, cancel=0;
-                        proj_data = (project_data)WrD(new project_data());
+                        proj_data = (project_data)CopyProjectData(new project_data());
                         creat_new_project(false, project_data.height_cell, project_data.width_cell,
                             project_data.row_disp, project_data.column_firist);
                         compile_(false);
@@ -156,7 +156,7 @@ namespace Privitia
                         project_grid.Visibility = Visibility.Visible;
                         data_shared_program.save_allow = false;
                         menu_icons_visibil_update();
-                        nry(proj_data, true);
+                        ResetAllPlc(proj_data, true);
                     }
                 }
             }
