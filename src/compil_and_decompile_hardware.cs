@@ -17,17 +17,17 @@ namespace Privitia
 
         private static string LookupString(int id)
         {
-            return ResourceStrings.ResourceStrings.qZdWvqGMnV(id);
+            return ResourceStrings.ResourceStrings.GetString(id);
         }
 
         private static Encoding get_text_encoding()
         {
-            return SingletonHolder25.b8(SingletonHolder25.Instance1);
+            return Encoding.UTF8;
         }
 
         private static string change_text_case(string text)
         {
-            return SingletonHolder28.b8(text, SingletonHolder28.Instance4);
+            return text.ToUpper();
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using Microsoft.Win32;
+using System;
 using System.Windows;
 using SimpleWifi;
 using System.Windows.Threading;
@@ -21,50 +22,50 @@ namespace Privitia
         public static string get_variable_description_(string input_string)
         {
             string output_string = "";
-            if (input_string == null || SingletonHolder58.ReadSignal(input_string, SingletonHolder58.Instance1) <= 1) return output_string;
+            if (input_string == null || input_string.Length <= 1) return output_string;
 
-            string number_format = StringSlicer.b8(input_string, 1, SingletonHolder58.ReadSignal(input_string, SingletonHolder58.Instance1) - 1, StringSlicer.l5);
-            string memory_value = SingletonHolder28.b8(input_string, SingletonHolder28.Instance4);
-            string memory_numone = StringSlicer.b8(memory_value, 0, 1, StringSlicer.l5);
+            string number_format = input_string.Substring(1, input_string.Length - 1);
+            string memory_value = input_string.ToUpper();
+            string memory_numone = memory_value.Substring(0, 1);
             int index = 0;
             int parsed = 0;
-            if (!SingletonHolder49.b8(number_format, ref parsed, SingletonHolder49.Instance1)) return output_string;
-            index = SingletonHolder33.b8(number_format, SingletonHolder33.Instance1);
+            if (!int.TryParse(number_format, out parsed)) return output_string;
+            index = Convert.ToInt32(number_format);
             if (memory_numone == null) return output_string;
 
-            if (StringMatcher.AreEqual(memory_numone, ResourceStrings.ResourceStrings.qZdWvqGMnV(724), StringMatcher.IgnoreCase))
+            if (string.Equals(memory_numone, ResourceStrings.ResourceStrings.GetString(724), StringComparison.OrdinalIgnoreCase))
             {
                 if (index < vars_main.max_MB_M) output_string = (string)GetDescription(MemoryBlockM[index]);
             }
-            else if (StringMatcher.AreEqual(memory_numone, (string)ResolveString(712), StringMatcher.IgnoreCase))
+            else if (string.Equals(memory_numone, (string)ResolveString(712), StringComparison.OrdinalIgnoreCase))
             {
                 if (index < vars_main.max_MB_X) output_string = (string)GetDescription(MemoryBlockX[index]);
             }
-            else if (StringMatcher.AreEqual(memory_numone, (string)ResolveString(718), StringMatcher.IgnoreCase))
+            else if (string.Equals(memory_numone, (string)ResolveString(718), StringComparison.OrdinalIgnoreCase))
             {
                 if (index < vars_main.max_MB_Y) output_string = (string)GetDescription(MemoryBlockY[index]);
             }
-            else if (StringMatcher.AreEqual(memory_numone, (string)ResolveString(730), StringMatcher.IgnoreCase))
+            else if (string.Equals(memory_numone, (string)ResolveString(730), StringComparison.OrdinalIgnoreCase))
             {
                 if (index < vars_main.max_MB_S) output_string = (string)GetDescription(MemoryBlockS[index]);
             }
-            else if (StringMatcher.AreEqual(memory_numone, (string)ResolveString(736), StringMatcher.IgnoreCase))
+            else if (string.Equals(memory_numone, (string)ResolveString(736), StringComparison.OrdinalIgnoreCase))
             {
                 if (index < vars_main.max_Reg_T) output_string = (string)GetDescription(MemoryBlockT[index]);
             }
-            else if (StringMatcher.AreEqual(memory_numone, (string)ResolveString(742), StringMatcher.IgnoreCase))
+            else if (string.Equals(memory_numone, (string)ResolveString(742), StringComparison.OrdinalIgnoreCase))
             {
                 if (index < vars_main.max_Reg_C) output_string = (string)GetDescription(MemoryBlockC[index]);
             }
-            else if (StringMatcher.AreEqual(memory_numone, (string)ResolveString(748), StringMatcher.IgnoreCase))
+            else if (string.Equals(memory_numone, (string)ResolveString(748), StringComparison.OrdinalIgnoreCase))
             {
                 if (index < vars_main.max_Reg_W) output_string = (string)GetDescription(Reg_W[index]);
             }
-            else if (StringMatcher.AreEqual(memory_numone, (string)ResolveString(754), StringMatcher.IgnoreCase))
+            else if (string.Equals(memory_numone, (string)ResolveString(754), StringComparison.OrdinalIgnoreCase))
             {
                 if (index < vars_main.max_Reg_D) output_string = Reg_D[index].Description;
             }
-            else if (StringMatcher.AreEqual(memory_numone, (string)ResolveString(760), StringMatcher.IgnoreCase))
+            else if (string.Equals(memory_numone, (string)ResolveString(760), StringComparison.OrdinalIgnoreCase))
             {
                 if (index < vars_main.max_Reg_F) output_string = Reg_F[index].Description;
             }
@@ -84,10 +85,10 @@ namespace Privitia
             
             int counter = 0;
             string check = "";
-            while(counter < SingletonHolder58.ReadSignal(input_string, SingletonHolder58.Instance1))
+            while(counter < input_string.Length)
             {
-                check = StringSlicer.b8(input_string, counter, 1, StringSlicer.l5);
-                if ( StringMatcher.AreEqual(check, (string)ResolveString(1662), StringMatcher.mD) && StringMatcher.AreEqual(check, ResourceStrings.ResourceStrings.qZdWvqGMnV(1506), StringMatcher.mD))
+                check = input_string.Substring(counter, 1);
+                if ( check != (string)ResolveString(1662) && check != ResourceStrings.ResourceStrings.GetString(1506))
                 {
                     return false;
                 }
@@ -104,7 +105,7 @@ namespace Privitia
         public static bool ishex(string input_string)
         {
             int index = 0;
-            bool is_hex_ = HexNumberParser.b8(input_string, System.Globalization.NumberStyles.HexNumber, CultureProvider.b8(CultureProvider.CYh), ref index, HexNumberParser.lHN);
+            bool is_hex_ = int.TryParse(input_string, System.Globalization.NumberStyles.HexNumber, CultureInfo.CurrentCulture, out index);
 
             return is_hex_;
         }

@@ -47,7 +47,7 @@ namespace Privitia
             }
 
             string number_s = memory_uu.Substring(1, memory_uu.Length - 1);
-            string memory_upper = TextAccessor.Apply(memory_uu, TextAccessor.Instance4);
+            string memory_upper = memory_uu.ToUpper();
             string bit_s = memory_upper.Substring(0, 1);
             if (memory_uu.Length > 2 && !int.TryParse(memory_upper.Substring(1, 1), out offset))
             {
@@ -61,7 +61,7 @@ namespace Privitia
 
             if (bit_or_reg == (string)BoxInt(8564) || (bit_s != (string)BoxInt(736) && bit_s != (string)BoxInt(742)))
             {
-                bit_s = TextAccessor.Apply(bit_s, TextAccessor.Instance12);
+                bit_s = bit_s.ToLower();
             }
 
             if (bit_s == (string)BoxInt(20278))
@@ -162,7 +162,7 @@ namespace Privitia
 
             if (dis_step == 2)
             {
-                s = TextAccessor.Apply(memory_uu, TextAccessor.Instance4) + ResourceStrings.ResourceStrings.GetString(16692);
+                s = memory_uu.ToUpper() + ResourceStrings.ResourceStrings.GetString(16692);
                 if (memory != null)
                 {
                     s = s + (string)BoxInt(20352) + memory + (string)BoxInt(16692);
@@ -174,7 +174,7 @@ namespace Privitia
             }
 
             s = s + ResourceStrings.ResourceStrings.GetString(20366) + address.ToString() + (string)BoxInt(16692);
-            s = s + (string)BoxInt(20402) + TextAccessor.Apply(Convert.ToString(address, 16), TextAccessor.Instance4) + (string)BoxInt(16692);
+            s = s + (string)BoxInt(20402) + Convert.ToString(address, 16).ToUpper() + (string)BoxInt(16692);
 
             if (bit_or_reg == (string)BoxInt(8564))
             {

@@ -216,8 +216,8 @@ namespace Privitia
 
             if (ORG == 0)
             {
-                DateTime now = SystemClock.GetNow(SystemClock.ClockSource);
-                vars_main.Reg_T_h[timer] = (int)(UnixTimeConverter.ComputeTimeout(ref now, UnixTimeConverter.DefaultTimeout) / 1000L);
+                DateTime now = DateTime.Now;
+                vars_main.Reg_T_h[timer] = (int)(now.Ticks / 1000L);
             }
             else
             {
@@ -277,8 +277,8 @@ namespace Privitia
 
             if ((control & 128) == 0)
             {
-                DateTime now = SystemClock.GetNow(SystemClock.ClockSource);
-                vars_main.Reg_T_h[timer] = (int)(UnixTimeConverter.ComputeTimeout(ref now, UnixTimeConverter.DefaultTimeout) / 1000L);
+                DateTime now = DateTime.Now;
+                vars_main.Reg_T_h[timer] = (int)(now.Ticks / 1000L);
             }
 
             off_delay_timer(timer, (int)scale, (int)time, stack_power[index_stack_power]);
@@ -343,8 +343,8 @@ namespace Privitia
 
             if ((control & 128) == 0)
             {
-                DateTime now = SystemClock.GetNow(SystemClock.ClockSource);
-                vars_main.Reg_T_h[timer] = (int)(UnixTimeConverter.ComputeTimeout(ref now, UnixTimeConverter.DefaultTimeout) / 1000L);
+                DateTime now = DateTime.Now;
+                vars_main.Reg_T_h[timer] = (int)(now.Ticks / 1000L);
             }
 
             on_off_delay_timer(timer, (int)scale, (int)onTime, (int)offTime, stack_power[index_stack_power]);
