@@ -429,31 +429,31 @@ namespace Privitia
 
 
                     case ("Loader cost"):
-                        cilick_Loader_cost(Properties.Resources.editor); 
+                        tool_not_available("Loader cost"); 
                         break;
                     case ("تكلفة التحميل"):
-                        cilick_Loader_cost(Properties.Resources.editor);
+                        tool_not_available("Loader cost");
                         break;
                     case ("Coût du chargeur"):
-                        cilick_Loader_cost(Properties.Resources.editor);
+                        tool_not_available("Loader cost");
                         break;                  
                     case ("Control board"):
-                        cilick_Control_board(Properties.Resources.editor);
+                        tool_not_available("Control board");
                         break;
                     case ("مجلس التحكم"):
-                        cilick_Control_board(Properties.Resources.editor);
+                        tool_not_available("Control board");
                         break;
                     case ("Conseil d'administration"):
-                        cilick_Control_board(Properties.Resources.editor);
+                        tool_not_available("Control board");
                         break;
                     case ("Control RIO"):
-                        cilick_Control_RIO(Properties.Resources.editor);
+                        tool_not_available("Control RIO");
                         break;
                     case ("التحكم RIO"):
-                        cilick_Control_RIO(Properties.Resources.editor);
+                        tool_not_available("Control RIO");
                         break;
                     case ("Contrôle RIO"):
-                        cilick_Control_RIO(Properties.Resources.editor);
+                        tool_not_available("Control RIO");
                         break;
                     case ("Change password"):
                         cilick_change_passwordd(Properties.Resources.editor);
@@ -474,21 +474,21 @@ namespace Privitia
                         cilick_Help(Properties.Resources.editor);
                         break;
                     case ("No Radix"):
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, false, ControlEnabler.SlG);
+                        disp_val_page_bin.IsChecked = false;
                         compile_(true);
                         break;
                     case ("لا يوجد جذر"):
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, false, ControlEnabler.SlG);
+                        disp_val_page_bin.IsChecked = false;
                         compile_(true);
                         break;
                     case ("Pas de racine"):
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, false, ControlEnabler.SlG);
+                        disp_val_page_bin.IsChecked = false;
                         compile_(true);
                         break;
                     case ("Hexadecimal"):
-                        ControlEnabler.SetConnectionState(disp_val_page_hex, true, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_decimal, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, false, ControlEnabler.SlG);
+                        disp_val_page_hex.IsChecked = true;
+                        disp_val_page_decimal.IsChecked = false;
+                        disp_val_page_bin.IsChecked = false;
                         program_setting.view_value_dec_hex_bin = 1;
                         if (proj_data.pages_project.Count > 0)
                         {
@@ -496,9 +496,9 @@ namespace Privitia
                         }
                         break;
                     case ("ست عشري"):
-                        ControlEnabler.SetConnectionState(disp_val_page_hex, true, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_decimal, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, false, ControlEnabler.SlG);
+                        disp_val_page_hex.IsChecked = true;
+                        disp_val_page_decimal.IsChecked = false;
+                        disp_val_page_bin.IsChecked = false;
                         program_setting.view_value_dec_hex_bin = 1;
                         if (proj_data.pages_project.Count > 0)
                         {
@@ -506,9 +506,9 @@ namespace Privitia
                         }
                         break;
                     case ("Hexadécimal"):
-                        ControlEnabler.SetConnectionState(disp_val_page_hex, true, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_decimal, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, false, ControlEnabler.SlG);
+                        disp_val_page_hex.IsChecked = true;
+                        disp_val_page_decimal.IsChecked = false;
+                        disp_val_page_bin.IsChecked = false;
                         program_setting.view_value_dec_hex_bin = 1;
                         if (proj_data.pages_project.Count > 0)
                         {
@@ -516,9 +516,9 @@ namespace Privitia
                         }
                         break;
                     case ("Decimal"):
-                        ControlEnabler.SetConnectionState(disp_val_page_decimal, true, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_hex, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, false, ControlEnabler.SlG);
+                        disp_val_page_decimal.IsChecked = true;
+                        disp_val_page_hex.IsChecked = false;
+                        disp_val_page_bin.IsChecked = false;
                         program_setting.view_value_dec_hex_bin = 0;
                         if (proj_data.pages_project.Count > 0)
                         {
@@ -526,9 +526,9 @@ namespace Privitia
                         }
                         break;
                     case ("عشري"):
-                        ControlEnabler.SetConnectionState(disp_val_page_decimal, true, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_hex, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, false, ControlEnabler.SlG);
+                        disp_val_page_decimal.IsChecked = true;
+                        disp_val_page_hex.IsChecked = false;
+                        disp_val_page_bin.IsChecked = false;
                         program_setting.view_value_dec_hex_bin = 0;
                         if (proj_data.pages_project.Count > 0)
                         {
@@ -536,9 +536,9 @@ namespace Privitia
                         }
                         break;
                     case ("Décimal"):
-                        ControlEnabler.SetConnectionState(disp_val_page_decimal, true, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_hex, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, false, ControlEnabler.SlG);
+                        disp_val_page_decimal.IsChecked = true;
+                        disp_val_page_hex.IsChecked = false;
+                        disp_val_page_bin.IsChecked = false;
                         program_setting.view_value_dec_hex_bin = 0;
                         if (proj_data.pages_project.Count > 0)
                         {
@@ -546,9 +546,9 @@ namespace Privitia
                         }
                         break;
                     case ("Binary"):
-                        ControlEnabler.SetConnectionState(disp_val_page_decimal, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_hex, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, true, ControlEnabler.SlG);
+                        disp_val_page_decimal.IsChecked = false;
+                        disp_val_page_hex.IsChecked = false;
+                        disp_val_page_bin.IsChecked = true;
                         program_setting.view_value_dec_hex_bin = 2;
                         if (proj_data.pages_project.Count > 0)
                         {
@@ -556,9 +556,9 @@ namespace Privitia
                         }
                         break;
                     case ("ثنائي"):
-                        ControlEnabler.SetConnectionState(disp_val_page_decimal, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_hex, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, true, ControlEnabler.SlG);
+                        disp_val_page_decimal.IsChecked = false;
+                        disp_val_page_hex.IsChecked = false;
+                        disp_val_page_bin.IsChecked = true;
                         program_setting.view_value_dec_hex_bin = 2;
                         if (proj_data.pages_project.Count > 0)
                         {
@@ -566,9 +566,9 @@ namespace Privitia
                         }
                         break;
                     case ("Binaire"):
-                        ControlEnabler.SetConnectionState(disp_val_page_decimal, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_hex, false, ControlEnabler.SlG);
-                        ControlEnabler.SetConnectionState(disp_val_page_bin, true, ControlEnabler.SlG);
+                        disp_val_page_decimal.IsChecked = false;
+                        disp_val_page_hex.IsChecked = false;
+                        disp_val_page_bin.IsChecked = true;
                         program_setting.view_value_dec_hex_bin = 2;
                         if (proj_data.pages_project.Count > 0)
                         {

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using System.Windows.Media;
 
 namespace Privitia
 {
@@ -18,24 +19,24 @@ namespace Privitia
         #region
         public void ok_add_function_canvase()
         {
-            string full_function_name = TextAccessor.Get(add_function_canvase_textbox, TextAccessor.Instance3);
-            string number_text = StringSlicer.Slice(full_function_name, 0, ItemCounter.ReadSignal(full_function_name, ItemCounter.Instance1) - 1, StringSlicer.Instance);
+            string full_function_name = add_function_canvase_textbox.Text;
+            string number_text = full_function_name.Substring(0, full_function_name.Length - 1);
 
             for (int i = 0; i < 300; i++)
             {
                 Cell cell5 = new Cell();
                 cell5.craet_element(main_grid_ladder, 0, 0, 0, i, false, false, false);
-                string hh = ObjectFormatter.Format(CellPrefix(cell5), ReadString(5210), CellName(cell5), ObjectFormatter.Instance);
+                string hh = string.Concat(cell5.header_string, ReadString(5210), cell5.element_name);
 
-                if (StringComparer.AreEqual(hh, TextAccessor.Get(add_function_canvase_textbox, TextAccessor.Instance3), StringComparer.IgnoreCase))
+                if (string.Equals(hh, add_function_canvase_textbox.Text, StringComparison.OrdinalIgnoreCase))
                 {
-                    number_text = ValueFormatter.Format(ref i, ValueFormatter.Instance);
+                    number_text = i.ToString();
                     break;
                 }
             }
 
             int columns = 0;
-            if (IntegerTryParser.TryParse(number_text, ref columns, IntegerTryParser.Instance1) == false)
+            if (int.TryParse(number_text, out columns) == false)
             {
                 return;
             }
@@ -43,43 +44,43 @@ namespace Privitia
             Cell cell_moving = new Cell();
             creat_moving_page_rows(); //create element page
             proj_data.page_move_element.rows_page[0].elements_row[0] = cell_moving;
-            ApplyCellColumns(cell_moving, columns);
+            SetElementNumber(cell_moving, columns);
             if (columns == 0)
             {
                 cell_moving.vert = true;
             }
-            SetMovingState(true);
+            SetDragVisible(true);
             cell_moving.craet_element(lader_grid_moving, project_data.row_disp * project_data.column_disp, 0, 0, columns, true, true, false);
 
             fill_page_move_element();
 
             int selected_rows = 0;
             int selected_columns = 0;
-            if (Sum(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected) > 0)
+            if (CountSelections(proj_data.pages_project[proj_data.page_selected].cells_selected) > 0)
             {
-                selected_rows = CellRow(proj_data.pages_project[proj_data.page_selected].cells_selected[0]);
-                selected_columns = CellColumn(proj_data.pages_project[proj_data.page_selected].cells_selected[0]);
+                selected_rows = proj_data.pages_project[proj_data.page_selected].cells_selected[0].column_select;
+                selected_columns = proj_data.pages_project[proj_data.page_selected].cells_selected[0].row_select;
             }
 
-            VisibilitySetter.SetVisibility(add_function_canvase, Visibility.Hidden, VisibilitySetter.VisibleState);
+            add_function_canvase.Visibility = Visibility.Hidden;
             data_shared_program.f_remove = false;
             element_add_to_lader_new(selected_columns, selected_rows, false);
             data_shared_program.add_fanction_canvase_visibale = false;
-            TextClearer.Apply(scrol_mainlader, TextClearer.Instance);
+            scrol_mainlader.Focus();
         }
 
         // the carried element (page_move_element [0][0]) in all of its cells, one network: F+ and the function tree
         void fill_page_move_element()
         {
-            int ez = CellWidth(proj_data.page_move_element.rows_page[0].elements_row[0]);
+            int ez = proj_data.page_move_element.rows_page[0].elements_row[0].rowspan;
             int fe = (proj_data.page_move_element.rows_page[0].elements_row[0]).columnspan;
             for (int h = 0; h < ez; h++)
             {
                 for (int g = 0; g < fe; g++)
                 {
-                    proj_data.page_move_element.rows_page[h].elements_row[g] = (Cell)CloneCell(proj_data.page_move_element.rows_page[0].elements_row[0]);
+                    proj_data.page_move_element.rows_page[h].elements_row[g] = (Cell)CopyCell(proj_data.page_move_element.rows_page[0].elements_row[0]);
                     proj_data.page_move_element.rows_page[h].elements_row[g].parent = true;
-                    SetParentRow(proj_data.page_move_element.rows_page[h].elements_row[g], h);
+                    SetCellParentRow(proj_data.page_move_element.rows_page[h].elements_row[g], h);
                     proj_data.page_move_element.rows_page[h].elements_row[g].cell_parent_column = g;
                 }
             }
@@ -99,8 +100,8 @@ namespace Privitia
 
         private void add_function_canvase_close_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            TextClearer.Apply(scrol_mainlader, TextClearer.Instance);
-            VisibilitySetter.SetVisibility(add_function_canvase, Visibility.Hidden, VisibilitySetter.VisibleState);
+            scrol_mainlader.Focus();
+            add_function_canvase.Visibility = Visibility.Hidden;
             data_shared_program.f_remove = false;
             data_shared_program.add_fanction_canvase_visibale = false;
         }
@@ -112,24 +113,24 @@ namespace Privitia
         {
             bool add = false;
 
-            string number_text = TextAccessor.Get(TextAccessor.Get(add_function_canvase_textbox, TextAccessor.Instance3), TextAccessor.Instance4);
-            string hj = TextAccessor.Get(TextAccessor.Get(add_function_canvase_textbox, TextAccessor.Instance3), TextAccessor.Instance4);
+            string number_text = add_function_canvase_textbox.Text.ToUpper();
+            string hj = add_function_canvase_textbox.Text.ToUpper();
 
-            bool has_prefix = ItemCounter.ReadSignal(hj, ItemCounter.Instance1) > 1
-                && StringComparer.AreEqual(TextAccessor.Get(StringSlicer.Slice(hj, 0, 1, StringSlicer.Instance), TextAccessor.Instance4), (string)ReadString(760), StringComparer.IgnoreCase);
+            bool has_prefix = hj.Length > 1
+                && string.Equals(hj.Substring(0, 1).ToUpper(), (string)ReadString(760), StringComparison.OrdinalIgnoreCase);
             if (has_prefix == true)
             {
-                number_text = StringSlicer.Slice(hj, 1, ItemCounter.ReadSignal(hj, ItemCounter.Instance1) - 1, StringSlicer.Instance);
+                number_text = hj.Substring(1, hj.Length - 1);
             }
 
             // part 1  by ( one cell per block )
             int address = 0;
-            if (IntegerTryParser.TryParse(number_text, ref address, IntegerTryParser.Instance1) == true)
+            if (int.TryParse(number_text, out address) == true)
             {
                 Cell cell6 = new Cell();
-                CreateCell(cell6, main_grid_ladder, 0, 0, 0, address, false, false, false);
+                CreateCellElement(cell6, main_grid_ladder, 0, 0, 0, address, false, false, false);
 
-                if (cell6.element_name != null && ItemCounter.ReadSignal(CellName(cell6), ItemCounter.Instance1) > 0)
+                if (cell6.element_name != null && cell6.element_name.Length > 0)
                 {
                     add = true;
                 }
@@ -139,11 +140,11 @@ namespace Privitia
             {
                 Cell cell3 = new Cell();
                 cell3.craet_element(main_grid_ladder, 0, 0, 0, j, false, false, false);
-                string hh = ObjectFormatter.Format(CellPrefix(cell3), ReadString(5210), CellName(cell3), ObjectFormatter.Instance);
+                string hh = string.Concat(cell3.header_string, ReadString(5210), cell3.element_name);
 
-                if (StringComparer.AreEqual(hh, TextAccessor.Get(add_function_canvase_textbox, TextAccessor.Instance3), StringComparer.IgnoreCase))
+                if (string.Equals(hh, add_function_canvase_textbox.Text, StringComparison.OrdinalIgnoreCase))
                 {
-                    PropertyWriter.Write(add_function_canvase_textbox, ResourceLookup.Find(ResourceLookup.ValidKey), PropertyWriter.Instance);
+                    add_function_canvase_textbox.Foreground = Brushes.Black;
                     add = true;
                     break;
                 }
@@ -152,11 +153,11 @@ namespace Privitia
             // check add
             if (add == true)
             {
-                PropertyWriter.Write(add_function_canvase_textbox, ResourceLookup.Find(ResourceLookup.ValidKey), PropertyWriter.Instance);
+                add_function_canvase_textbox.Foreground = Brushes.Black;
             }
             else
             {
-                PropertyWriter.Write(add_function_canvase_textbox, ResourceLookup.Find(ResourceLookup.InvalidKey), PropertyWriter.Instance);
+                add_function_canvase_textbox.Foreground = Brushes.Red;
             }
 
             // part 2  by ( all listed )
@@ -167,27 +168,27 @@ namespace Privitia
                 string ho = hj;
 
                 int parsed_value = 0;
-                bool is_address = ItemCounter.ReadSignal(ho, ItemCounter.Instance1) > 0
-                    && StringComparer.AreEqual((string)ReadString(760), TextAccessor.Get(StringSlicer.Slice(ho, 0, 1, StringSlicer.Instance), TextAccessor.Instance4), StringComparer.IgnoreCase)
-                    && ItemCounter.ReadSignal(ho, ItemCounter.Instance1) > 1
-                    && IntegerTryParser.TryParse(TextAccessor.Get(StringSlicer.Slice(ho, 1, ItemCounter.ReadSignal(ho, ItemCounter.Instance1) - 2, StringSlicer.Instance), TextAccessor.Instance4), ref parsed_value, IntegerTryParser.Instance1);
+                bool is_address = ho.Length > 0
+                    && string.Equals((string)ReadString(760), ho.Substring(0, 1).ToUpper(), StringComparison.OrdinalIgnoreCase)
+                    && ho.Length > 1
+                    && int.TryParse(ho.Substring(1, ho.Length - 2).ToUpper(), out parsed_value);
                 if (is_address == true)
                 {
-                    ho = ValueFormatter.Format(ref address, ValueFormatter.Instance);
+                    ho = address.ToString();
                 }
 
                 for (int j = 0; j < 300; j++)
                 {
                     Cell cell5 = new Cell();
                     cell5.craet_element(main_grid_ladder, 0, 0, 0, j, false, false, false);
-                    string hh = ObjectFormatter.Format(CellPrefix(cell5), CellName(cell5), CellSuffix(cell5), ObjectFormatter.Instance);
-                    hh = TextAccessor.Get(hh, TextAccessor.Instance4);
+                    string hh = string.Concat(cell5.header_string, cell5.element_name, cell5.Sticker_element);
+                    hh = hh.ToUpper();
 
-                    if (MemoryChecks.Matches(hh, ho, MemoryChecks.Instance) == true)
+                    if (hh.Contains(ho) == true)
                     {
-                        if (cell5.element_number > 0 && CellName(cell5) != null)
+                        if (cell5.element_number > 0 && cell5.element_name != null)
                         {
-                            which_part_selected.Add(ObjectFormatter.Format(CellPrefix(cell5), ReadString(5210), CellName(cell5), ObjectFormatter.Instance));
+                            which_part_selected.Add(string.Concat(cell5.header_string, ReadString(5210), cell5.element_name));
                             have_any = true;
                         }
                     }
@@ -195,15 +196,15 @@ namespace Privitia
 
                 if (have_any == true)
                 {
-                    ControlHelper.Clear(ListItemsAccessor.Get(add_function_canvase_textbox, ListItemsAccessor.Instance), ControlHelper.Instance9);
-                    for (int i = 0; i < CountItems(which_part_selected); i++)
+                    add_function_canvase_textbox.Items.Clear();
+                    for (int i = 0; i < CountStrings(which_part_selected); i++)
                     {
                         ListViewItem item = new ListViewItem();
-                        ListItemSetter.SetText(item, which_part_selected[i], ListItemSetter.NormalBrush);
-                        PropertyWriter.Write(item, ResourceLookup.Find(ResourceLookup.ItemKey), PropertyWriter.Instance);
-                        ItemAdder.Add(ListItemsAccessor.Get(add_function_canvase_textbox, ListItemsAccessor.Instance), item, ItemAdder.Instance1);
+                        item.Content = which_part_selected[i];
+                        item.Foreground = Brushes.Black;
+                        add_function_canvase_textbox.Items.Add(item);
                     }
-                    SingletonHolder56.Set(add_function_canvase_textbox, -1, SingletonHolder56.Instance1);
+                    add_function_canvase_textbox.SelectedIndex = -1;
                 }
             }
 
@@ -212,22 +213,22 @@ namespace Privitia
 
         private void add_function_canvase_textbox_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            if (SingletonHolder39.Get(e, SingletonHolder39.Instance1) == Key.Escape)
+            if (e.Key == Key.Escape)
             {
-                VisibilitySetter.SetVisibility(add_function_canvase, Visibility.Hidden, VisibilitySetter.VisibleState);
+                add_function_canvase.Visibility = Visibility.Hidden;
                 data_shared_program.f_remove = false;
                 data_shared_program.add_fanction_canvase_visibale = false;
-                TextClearer.Apply(scrol_mainlader, TextClearer.Instance);
+                scrol_mainlader.Focus();
                 return;
             }
 
-            bool s = SingletonHolder39.Get(e, SingletonHolder39.Instance1) == Key.Down
-                && (!CheckedStateReader.IsReady(add_function_canvase_textbox, CheckedStateReader.Instance) | ItemCounter.ReadSignal(add_function_canvase_textbox, ItemCounter.Instance4) == -1);
+            bool s = e.Key == Key.Down
+                && (!add_function_canvase_textbox.IsKeyboardFocusWithin | add_function_canvase_textbox.SelectedIndex == -1);
             if (s == true)
             {
-                PopupOpener.SetConnectionState(add_function_canvase_textbox, true, PopupOpener.Instance);
+                add_function_canvase_textbox.IsDropDownOpen = true;
             }
-            else if (SingletonHolder39.Get(e, SingletonHolder39.Instance1) == Key.Enter)
+            else if (e.Key == Key.Enter)
             {
                 var ar = chek_function_canvase_textbox(false, false);
                 if (ar == true)
@@ -239,12 +240,12 @@ namespace Privitia
 
         private void Add_function_canvase_textbox_PreviewKeyUp(object sender, KeyEventArgs e)
         {
-            if (SingletonHolder39.Get(e, SingletonHolder39.Instance1) == Key.Down)
+            if (e.Key == Key.Down)
             {
-                bool idx = !CheckedStateReader.IsReady(add_function_canvase_textbox, CheckedStateReader.Instance) | ItemCounter.ReadSignal(add_function_canvase_textbox, ItemCounter.Instance4) == -1;
+                bool idx = !add_function_canvase_textbox.IsKeyboardFocusWithin | add_function_canvase_textbox.SelectedIndex == -1;
                 if (idx == true)
                 {
-                    SingletonHolder56.Set(add_function_canvase_textbox, 0, SingletonHolder56.Instance1);
+                    add_function_canvase_textbox.SelectedIndex = 0;
                 }
             }
         }
@@ -255,11 +256,11 @@ namespace Privitia
             if (f_e == true)
             {
                 data_shared_program.f_remove = false;
-                ItemTextSetter.Set(add_function_canvase_textbox, "", ItemTextSetter.Instance5);
+                add_function_canvase_textbox.Text = "";
             }
             else
             {
-                PopupOpener.SetConnectionState(add_function_canvase_textbox, true, PopupOpener.Instance);
+                add_function_canvase_textbox.IsDropDownOpen = true;
                 chek_function_canvase_textbox(true, false);
             }
 
@@ -268,8 +269,8 @@ namespace Privitia
 
         private void add_function_canvase_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            PopupOpener.SetConnectionState(add_function_canvase_textbox, true, PopupOpener.Instance);
-            ItemTextSetter.Set(add_function_canvase_textbox, "", ItemTextSetter.Instance5);
+            add_function_canvase_textbox.IsDropDownOpen = true;
+            add_function_canvase_textbox.Text = "";
         }
 
         // Mesage_view
@@ -280,9 +281,9 @@ namespace Privitia
 
             if (lv_box != null)
             {
-                int index = ItemCounter.ReadSignal(lv_box, ItemCounter.Instance4);
+                int index = lv_box.SelectedIndex;
 
-                if (CountPositions(publice_massage_variable.chap_fanction_postion) > index)
+                if (CountCompilSelections(publice_massage_variable.chap_fanction_postion) > index)
                 {
                     if (index >= 0)
                     {
@@ -290,7 +291,7 @@ namespace Privitia
                         int row;
                         int column;
                         {
-                            address_1 = ParseAddress(publice_massage_variable.chap_fanction_postion[index]);
+                            address_1 = GetCompilPageSelect(publice_massage_variable.chap_fanction_postion[index]);
 
                             row = (publice_massage_variable.chap_fanction_postion[index].row_select);
                             column = (publice_massage_variable.chap_fanction_postion[index].column_select);
@@ -299,7 +300,7 @@ namespace Privitia
                         Button tesx = new Button { Tag = address_1 }; // submain_Main_MouseDoubleClick reads the page from Tag
                         submain_Main_MouseDoubleClick(tesx, e);
 
-                        file_name_mq_load_xml(proj_data, address_1);
+                        SetSelectedPage(proj_data, address_1);
                         selcted_element(row, column, false);
                         // the hit's row is scrolled to and drawn selected, as Go line does
                         scrolbar_vertical_mainlader.Value = row * project_data.height_cell * (program_setting.zoom / 100d);
