@@ -42,15 +42,15 @@ namespace Privitia
                 rows_call_menu = 0;
                 if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
                 {
-                    rows_call_menu = RowIndexOf(proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0]);
+                    rows_call_menu = proj_data.pages_project[proj_data.page_selected].cells_selected[0].row_select;
                 }
-                if (drag_target_valid())
+                if (IsDragLader())
                 {
                     draq_sit_right_clilik_down(rows_call_menu, 0);
                 }
                 project_data.drag_visible = false;
-                show_drag_elements(false);
-                refresh_page_rows(proj_data.page_move_element.rows_page);
+                SetDragLader(false);
+                ClearRows(proj_data.page_move_element.rows_page);
                 number_network_update(false);
                 loading_data_laderelement(true, true);
                 return;
@@ -67,7 +67,7 @@ namespace Privitia
 
             int mx = (int)mouse.X / project_data.width_cell;
             int my = (int)(mouse.Y / project_data.height_cell) + (int)(up_height_ladder.ActualHeight / project_data.height_cell);
-            if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count == 0)
+            if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count == 0)
             {
                 selcted_element(my, mx, true);
             }
@@ -81,14 +81,14 @@ namespace Privitia
             {
                 contex_Paste.IsEnabled = true;
             }
-            if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count == 0)
+            if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count == 0)
             {
                 return;
             }
             contex_Toggle_is_Vertical.IsEnabled = true;
 
             row_column_number_vert_cell selected_cell = proj_data.pages_project[proj_data.page_selected].cells_selected[0];
-            Cell cell = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[RowIndexOf(selected_cell)].elements_row[ColumnIndexOf(selected_cell)];
+            Cell cell = proj_data.pages_project[proj_data.page_selected].rows_page[selected_cell.row_select].elements_row[selected_cell.column_select];
 
             int extra_items = ContextMenu_ladder_grid.Items.Count - 17;
             while (extra_items > 0)
@@ -98,7 +98,7 @@ namespace Privitia
             }
 
             bool memory_element = (cell.element_number == 2 || cell.element_number == 3 || cell.element_number == 4 || cell.element_number == 5 || cell.element_number == 9 || cell.element_number == 10)
-                && (edit_mode_first() | edit_mode_second())
+                && (IsOnlineRunning() | IsSimulationEnabled())
                 && cell.cell_select;
             if (!memory_element)
             {

@@ -14,19 +14,19 @@ namespace Privitia
 		public void element_add_to_lader_new(int row_selected, int column_selected, bool copy_elemnt)
 		{
 			// the element must fit in the page from (row_selected, column_selected): its rows and columns
-			if (row_selected + proj_data.page_move_element.rows_page[0].elements_row[0].rowspan > proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count || column_selected + proj_data.page_move_element.rows_page[0].elements_row[0].columnspan > project_data.column_disp)
+			if (row_selected + proj_data.page_move_element.rows_page[0].elements_row[0].rowspan > proj_data.pages_project[proj_data.page_selected].rows_page.Count || column_selected + proj_data.page_move_element.rows_page[0].elements_row[0].columnspan > project_data.column_disp)
 			{
 				return;
 			}
 			elements_clear_lader_grid(row_selected);
-			int Type_element_move_tool = kjJ(proj_data.page_move_element.rows_page[0].elements_row[0]);
-			int index_tools_move = T1x(proj_data.page_move_element.rows_page[0].Type_Tool);
-			int type_row_move = Ej2(proj_data.page_move_element.rows_page[0].Type_Tool);
+			int Type_element_move_tool = proj_data.page_move_element.rows_page[0].elements_row[0].Type_element;
+			int index_tools_move = proj_data.page_move_element.rows_page[0].Type_Tool.cell_parent_column;
+			int type_row_move = proj_data.page_move_element.rows_page[0].Type_Tool.element_number > 0 | proj_data.page_move_element.rows_page[0].Type_Tool.vert ? 1 : 0;
 			bool gud_add_fun = false;
 
-			if (proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Count > 0)
+			if (proj_data.pages_project[proj_data.page_selected].control_z.Count > 0)
 			{
-				if (row_selected >=i0t(proj_data.pages_project[CurrentPageIndex(proj_data)].control_z[i2a(proj_data.pages_project[proj_data.page_selected].control_z)-1]))
+				if (row_selected >=proj_data.pages_project[proj_data.page_selected].rows_page.Count)
 				{
 					return;
 				}
@@ -45,7 +45,7 @@ namespace Privitia
 				int Type_element_move = Type_element_move_tool;
 				if (Type_element_move.Equals(4))
 				{
-					if (j2r())
+					if (IsDragLader())
 					{
 						return;
                    }
@@ -57,14 +57,14 @@ namespace Privitia
 						{
 							foreach (Cell element_move in page_move.elements_row)
 							{
-									if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].parent == false)
+									if (proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].parent == false)
 									{
-										if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].fun_number > 0)
+										if (proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].fun_number > 0)
 										{
 
-										proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = (Cell)p1K(element_move);
-											tjU(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number],main_grid_ladder,0,0,0,1, false, false, false);
-											if (j2r())
+										proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = (Cell)CopyCell(element_move);
+											CreateCellElement(proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number], main_grid_ladder,0,0,0,1, false, false, false);
+											if (IsDragLader())
 											{
 												return;
 											}
@@ -75,9 +75,9 @@ namespace Privitia
 									}
 									else
 									{
-											proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = (Cell)p1K(element_move);
-											proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Add(tjF(rjf(proj_data),0,1, main_grid_ladder, main_grid_moving));
-											if (j2r())
+											proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = (Cell)CopyCell(element_move);
+											proj_data.pages_project[proj_data.page_selected].control_z.Add(tjF(GetSelectedPage(proj_data),0,1, main_grid_ladder, main_grid_moving));
+											if (IsDragLader())
 											{
 												return;
 											}
@@ -122,22 +122,22 @@ namespace Privitia
 							int i1 = 0;
 							foreach (Cell element_move in page_move.elements_row)
 							{
-								if (Ej2(element_move) == 0) continue;
+								if ((element_move.element_number > 0 | element_move.vert ? 1 : 0) == 0) continue;
 								if (i1 > 0)
 								{
 									add_row(row_selected + (element_move.rowspan-1), element_move.rowspan, false, true);
 
 								}
-								if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].parent == false)
+								if (proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].parent == false)
 								{
-									if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].fun_number > 0)
+									if (proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].fun_number > 0)
 									{
-										mj5(proj_data, row_selected + page_move.row_number, column_selected + element_move.column_number, 0, (Cell)p1K(element_move));
-									tjU(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number], main_grid_ladder, 0, 0, 0, element_move.element_number, false, false, false);
+										proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number + 0].elements_row[column_selected + element_move.column_number] = (Cell)CopyCell(element_move);
+									CreateCellElement(proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number], main_grid_ladder, 0, 0, 0, element_move.element_number, false, false, false);
 										// the replaced page is an undo step; mouse up places the same element again and its step is dropped as a repeat
-										proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Add(tjF(rjf(proj_data),0,1, main_grid_ladder, main_grid_moving));
-										fun_tools.remove_repead_control_z(proj_data, 0, proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count, 0);
-									if (j2r())
+										proj_data.pages_project[proj_data.page_selected].control_z.Add(tjF(GetSelectedPage(proj_data),0,1, main_grid_ladder, main_grid_moving));
+										fun_tools.remove_repead_control_z(proj_data, 0, proj_data.pages_project[proj_data.page_selected].rows_page.Count, 0);
+									if (IsDragLader())
 									{
 										return;
 									}
@@ -148,10 +148,10 @@ namespace Privitia
 								}
 								else
 								{
-											proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = ekZ(element_move);
-											proj_data.pages_project[CurrentPageIndex(proj_data)].control_z.Add(tjF(rjf(proj_data),0,1, main_grid_ladder, main_grid_moving));
+											proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = element_move.DeepCopy();
+											proj_data.pages_project[proj_data.page_selected].control_z.Add(tjF(GetSelectedPage(proj_data),0,1, main_grid_ladder, main_grid_moving));
 
-											if (j2r())
+											if (IsDragLader())
 									{
 										return;
 									}
@@ -194,7 +194,7 @@ namespace Privitia
 			{
 				double cell_width;
 				double cell_height;
-				if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[0].elements_row[0].element_width == -1 && proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[0].elements_row[0].element_height == -1)
+				if (proj_data.pages_project[proj_data.page_selected].rows_page[0].elements_row[0].element_width == -1 && proj_data.pages_project[proj_data.page_selected].rows_page[0].elements_row[0].element_height == -1)
 				{
 					cell_width = (lader_grid_moving.ActualWidth - (lader_grid_moving.ColumnDefinitions.Count * project_data.Width_border)) / lader_grid_moving.ColumnDefinitions.Count;
 					cell_height = (lader_grid_moving.ActualHeight - (lader_grid_moving.RowDefinitions.Count * project_data.Height_border)) / lader_grid_moving.RowDefinitions.Count;
@@ -202,8 +202,8 @@ namespace Privitia
 				}
 				else
 				{
-					cell_width = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[0].elements_row[0].element_width;
-					cell_height = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[0].elements_row[0].element_height;
+					cell_width = proj_data.pages_project[proj_data.page_selected].rows_page[0].elements_row[0].element_width;
+					cell_height = proj_data.pages_project[proj_data.page_selected].rows_page[0].elements_row[0].element_height;
 
 				}
 				fun_update_pos_element(lader_grid_moving, row_selected, column_selected, cell_width, cell_height);

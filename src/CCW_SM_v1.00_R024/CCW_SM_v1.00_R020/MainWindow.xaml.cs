@@ -23,12 +23,12 @@ namespace Privitia
     {
         private void canvase_lader_mousemove(object sender, MouseEventArgs e)
         {
-            if (is_grid_moving() && ContextMenu_ladder_grid.Visibility == Visibility.Hidden)
+            if (IsDragVisible() && ContextMenu_ladder_grid.Visibility == Visibility.Hidden)
             {
                 Point point_mouse = e.GetPosition(canvase_lader);
-                double vert_move = point_mouse.X - grid_offset_x();
+                double vert_move = point_mouse.X - GetXHistoryMovePageOffset();
                 point_mouse = e.GetPosition(canvase_lader);
-                double hor_move = point_mouse.Y - grid_offset_y();
+                double hor_move = point_mouse.Y - GetYHistoryMovePageOffset();
 
                 Canvas.SetLeft(lader_grid_moving, vert_move);
                 Canvas.SetTop(lader_grid_moving, hor_move);
@@ -90,16 +90,16 @@ namespace Privitia
                     }
 
                     int row_min = 0;
-                    if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count > 0)
+                    if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
                     {
                         row_min = proj_data.pages_project[proj_data.page_selected].cells_selected[0].row_select;
                     }
 
-                    for (int i = 0; i < proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count; i++)
+                    for (int i = 0; i < proj_data.pages_project[proj_data.page_selected].cells_selected.Count; i++)
                     {
-                        if (row_min > proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[i].row_select)
+                        if (row_min > proj_data.pages_project[proj_data.page_selected].cells_selected[i].row_select)
                         {
-                            row_min = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[i].row_select;
+                            row_min = proj_data.pages_project[proj_data.page_selected].cells_selected[i].row_select;
                         }
                     }
 
@@ -109,10 +109,10 @@ namespace Privitia
                     Point point_mouse = e.GetPosition(canvase_lader);
                     project_data.x_history_movepage_cilik = point_mouse.X;
                     point_mouse = e.GetPosition(canvase_lader);
-                    set_grid_offset_y(point_mouse.Y % project_data.height_cell);
-                    set_grid_offset_y(grid_offset_y() + move_position_row * project_data.height_cell);
-                    move_rows_selected(move_position_row);
-                    move_columns_selected(x_horisont);
+                    SetYHistoryMovePageOffset(point_mouse.Y % project_data.height_cell);
+                    SetYHistoryMovePageOffset(GetYHistoryMovePageOffset() + move_position_row * project_data.height_cell);
+                    SetRowSelectMoveHistory(move_position_row);
+                    SetColumnSelectMoveHistory(x_horisont);
 
                     if (move_position_row > project_data.row_disp / 4)
                     {
@@ -123,11 +123,11 @@ namespace Privitia
                         move_position_row = 0;
                     }
 
-                    set_grid_offset_y(project_data.y_history_movepage_cilik - move_position_row * project_data.height_cell);
-                    drag_selected_deletpage_to_moving(y_vertical, mouse_position_ladder(), move_position_row);
+                    SetYHistoryMovePageOffset(project_data.y_history_movepage_cilik - move_position_row * project_data.height_cell);
+                    drag_selected_deletpage_to_moving(y_vertical, GetColumnSelectMoveHistory(), move_position_row);
 
                     number_network_update(false);
-                    show_move_panel(true);
+                    SetDragVisible(true);
                     return;
                 }
 
@@ -150,8 +150,8 @@ namespace Privitia
                 select_border.Visibility = Visibility.Visible;
                 Canvas.SetTop(select_border, y_select);
                 Canvas.SetLeft(select_border, x_select);
-                update_select_left(x_select);
-                update_select_top(y_select);
+                SetFirstSelectBorderX(x_select);
+                SetFirstSelectBorderY(y_select);
                 return;
             }
 
@@ -187,7 +187,7 @@ namespace Privitia
                 if (x_horisont > 0)
                 {
                     cell_left = proj_data.pages_project[proj_data.page_selected].rows_page[y_vertical].elements_row[x_horisont - 1];
-                    cell_first_left = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[y_vertical].elements_row[0];
+                    cell_first_left = proj_data.pages_project[proj_data.page_selected].rows_page[y_vertical].elements_row[0];
                 }
 
                 if (y_vertical > 0)
@@ -195,16 +195,16 @@ namespace Privitia
                     cell_up = proj_data.pages_project[proj_data.page_selected].rows_page[y_vertical - 1].elements_row[x_horisont];
                 }
 
-                if (y_vertical < proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count - 1)
+                if (y_vertical < proj_data.pages_project[proj_data.page_selected].rows_page.Count - 1)
                 {
-                    cell_down = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[y_vertical + 1].elements_row[x_horisont];
+                    cell_down = proj_data.pages_project[proj_data.page_selected].rows_page[y_vertical + 1].elements_row[x_horisont];
 
                     if (x_horisont > 0)
                     {
                         cell_down_left = proj_data.pages_project[proj_data.page_selected].rows_page[y_vertical + 1].elements_row[x_horisont - 1];
                     }
 
-                    cell_first_down = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[y_vertical].elements_row[0];
+                    cell_first_down = proj_data.pages_project[proj_data.page_selected].rows_page[y_vertical].elements_row[0];
                 }
 
                 if (x_horisont < project_data.column_disp - 1)
@@ -212,32 +212,32 @@ namespace Privitia
                     cell_right = proj_data.pages_project[proj_data.page_selected].rows_page[y_vertical].elements_row[x_horisont + 1];
                 }
 
-                if (x_horisont == 0 && element_count_cell(cell_now) == 0)
+                if (x_horisont == 0 && cell_now.element_number == 0)
                 {
                     show_marker = true;
                 }
-                else if (x_horisont > 0 && (element_count_cell(cell_now) > 0 | element_count_cell(cell_left) > 0))
+                else if (x_horisont > 0 && (cell_now.element_number > 0 | cell_left.element_number > 0))
                 {
                     show_marker = true;
                 }
-                else if (cell_now.vert | (y_vertical > 0 && is_element_cell(cell_up)))
+                else if (cell_now.vert | (y_vertical > 0 && cell_up.element_number > 0))
                 {
                     show_marker = true;
                 }
 
-                if (cell_right.Type_element == 3 && is_element_cell(cell_up) && cell_now.vert &&
+                if (cell_right.Type_element == 3 && cell_up.element_number > 0 && cell_now.vert &&
                     cell_left.element_number > 0 && cell_right.ofset >= cell_right.Ofset_max)
                 {
                     show_marker = false;
                 }
 
                 bool open_panel = false;
-                if (element_count_cell(cell_now) > 0 &&
+                if (cell_now.element_number > 0 &&
                     (x_horisont == 0 | cell_left.element_number > 0) &&
-                    (y_vertical == 0 | is_element_cell(cell_up) | cell_up.Type_element == 3 |
+                    (y_vertical == 0 | (cell_up.element_number > 0) | cell_up.Type_element == 3 |
                      cell_first_left.Type_element == 4 | cell_up.cell_parent_column > 0))
                 {
-                    open_panel = y_vertical >= proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count - 1 |
+                    open_panel = y_vertical >= proj_data.pages_project[proj_data.page_selected].rows_page.Count - 1 |
                                  cell_down.Type_element == 3 |
                                  cell_down_left.Type_element == 3 |
                                  cell_now.vert |

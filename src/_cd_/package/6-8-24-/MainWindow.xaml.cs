@@ -31,24 +31,24 @@ namespace Privitia
                 return false;
 
             // is final row
-            if (!(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count > row_selected + 1))
+            if (!(proj_data.pages_project[proj_data.page_selected].rows_page.Count > row_selected + 1))
                 return false;
 
             current_cell = new Cell();
 
             // neighbres
-            cell_below_selected = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + 1].elements_row[column_selected].selected;
-            current_cell_selected = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row[column_selected].selected;
-            left_cell_selected = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row[column_selected - 1].selected;
+            cell_below_selected = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + 1].elements_row[column_selected].selected;
+            current_cell_selected = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected].selected;
+            left_cell_selected = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[column_selected - 1].selected;
             cell_below_left_selected = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + 1].elements_row[column_selected - 1].selected;
 
-            first_cell_type = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected].elements_row[0].cell_type;
-            first_cell_below_type = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + 1].elements_row[0].cell_type;
+            first_cell_type = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected].elements_row[0].cell_type;
+            first_cell_below_type = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + 1].elements_row[0].cell_type;
 
             // cell right under
             if (cell_below_selected)
             {
-                current_cell = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + 1].elements_row[column_selected];
+                current_cell = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + 1].elements_row[column_selected];
 
                 if (current_cell.cell_parent_column == 0 && current_cell.cell_parent_row == 0 && current_cell.cell_type != 3)
                     cell_below_selected = false;
@@ -75,7 +75,7 @@ namespace Privitia
             // cell under the left cell
             if (cell_below_left_selected)
             {
-                current_cell = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_selected + 1].elements_row[column_selected - 1];
+                current_cell = proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + 1].elements_row[column_selected - 1];
 
                 if (current_cell.cell_type != 3)
                     cell_below_left_selected = false;
@@ -153,13 +153,13 @@ namespace Privitia
                 left_index = 0;
 
             // when border is going out of stackpanel
-            if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count * project_data.height_cell < (int)Canvas.GetTop(select_border) + select_border.ActualHeight + 20d)
-                bottom_index = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count;
+            if (proj_data.pages_project[proj_data.page_selected].rows_page.Count * project_data.height_cell < (int)Canvas.GetTop(select_border) + select_border.ActualHeight + 20d)
+                bottom_index = proj_data.pages_project[proj_data.page_selected].rows_page.Count;
 
             if (right_index > project_data.column_disp)
                 right_index = project_data.column_disp;
 
-            if (bottom_index > proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count)
+            if (bottom_index > proj_data.pages_project[proj_data.page_selected].rows_page.Count)
                 bottom_index = proj_data.pages_project[proj_data.page_selected].rows_page.Count;
 
             // vertical lines covered by the border
@@ -177,7 +177,7 @@ namespace Privitia
             if (right_vert > project_data.column_disp)
                 right_vert = project_data.column_disp;
 
-            if (bottom_vert > proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page.Count)
+            if (bottom_vert > proj_data.pages_project[proj_data.page_selected].rows_page.Count)
                 bottom_vert = proj_data.pages_project[proj_data.page_selected].rows_page.Count;
 
             // visit cells
@@ -198,10 +198,10 @@ namespace Privitia
                     {
                         for (int span_left = 0; span_left < current_cell.columnspan; span_left++)
                         {
-                            current_cell_rowspaned = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[row_index + span_top].elements_row[column_index + span_left];
+                            current_cell_rowspaned = proj_data.pages_project[proj_data.page_selected].rows_page[row_index + span_top].elements_row[column_index + span_left];
                             current_cell_rowspaned.selected = true;
 
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Add(new row_column_number_vert_cell { row = row_index + span_top, column = column_index + span_left, vert = false });
+                            proj_data.pages_project[proj_data.page_selected].cells_selected.Add(new row_column_number_vert_cell { row = row_index + span_top, column = column_index + span_left, vert = false });
                         }
                     }
                 }
@@ -218,7 +218,7 @@ namespace Privitia
                     {
                         current_cell.vert_selected = true;
 
-                        proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Add(new row_column_number_vert_cell { row = row_index, column = column_index, vert = true });
+                        proj_data.pages_project[proj_data.page_selected].cells_selected.Add(new row_column_number_vert_cell { row = row_index, column = column_index, vert = true });
                     }
                 }
             }
