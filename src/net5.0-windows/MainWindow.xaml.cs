@@ -132,7 +132,7 @@ namespace Privitia
 								{
 									if (proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number].fun_number > 0)
 									{
-										proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number + 0].elements_row[column_selected + element_move.column_number] = (Cell)CopyCell(element_move);
+										proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number] = (Cell)CopyCell(element_move);
 									CreateCellElement(proj_data.pages_project[proj_data.page_selected].rows_page[row_selected + page_move.row_number].elements_row[column_selected + element_move.column_number], main_grid_ladder, 0, 0, 0, element_move.element_number, false, false, false);
 										// the replaced page is an undo step; mouse up places the same element again and its step is dropped as a repeat
 										proj_data.pages_project[proj_data.page_selected].control_z.Add(tjF(GetSelectedPage(proj_data),0,1, main_grid_ladder, main_grid_moving));
