@@ -17,7 +17,7 @@ namespace Privitia
         {
             Button btn = sender as Button;
             // Retrieve the clicked menu item text
-            string g = SingletonHolder28.GetText(btn, SingletonHolder28.Instance9);
+            string g = Convert.ToString(btn.Tag);
             switch (g)
             {
                 case "NEW":
@@ -45,7 +45,7 @@ namespace Privitia
                     cilick_Config_Programmer(GetResourceString(68110));
                     break;
                 case "Online":
-                    if (is_online())
+                    if (IsOnlineRunning())
                         cilick_Offline(GetResourceString(68110));
                     else
                         cilick_Online(GetResourceString(68110));
@@ -60,14 +60,14 @@ namespace Privitia
                     cilick_Memory_address(GetResourceString(68110));
                     break;
                 case "Run PLC":
-                    if (is_online())
+                    if (IsOnlineRunning())
                     {
                         if (vars_main.run_stop_statuse == 1)
                             cilick_Stop(GetResourceString(68110));
                         else
                             cilick_Run(GetResourceString(68110));
                     }
-                    else if (is_simulation())
+                    else if (IsSimulationEnabled())
                     {
                         if (data_shared_program.simolation_run)
                             cilick_Stop(GetResourceString(68110));
@@ -85,7 +85,7 @@ namespace Privitia
                     cilick_Reset_All_plc(GetResourceString(68110));
                     break;
                 case "Run_Simulation":
-                    if (!is_online() && !is_simulation())
+                    if (!IsOnlineRunning() && !IsSimulationEnabled())
                         cilick_Simulation(GetResourceString(68110));
                     else
                         cilick_End_Simulation(GetResourceString(68110));

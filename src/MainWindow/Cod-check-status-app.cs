@@ -361,7 +361,7 @@ namespace Privitia
 
                 project_data.drag_visible = false;
 
-                drag_visible_set(false);
+                SetDragLader(false);
 
                 creat_page(ResourceStrings.ResourceStrings.GetString(6584), project_data.row_firist, project_data.column_firist);
 
@@ -389,7 +389,7 @@ namespace Privitia
 
                 Mesage_view.Items.Clear();
 
-                project_data_load(proj_data);
+                ResetAllPlc(proj_data, true);
 
                 project_data_show(proj_data);
 

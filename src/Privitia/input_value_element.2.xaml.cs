@@ -93,8 +93,8 @@ namespace Privitia
 
             memory.memory_ = input_text_element.Text;
 
-            int check_Auto_input_text = CheckTagExist(memory, input_text_element.Text, proj_data);
-            int check_Auto_input_Variable = CheckNameInTagExist(memory, input_text_element.Text.Trim(), proj_data);
+            int check_Auto_input_text = memory.check_tag_exist(input_text_element.Text, proj_data);
+            int check_Auto_input_Variable = memory.check_name_in_tag_exist(input_text_element.Text.Trim(), proj_data);
             bool Auto_input = check_Auto_input_text >= 0;
             bool Auto_input_Variable = check_Auto_input_Variable >= 0;
 
@@ -117,7 +117,7 @@ namespace Privitia
                         takeCell.memory[0].Tag = proj_data.tags[tag_index].Registry_number;
                     }
 
-                    takeCell.memory[0].memory_ = (string)GetRegistryTagName(proj_data.tags[tag_index]);
+                    takeCell.memory[0].memory_ = proj_data.tags[tag_index].tag_name;
                 }
                 else
                 {
@@ -158,14 +158,14 @@ namespace Privitia
             електемент_еще_раз = proj_data.pages_project[proj_data.page_selected].rows_page[row].elements_row[index];
 
             bool output_element = електемент_еще_раз.element_number > 1 &&
-                                  GetCellType(електемент_еще_раз) == 1 &&
+                                  електемент_еще_раз.Type_element == 1 &&
                                   (електемент_еще_раз.element_number == 9 || електемент_еще_раз.element_number == 10);
 
             if (output_element)
             {
                 set_posation(row, index);
                 output_text_element.Text = електемент_еще_раз.memory[0].memory_;
-                output_text_element.ToolTip = GetTooltip(електемент_еще_раз.memory[0], електемент_еще_раз);
+                output_text_element.ToolTip = fun_tools.get_Tooltip(електемент_еще_раз.memory[0], електемент_еще_раз);
 
                 if (електемент_еще_раз.element_number == 9)
                 {

@@ -60,24 +60,24 @@ namespace Privitia
                 case 16:
                 case 19:
                 case 20:
-                    local_value = ByteDecoderB.Decode(buf, Index - 1, ByteDecoderB.Method);
+                    local_value = BitConverter.ToUInt32(buf, Index - 1);
                     Index += 2;
                     break;
                 case 17:
-                    local_value = ByteDecoderC.Decode(buf, Index - 1, ByteDecoderC.Method);
+                    local_value = BitConverter.ToInt32(buf, Index - 1);
                     Index += 2;
                     break;
                 case 18:                // Real
-                    local_value = (float)FloatDecoder.Decode(buf, Index - 1, FloatDecoder.Method);
+                    local_value = BitConverter.ToSingle(buf, Index - 1);
                     Index += 2;
                     break;
                 case 21:
                 case 23:
                 case 24:
-                    local_value = ByteDecoderA.Decode(buf, Index - 1, ByteDecoderA.Method);
+                    local_value = BitConverter.ToUInt16(buf, Index - 1);
                     break;
                 case 22:
-                    local_value = ByteDecoderD.Decode(buf, Index - 1, ByteDecoderD.Method);
+                    local_value = BitConverter.ToInt16(buf, Index - 1);
                     break;
                 case 25:
                 case 27:

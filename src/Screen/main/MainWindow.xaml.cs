@@ -18,14 +18,14 @@ namespace Privitia
         {
             int c = 0;
             int r = 0;
-            if (proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected.Count > 0)
+            if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
             {
                 c = proj_data.pages_project[proj_data.page_selected].cells_selected[0].column_select;
-                r = proj_data.pages_project[CurrentPageIndex(proj_data)].cells_selected[0].row_select;
+                r = proj_data.pages_project[proj_data.page_selected].cells_selected[0].row_select;
             }
 
             Cell cell_;
-            cell_ = proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[r].elements_row[c];
+            cell_ = proj_data.pages_project[proj_data.page_selected].rows_page[r].elements_row[c];
 
             System.Windows.Controls.MenuItem item = e.Source as System.Windows.Controls.MenuItem;
             if (item != null)
@@ -57,7 +57,7 @@ namespace Privitia
                         memory_and_value write_value = new memory_and_value();
                         write_value.MemoryBuffer = cell_.memory[0];
                         write_value.value = GetResourceString(50642);
-                        SetValueKind(write_value, GetResourceString(50610));
+                        SetRegMb(write_value, GetResourceString(50610));
                         write_list.Add(write_value);
                     }
                     else if (data_shared_program.simolation_enabel)
@@ -85,7 +85,7 @@ namespace Privitia
                         {
                             forced.MemoryBuffer = cell_.memory[0];
                             forced.value = GetResourceString(7828);
-                            SetValueKind(forced, GetResourceString(50610));
+                            SetRegMb(forced, GetResourceString(50610));
                             write_list.Add(forced);
                         }
                         else if (data_shared_program.simolation_enabel)
@@ -108,7 +108,7 @@ namespace Privitia
                             memory_and_value released = new memory_and_value();
                             released.MemoryBuffer = cell_.memory[0];
                             released.value = GetResourceString(1662);
-                            SetValueKind(released, GetResourceString(50610));
+                            SetRegMb(released, GetResourceString(50610));
                             write_list.Add(released);
                             for (int i = 0; i < write_list_force.Count; i++)
                             {
@@ -137,7 +137,7 @@ namespace Privitia
                         {
                             forced.MemoryBuffer = cell_.memory[0];
                             forced.value = GetResourceString(10966);
-                            SetValueKind(forced, GetResourceString(50610));
+                            SetRegMb(forced, GetResourceString(50610));
                             write_list.Add(forced);
                         }
                         else if (data_shared_program.simolation_enabel)
@@ -169,7 +169,7 @@ namespace Privitia
                                 {
                                     released.value = GetResourceString(1506);
                                 }
-                                SetValueKind(released, GetValueKind(write_list_force[id]));
+                                SetRegMb(released, (string)GetRegMb(write_list_force[id]));
                                 write_list.Add(released);
                             }
                             else if (data_shared_program.simolation_enabel)
@@ -187,7 +187,7 @@ namespace Privitia
                         memory_and_value write_value = new memory_and_value();
                         write_value.MemoryBuffer = cell_.memory[0];
                         write_value.value = GetResourceString(50650);
-                        SetValueKind(write_value, GetResourceString(50610));
+                        SetRegMb(write_value, GetResourceString(50610));
                         write_list.Add(write_value);
                     }
                     else if (data_shared_program.simolation_enabel)
@@ -201,7 +201,7 @@ namespace Privitia
                 }
                 else if (header == GetResourceString(62694))
                 {
-                    r -= GetRowOffset(proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[r]);
+                    r -= proj_data.pages_project[proj_data.page_selected].rows_page[r].row_networknumber;
                     add_row(r, 1, false, true);
                     selcted_element(r, 0, false);
                 }
@@ -222,13 +222,13 @@ namespace Privitia
                 {
                     if (proj_data.pages_project[proj_data.page_selected].cells_selected.Count > 0)
                     {
-                        if (proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[r].elements_row[c].vert)
+                        if (proj_data.pages_project[proj_data.page_selected].rows_page[r].elements_row[c].vert)
                         {
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[r].elements_row[c].vert = false;
+                            proj_data.pages_project[proj_data.page_selected].rows_page[r].elements_row[c].vert = false;
                         }
                         else if (check_vert_alow(r, c))
                         {
-                            proj_data.pages_project[CurrentPageIndex(proj_data)].rows_page[r].elements_row[c].vert = true;
+                            proj_data.pages_project[proj_data.page_selected].rows_page[r].elements_row[c].vert = true;
                         }
                         number_network_update(false);
                     }

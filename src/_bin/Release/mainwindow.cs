@@ -15,7 +15,7 @@ namespace Privitia
     {
         private void cancel_creat_project_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            ControlHelper.ClosePopup(this, ControlHelper.Instance1);
+            this.Close();
         }
     }
 }
