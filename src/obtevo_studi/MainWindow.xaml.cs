@@ -63,7 +63,7 @@ namespace Privitia
 
                 if (rout_click_on_cpu)
                 {
-                    bool is_change_hardware = element.Name == (string)wNg(20538) && !NjQ() && !data_shared_program.simolation_enabel;
+                    bool is_change_hardware = element.Name == (string)get_string_resource(20538) && !IsOnlineRunning() && !data_shared_program.simolation_enabel;
 
                     if (is_change_hardware)
                     {
@@ -71,7 +71,7 @@ namespace Privitia
                         {
                             hardware_selection hardware_selection = new hardware_selection();
 
-                            ej3(proj_data);
+                            SetProjectData(proj_data);
 
                             hardware_selection.creat_list_hardware();
 
@@ -88,35 +88,35 @@ namespace Privitia
                             hardware_selection.madul_index_madul = sec_num;
                             hardware_selection.change_type = 1;
 
-                            Yrt(hardware_selection);
+                            CreateHardwareList(hardware_selection);
 
                             hardware_selection.Owner = this;
                             hardware_selection.ShowDialog();
                         }
                     }
-                    else if (element.Name == (string)wNg(20590))
+                    else if (element.Name == (string)get_string_resource(20590))
                     {
                         if (sec_num == -1)
                         {
-                            if (!NjQ())
+                            if (!IsOnlineRunning())
                             {
                                 cpu_madul_confiq cpu_madul_confiq = new cpu_madul_confiq();
                                 cpu_madul_confiq.Owner = this;
                                 cpu_madul_confiq.ShowDialog();
                             }
                             // اذا لم يكن تشغيل عبر منصة خارجية
-                            else if (!data_shared_program.online_run || step_online_2 == (string)wNg(568) && step_online == (string)wNg(568))
+                            else if (!data_shared_program.online_run || step_online_2 == (string)get_string_resource(568) && step_online == (string)get_string_resource(568))
                             {
-                                step_online_2 = (string)wNg(64244);
-                                StatusReporter.b8(ClipboardSource.b8(ClipboardSource.VkO), StatusReporter.ukN);
+                                step_online_2 = (string)get_string_resource(64244);
+                                Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
                             }
                             else
                             {
-                                StatusLogger.b8((string)wNg(64280), StatusLogger.UI);
+                                System.Windows.MessageBox.Show((string)get_string_resource(64280));
                             }
                         }
                         // edit
-                        else if (sec_num >= 0 && !NjQ() && !qj9())
+                        else if (sec_num >= 0 && !IsOnlineRunning() && !IsSimulationEnabled())
                         {
                             madul_confiq madul_confiq = new madul_confiq();
                             madul_confiq.madul_number_selection = sec_num;
@@ -124,11 +124,11 @@ namespace Privitia
                             madul_confiq.ShowDialog();
                         }
                     }
-                    else if (element.Name == (string)wNg(20652) && sec_num >= 0 && !NjQ() && !qj9())
+                    else if (element.Name == (string)get_string_resource(20652) && sec_num >= 0 && !IsOnlineRunning() && !IsSimulationEnabled())
                     {
                         // delet madul
                         System.Windows.Forms.MessageBoxButtons button = System.Windows.Forms.MessageBoxButtons.YesNo;
-                        System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show((string)wNg(64376), (string)wNg(7402), button);
+                        System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show((string)get_string_resource(64376), (string)get_string_resource(7402), button);
 
                         if (result == System.Windows.Forms.DialogResult.Yes)
                         {
@@ -136,7 +136,7 @@ namespace Privitia
                         }
                     }
                     // up
-                    else if (element.Name == (string)wNg(20680) && sec_num > 0 && !NjQ() && !qj9())
+                    else if (element.Name == (string)get_string_resource(20680) && sec_num > 0 && !IsOnlineRunning() && !IsSimulationEnabled())
                     {
                         hardware_inf_madul hardware = Register_list_in_file.hardware.list_maduls[sec_num];
 
@@ -145,7 +145,7 @@ namespace Privitia
                         Register_list_in_file.hardware.list_maduls.Insert(sec_num - 1, hardware);
                     }
                     // down
-                    else if (element.Name == (string)wNg(20710) && sec_num >= 0 && sec_num < Register_list_in_file.hardware.list_maduls.Count - 1 && !NjQ() && !qj9())
+                    else if (element.Name == (string)get_string_resource(20710) && sec_num >= 0 && sec_num < Register_list_in_file.hardware.list_maduls.Count - 1 && !IsOnlineRunning() && !IsSimulationEnabled())
                     {
                         hardware_inf_madul hardware = Register_list_in_file.hardware.list_maduls[sec_num];
 
@@ -154,11 +154,11 @@ namespace Privitia
                         Register_list_in_file.hardware.list_maduls.Insert(sec_num + 1, hardware);
                     }
 
-                    bool is_change_blocked = (NjQ() || qj9()) && (element.Name != (string)wNg(20590) || sec_num != -1);
+                    bool is_change_blocked = (IsOnlineRunning() || IsSimulationEnabled()) && (element.Name != (string)get_string_resource(20590) || sec_num != -1);
 
                     if (is_change_blocked)
                     {
-                        MessageDisplay.b8((string)wNg(64456), MessageDisplay.lX);
+                        System.Windows.MessageBox.Show((string)get_string_resource(64456));
                     }
                 }
             }
@@ -173,7 +173,7 @@ namespace Privitia
         {
             status_page status_page = new status_page();
 
-            BusyIndicator.b8(BusyIndicator.hlO);
+            Keyboard.ClearFocus();
 
             data_shared_program.erase_list_view = true;
 
@@ -195,7 +195,7 @@ namespace Privitia
             {
                 name_exists = false;
 
-                status_page.name_page = (string)wNg(64506) + number_page.ToString();
+                status_page.name_page = (string)get_string_resource(64506) + number_page.ToString();
 
                 for (int regi = 0; regi < proj_data.status_pages.Count(); regi++)
                 {
@@ -236,7 +236,7 @@ namespace Privitia
             if (e.Key == System.Windows.Input.Key.Delete)
             {
                 System.Windows.Forms.MessageBoxButtons button = System.Windows.Forms.MessageBoxButtons.YesNo;
-                System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show((string)wNg(62096), (string)wNg(7402), button);
+                System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show((string)get_string_resource(62096), (string)get_string_resource(7402), button);
 
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
@@ -246,7 +246,7 @@ namespace Privitia
                     if (row_have_page)
                     {
                         // جلب موقع العنصر المحدد في الجدول
-                        mrX(proj_data.status_pages, list_statuse_pages.SelectedIndex);
+                        RemoveStatusPageAt(proj_data.status_pages, list_statuse_pages.SelectedIndex);
                     }
                 }
             }

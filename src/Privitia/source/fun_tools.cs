@@ -103,7 +103,7 @@ namespace Privitia
 
 
 
-                    bl9 = StringMatcher.AreEqual(input_project1.status_pages[r].name_page, input_project2.status_pages[r].name_page, StringMatcher.mD);
+                    bl9 = input_project1.status_pages[r].name_page != input_project2.status_pages[r].name_page;
                     if(bl9)
                     {
                         return false;
