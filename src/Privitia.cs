@@ -8,48 +8,48 @@ namespace Privitia
 		{
 			if (closing_win)
 			{
-				ControlHelper.b8(dispatcherTimer, ControlHelper.Instance2);
+				dispatcherTimer.Stop();
 				close_port(true);
-				ControlHelper.b8(this, ControlHelper.Instance1);
+				this.Close();
 				return;
 			}
 
 			bool waiting_reply = send
-				&& (StringComparer.AreEqual(start_communaction.type_communaction, Strings.qZdWvqGMnV(540), StringComparer.mD)
-					|| (StringComparer.AreEqual(start_communaction.type_communaction, Strings.qZdWvqGMnV(540), StringComparer.IgnoreCase)
-						&& ItemCounter.ReadSignal(serialPort1, ItemCounter.Instance6) == 0));
+				&& (start_communaction.type_communaction != Strings.GetString(540)
+					|| (string.Equals(start_communaction.type_communaction, Strings.GetString(540), System.StringComparison.OrdinalIgnoreCase)
+						&& serialPort1.BytesToRead == 0));
 
 			if (waiting_reply)
 			{
-				System.DateTime now = SystemClock.GetNow(SystemClock.ClockSource);
-				bool timed_out = UnixTimeConverter.ComputeTimeout(ref now, UnixTimeConverter.DefaultTimeout) > time_out_resend + 20000000L + sleep_for_wait_eras_flash_comment_sector * 200000;
+				System.DateTime now = System.DateTime.Now;
+				bool timed_out = now.Ticks > time_out_resend + 20000000L + sleep_for_wait_eras_flash_comment_sector * 200000;
 				if (timed_out)
 				{
 					send = false;
-					now = SystemClock.GetNow(SystemClock.ClockSource);
-					time_out_resend = UnixTimeConverter.ComputeTimeout(ref now, UnixTimeConverter.DefaultTimeout);
+					now = System.DateTime.Now;
+					time_out_resend = now.Ticks;
 					time_out_disp_error_++;
 					if (time_out_disp_error_ > 3)
 					{
 						send = false;
-						ControlHelper.b8(dispatcherTimer, ControlHelper.Instance2);
+						dispatcherTimer.Stop();
 						time_out_disp_error_ = 0;
-						System.Windows.Forms.DialogResult answer = SingletonHolder43.b8(Strings.qZdWvqGMnV(3316), Strings.qZdWvqGMnV(3394), System.Windows.Forms.MessageBoxButtons.YesNo, SingletonHolder43.Instance1);
+						System.Windows.Forms.DialogResult answer = System.Windows.Forms.MessageBox.Show(Strings.GetString(3316), Strings.GetString(3394), System.Windows.Forms.MessageBoxButtons.YesNo);
 						if (answer == System.Windows.Forms.DialogResult.Yes)
 						{
-							now = SystemClock.GetNow(SystemClock.ClockSource);
-							time_out_resend = UnixTimeConverter.ComputeTimeout(ref now, UnixTimeConverter.DefaultTimeout);
-							ControlHelper.b8(dispatcherTimer, ControlHelper.Instance3);
+							now = System.DateTime.Now;
+							time_out_resend = now.Ticks;
+							dispatcherTimer.Start();
 							send_creat_byte();
 						}
 						else if (answer == System.Windows.Forms.DialogResult.No)
 						{
-							if (StringComparer.AreEqual(start_communaction.type_communaction, Strings.qZdWvqGMnV(540), StringComparer.IgnoreCase)
-								&& CheckedStateReader.IsReady(serialPort1, CheckedStateReader.ReadySignal))
+							if (string.Equals(start_communaction.type_communaction, Strings.GetString(540), System.StringComparison.OrdinalIgnoreCase)
+								&& serialPort1.IsOpen)
 							{
-								ControlHelper.b8(serialPort1, ControlHelper.Instance4);
+								serialPort1.Close();
 							}
-							ControlHelper.b8(this, ControlHelper.Instance1);
+							this.Close();
 							closing_win = true;
 						}
 					}
@@ -62,128 +62,128 @@ namespace Privitia
 
 			double done;
 			double total;
-			if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(12690), StringComparer.IgnoreCase))
+			if (string.Equals(step_online, Strings.GetString(12690), System.StringComparison.OrdinalIgnoreCase))
 			{
 				parsent_ = 5;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(12832), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(12832);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(12860), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(12860), System.StringComparison.OrdinalIgnoreCase))
 			{
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(12888), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(12888);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(12916), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(12916), System.StringComparison.OrdinalIgnoreCase))
 			{
 				parsent_ = 10;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(12944), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(12944);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(12972), StringComparer.IgnoreCase) & !clear | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13044), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(12972), System.StringComparison.OrdinalIgnoreCase) & !clear | string.Equals(step_online, Strings.GetString(13044), System.StringComparison.OrdinalIgnoreCase))
 			{
 				parsent_ = 15;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(13112), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(13112);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13140), StringComparer.IgnoreCase) & !clear | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13208), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(13140), System.StringComparison.OrdinalIgnoreCase) & !clear | string.Equals(step_online, Strings.GetString(13208), System.StringComparison.OrdinalIgnoreCase))
 			{
 				parsent_ = 20;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(13272), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(13272);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13300), StringComparer.IgnoreCase) & !clear | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13354), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(13300), System.StringComparison.OrdinalIgnoreCase) & !clear | string.Equals(step_online, Strings.GetString(13354), System.StringComparison.OrdinalIgnoreCase))
 			{
 				parsent_ = 25;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(13404), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(13404);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13432), StringComparer.IgnoreCase) | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13484), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(13432), System.StringComparison.OrdinalIgnoreCase) | string.Equals(step_online, Strings.GetString(13484), System.StringComparison.OrdinalIgnoreCase))
 			{
 				parsent_ = 30;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(13532), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(13532);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13560), StringComparer.IgnoreCase) | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13606), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(13560), System.StringComparison.OrdinalIgnoreCase) | string.Equals(step_online, Strings.GetString(13606), System.StringComparison.OrdinalIgnoreCase))
 			{
 				parsent_ = 35;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(13648), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(13648);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13676), StringComparer.IgnoreCase) | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13718), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(13676), System.StringComparison.OrdinalIgnoreCase) | string.Equals(step_online, Strings.GetString(13718), System.StringComparison.OrdinalIgnoreCase))
 			{
 				done = index_write_6;
-				if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13676), StringComparer.IgnoreCase))
+				if (string.Equals(step_online, Strings.GetString(13676), System.StringComparison.OrdinalIgnoreCase))
 				{
 					done = download_cpu_confiq_byte_send_index;
 				}
 				total = vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq] + 1;
 				parsent_ = (int)(done / total * 100d);
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(13756), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(13756);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13784), StringComparer.IgnoreCase) | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13830), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(13784), System.StringComparison.OrdinalIgnoreCase) | string.Equals(step_online, Strings.GetString(13830), System.StringComparison.OrdinalIgnoreCase))
 			{
 				done = index_write_7;
-				if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13784), StringComparer.IgnoreCase))
+				if (string.Equals(step_online, Strings.GetString(13784), System.StringComparison.OrdinalIgnoreCase))
 				{
 					done = download_madul_confiq_byte_send_index;
 				}
 				total = vars_main.flash_read_write_lenght[vars_main.number_madul_confiq] + 1;
 				parsent_ = (int)(done / total * 100d);
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(13872), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(13872);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13902), StringComparer.IgnoreCase) | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13940), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(13902), System.StringComparison.OrdinalIgnoreCase) | string.Equals(step_online, Strings.GetString(13940), System.StringComparison.OrdinalIgnoreCase))
 			{
 				parsent_ = 40;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(13974), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(13974);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(14004), StringComparer.IgnoreCase) | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(14038), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(14004), System.StringComparison.OrdinalIgnoreCase) | string.Equals(step_online, Strings.GetString(14038), System.StringComparison.OrdinalIgnoreCase))
 			{
 				done = index_write_9;
-				if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(14004), StringComparer.IgnoreCase))
+				if (string.Equals(step_online, Strings.GetString(14004), System.StringComparison.OrdinalIgnoreCase))
 				{
 					done = download_ladder_byte_send_index_h;
 				}
 				total = vars_main.flash_read_write_lenght[vars_main.number_lader_buf] + 1;
 				parsent_ = (int)(done / total * 100d);
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(14068), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(14068);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(14098), StringComparer.IgnoreCase) | StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(14150), StringComparer.IgnoreCase))
+			else if (string.Equals(step_online, Strings.GetString(14098), System.StringComparison.OrdinalIgnoreCase) | string.Equals(step_online, Strings.GetString(14150), System.StringComparison.OrdinalIgnoreCase))
 			{
 				done = index_write_10;
-				if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(14098), StringComparer.IgnoreCase))
+				if (string.Equals(step_online, Strings.GetString(14098), System.StringComparison.OrdinalIgnoreCase))
 				{
 					done = download_element_comment_byte_send_index;
 				}
 				total = vars_main.flash_read_write_lenght[vars_main.number_element_comment] + 1;
 				parsent_ = (int)(done / total * 100d);
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(14198), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(14198);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(12972), StringComparer.IgnoreCase) & clear)
+			else if (string.Equals(step_online, Strings.GetString(12972), System.StringComparison.OrdinalIgnoreCase) & clear)
 			{
 				parsent_ = 85;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(14228), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(14228);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13140), StringComparer.IgnoreCase) & clear)
+			else if (string.Equals(step_online, Strings.GetString(13140), System.StringComparison.OrdinalIgnoreCase) & clear)
 			{
 				parsent_ = 90;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(14258), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(14258);
 			}
-			else if (StringComparer.AreEqual(step_online, Strings.qZdWvqGMnV(13300), StringComparer.IgnoreCase) & clear)
+			else if (string.Equals(step_online, Strings.GetString(13300), System.StringComparison.OrdinalIgnoreCase) & clear)
 			{
 				parsent_ = 95;
-				ListItemSetter.SetText(step_download_upload, Strings.qZdWvqGMnV(14288), ListItemSetter.NormalBrush);
+				step_download_upload.Content = Strings.GetString(14288);
 			}
 
-			ListItemSetter.SetText(parsent, TagFormatter.b8(ValueFormatter.b8(ref parsent_, ValueFormatter.o8C), Strings.qZdWvqGMnV(2846), TagFormatter.Instance1), ListItemSetter.NormalBrush);
-			ScrollBarBinder.b8(progras_bar, parsent_, ScrollBarBinder.dku);
+			parsent.Content = parsent_.ToString() + Strings.GetString(2846);
+			progras_bar.Value = parsent_;
 		}
 
 		private void recive_port(object sender, System.EventArgs e)
 		{
 			try
 			{
-				if (!CheckedStateReader.IsReady(serialPort1, CheckedStateReader.ReadySignal))
+				if (!serialPort1.IsOpen)
 				{
 					return;
 				}
 				int start = recive_total;
-				int count = ItemCounter.ReadSignal(serialPort1, ItemCounter.Instance2);
+				int count = serialPort1.BytesToRead;
 				recive_total += count;
-				if (CheckedStateReader.IsReady(serialPort1, CheckedStateReader.ReadySignal))
+				if (serialPort1.IsOpen)
 				{
-					SerialBufferReader.b8(serialPort1, buf_rx, start + 1, count, SerialBufferReader.Q8U);
+					serialPort1.Read(buf_rx, start + 1, count);
 				}
 				int crc = ModRTU_CRC(buf_rx, recive_total - 2);
 				int received_crc = 0;
@@ -213,7 +213,7 @@ namespace Privitia
 			{
 				return;
 			}
-			bool upload = type_communaction == Strings.qZdWvqGMnV(12704);
+			bool upload = type_communaction == Strings.GetString(12704);
 			if (is_step(12690))
 			{
 				Random_rx_0 = buf_rx[35];
@@ -221,7 +221,7 @@ namespace Privitia
 				Random_rx_2 = buf_rx[37];
 				Random_rx_3 = buf_rx[38];
 				Random_rx_4 = buf_rx[39];
-				step_online = Strings.qZdWvqGMnV(12860);
+				step_online = Strings.GetString(12860);
 				send_creat_byte();
 				return;
 			}
@@ -238,7 +238,7 @@ namespace Privitia
 			}
 			if (is_step(12860) || is_step(16064))
 			{
-				step_online = Strings.qZdWvqGMnV(upload ? 13044 : 12916);
+				step_online = Strings.GetString(upload ? 13044 : 12916);
 			}
 			// upload: the tables, the configurations, the ladder and the labels
 			else if (is_step(13044))
@@ -247,7 +247,7 @@ namespace Privitia
 				{
 					vars_main.flash_read_write_startreg[i] = word();
 				}
-				step_online = Strings.qZdWvqGMnV(13208);
+				step_online = Strings.GetString(13208);
 			}
 			else if (is_step(13208))
 			{
@@ -255,7 +255,7 @@ namespace Privitia
 				{
 					vars_main.flash_read_write_lenght[i] = word();
 				}
-				step_online = Strings.qZdWvqGMnV(13354);
+				step_online = Strings.GetString(13354);
 			}
 			else if (is_step(13354))
 			{
@@ -263,7 +263,7 @@ namespace Privitia
 				{
 					vars_main.flash_sector_crc[i] = word();
 				}
-				step_online = Strings.qZdWvqGMnV(13484);
+				step_online = Strings.GetString(13484);
 			}
 			else if (is_step(13484))
 			{
@@ -271,7 +271,7 @@ namespace Privitia
 				{
 					vars_main.run_stop_confiq[i] = data_decoder(buf_rx);
 				}
-				step_online = Strings.qZdWvqGMnV(13606);
+				step_online = Strings.GetString(13606);
 			}
 			else if (is_step(13606))
 			{
@@ -286,7 +286,7 @@ namespace Privitia
 					vars_main.time_out_set[i] = word();
 					vars_main.replay_time_set[i] = word();
 				}
-				step_online = Strings.qZdWvqGMnV(13718);
+				step_online = Strings.GetString(13718);
 			}
 			else if (is_step(13718))
 			{
@@ -301,7 +301,7 @@ namespace Privitia
 				index_write_6 += total_byte_write_6;
 				if (index_write_6 >= vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq])
 				{
-					step_online = Strings.qZdWvqGMnV(13830);
+					step_online = Strings.GetString(13830);
 				}
 			}
 			else if (is_step(13830))
@@ -317,7 +317,7 @@ namespace Privitia
 				index_write_7 += total_byte_write_7;
 				if (index_write_7 >= vars_main.flash_read_write_lenght[vars_main.number_madul_confiq])
 				{
-					step_online = Strings.qZdWvqGMnV(14038);
+					step_online = Strings.GetString(14038);
 				}
 			}
 			else if (is_step(14038))
@@ -329,7 +329,7 @@ namespace Privitia
 				index_write_9 += total_byte_write_9;
 				if (index_write_9 >= vars_main.flash_read_write_lenght[vars_main.number_lader_buf])
 				{
-					step_online = Strings.qZdWvqGMnV(14150);
+					step_online = Strings.GetString(14150);
 				}
 			}
 			else if (is_step(14150))
@@ -341,28 +341,28 @@ namespace Privitia
 				index_write_10 += total_byte_write_10;
 				if (index_write_10 >= vars_main.flash_read_write_lenght[vars_main.number_element_comment])
 				{
-					step_online = Strings.qZdWvqGMnV(9950);
+					step_online = Strings.GetString(9950);
 				}
 			}
 			// download: each written step answered, the sectors in chunks, the tables last
 			else if (is_step(12916))
 			{
-				step_online = Strings.qZdWvqGMnV(13432);
+				step_online = Strings.GetString(13432);
 			}
 			else if (is_step(13432))
 			{
-				step_online = Strings.qZdWvqGMnV(13560);
+				step_online = Strings.GetString(13560);
 			}
 			else if (is_step(13560))
 			{
-				step_online = Strings.qZdWvqGMnV(13676);
+				step_online = Strings.GetString(13676);
 			}
 			else if (is_step(13676))
 			{
 				download_cpu_confiq_byte_send_index = download_cpu_confiq_byte_send_index_h;
 				if (download_cpu_confiq_byte_send_index >= vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq])
 				{
-					step_online = Strings.qZdWvqGMnV(13784);
+					step_online = Strings.GetString(13784);
 				}
 			}
 			else if (is_step(13784))
@@ -370,19 +370,19 @@ namespace Privitia
 				download_madul_confiq_byte_send_index = download_madul_confiq_byte_send_index_h;
 				if (download_madul_confiq_byte_send_index >= vars_main.flash_read_write_lenght[vars_main.number_madul_confiq])
 				{
-					step_online = Strings.qZdWvqGMnV(13902);
+					step_online = Strings.GetString(13902);
 				}
 			}
 			else if (is_step(13902))
 			{
-				step_online = Strings.qZdWvqGMnV(14004);
+				step_online = Strings.GetString(14004);
 			}
 			else if (is_step(14004))
 			{
 				download_ladder_byte_send_index = download_ladder_byte_send_index_h;
 				if (download_ladder_byte_send_index >= vars_main.flash_read_write_lenght[vars_main.number_lader_buf])
 				{
-					step_online = Strings.qZdWvqGMnV(14098);
+					step_online = Strings.GetString(14098);
 				}
 			}
 			else if (is_step(14098))
@@ -390,20 +390,20 @@ namespace Privitia
 				download_element_comment_byte_send_index = download_element_comment_byte_send_index_h;
 				if (download_element_comment_byte_send_index >= vars_main.flash_read_write_lenght[vars_main.number_element_comment])
 				{
-					step_online = Strings.qZdWvqGMnV(12972);
+					step_online = Strings.GetString(12972);
 				}
 			}
 			else if (is_step(12972))
 			{
-				step_online = Strings.qZdWvqGMnV(13140);
+				step_online = Strings.GetString(13140);
 			}
 			else if (is_step(13140))
 			{
-				step_online = Strings.qZdWvqGMnV(13300);
+				step_online = Strings.GetString(13300);
 			}
 			else if (is_step(13300))
 			{
-				step_online = Strings.qZdWvqGMnV(9950);
+				step_online = Strings.GetString(9950);
 				data_shared_program.online_run = true; // the program is in the PLC: cilick_Online goes on to the online poll
 			}
 			send_creat_byte();
@@ -412,7 +412,7 @@ namespace Privitia
 		// the download/upload job on the wire is the step of that string id
 		private bool is_step(int id)
 		{
-			return step_online == Strings.qZdWvqGMnV(id);
+			return step_online == Strings.GetString(id);
 		}
 
 		// two coded bytes of a reply, the high one first

@@ -14,9 +14,9 @@ namespace Privitia
             byte[] temp_key;
 
             index_for_tx = 0;
-            if (type_communaction == Strings.qZdWvqGMnV(12704))
+            if (type_communaction == Strings.GetString(12704))
             {
-                if (step_online == Strings.qZdWvqGMnV(12690))
+                if (step_online == Strings.GetString(12690))
                 {
                     creat_and_lenght();
                     index_for_tx++;
@@ -53,7 +53,7 @@ namespace Privitia
                         buf_tx[index_for_tx] = (byte)random.Next(255);
                     }
                 }
-                else if (step_online == Strings.qZdWvqGMnV(12860))
+                else if (step_online == Strings.GetString(12860))
                 {
                     if (!dispatcherTimer_show_dialog.IsEnabled)
                     {
@@ -107,7 +107,7 @@ namespace Privitia
                         buf_tx[index_for_tx] = (byte)(65 - Random_tx_2 + Random_tx_0);
                     }
                 }
-                else if (step_online == Strings.qZdWvqGMnV(13044))
+                else if (step_online == Strings.GetString(13044))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -136,7 +136,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == Strings.qZdWvqGMnV(13208))
+                else if (step_online == Strings.GetString(13208))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -165,7 +165,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == Strings.qZdWvqGMnV(13354))
+                else if (step_online == Strings.GetString(13354))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -194,7 +194,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == Strings.qZdWvqGMnV(13484))
+                else if (step_online == Strings.GetString(13484))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -223,7 +223,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == Strings.qZdWvqGMnV(13606))
+                else if (step_online == Strings.GetString(13606))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -252,7 +252,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == Strings.qZdWvqGMnV(13718))
+                else if (step_online == Strings.GetString(13718))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -285,7 +285,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == Strings.qZdWvqGMnV(13830))
+                else if (step_online == Strings.GetString(13830))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -318,7 +318,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == Strings.qZdWvqGMnV(14038))
+                else if (step_online == Strings.GetString(14038))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -351,7 +351,7 @@ namespace Privitia
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
-                else if (step_online == Strings.qZdWvqGMnV(14150))
+                else if (step_online == Strings.GetString(14150))
                 {
                     index_for_tx++;
                     buf_tx[index_for_tx] = (byte)plc_adres;
@@ -385,10 +385,10 @@ namespace Privitia
                     buf_tx[index_for_tx] = (byte)(70 - Random_tx_2 + Random_tx_0);
                 }
             }
-            else if (type_communaction == Strings.qZdWvqGMnV(9950))
+            else if (type_communaction == Strings.GetString(9950))
             {
                 bool step_done = true;
-                if (step_online == Strings.qZdWvqGMnV(12690))
+                if (step_online == Strings.GetString(12690))
                 {
                     prepare_history_download();
                     creat_and_lenght();
@@ -431,7 +431,7 @@ namespace Privitia
                         buf_tx[index_for_tx] = (byte)random.Next(255);
                     }
                 }
-                else if (step_online == Strings.qZdWvqGMnV(12860))
+                else if (step_online == Strings.GetString(12860))
                 {
                     if (!dispatcherTimer_show_dialog.IsEnabled)
                     {
@@ -451,7 +451,7 @@ namespace Privitia
                         enter_pass.ShowDialog();
                         if (enter_pass.stop_and_enterpass_download == 2)
                         {
-                            step_online = Strings.qZdWvqGMnV(16064);
+                            step_online = Strings.GetString(16064);
                             step_done = false;
                         }
                         else
@@ -496,7 +496,7 @@ namespace Privitia
 
                 if (!step_done)
                 {
-                    if (step_online == Strings.qZdWvqGMnV(12916))
+                    if (step_online == Strings.GetString(12916))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -618,7 +618,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(69 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(16064))
+                    else if (step_online == Strings.GetString(16064))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -640,7 +640,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(66 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(13432))
+                    else if (step_online == Strings.GetString(13432))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -678,7 +678,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(13560))
+                    else if (step_online == Strings.GetString(13560))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -716,7 +716,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(13676))
+                    else if (step_online == Strings.GetString(13676))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -758,7 +758,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(13784))
+                    else if (step_online == Strings.GetString(13784))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -800,7 +800,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(14004))
+                    else if (step_online == Strings.GetString(14004))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -842,7 +842,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(14098))
+                    else if (step_online == Strings.GetString(14098))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -885,7 +885,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(13902))
+                    else if (step_online == Strings.GetString(13902))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -924,7 +924,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(12972))
+                    else if (step_online == Strings.GetString(12972))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -962,7 +962,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(13140))
+                    else if (step_online == Strings.GetString(13140))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -1000,7 +1000,7 @@ namespace Privitia
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)(68 - Random_tx_2 + Random_tx_0);
                     }
-                    else if (step_online == Strings.qZdWvqGMnV(13300))
+                    else if (step_online == Strings.GetString(13300))
                     {
                         index_for_tx++;
                         buf_tx[index_for_tx] = (byte)plc_adres;
@@ -1037,7 +1037,7 @@ namespace Privitia
                 }
             }
 
-            if (step_online == Strings.qZdWvqGMnV(9950))
+            if (step_online == Strings.GetString(9950))
             {
                 closing_win = true;
                 return;
@@ -1050,7 +1050,7 @@ namespace Privitia
             buf_tx[index_for_tx] = (byte)((crc >> 8) & 255);
 
             if (!dispatcherTimer_show_dialog.IsEnabled
-                && start_communaction.type_communaction == Strings.qZdWvqGMnV(540)
+                && start_communaction.type_communaction == Strings.GetString(540)
                 && serialPort1.IsOpen
                 && !closing_win)
             {
@@ -1062,7 +1062,7 @@ namespace Privitia
             }
 
             if (!dispatcherTimer_show_dialog.IsEnabled
-                && start_communaction.type_communaction == Strings.qZdWvqGMnV(700)
+                && start_communaction.type_communaction == Strings.GetString(700)
                 && wifi_conection.ConnectionStatus == SimpleWifi.WifiStatus.Connected
                 && !closing_win)
             {
