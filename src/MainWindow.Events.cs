@@ -307,7 +307,7 @@ namespace Privitia
 
                             if (RemoveRepeatedControlZ(proj_data, row_function - cell_function.cell_parent_row, cell_function.rowspan, 0))
                             {
-                                M12(proj_data, row_function - cell_function.cell_parent_row, cell_function.rowspan);
+                                SelectOnlineEditLine(proj_data, row_function - cell_function.cell_parent_row, cell_function.rowspan);
                             }
                         }
                     }
@@ -358,7 +358,7 @@ namespace Privitia
 
                 if (RemoveRepeatedControlZ(proj_data, row_start, count_rows, 0))
                 {
-                    M12(proj_data, row_start, count_rows);
+                    SelectOnlineEditLine(proj_data, row_start, count_rows);
                 }
 
                 data_shared_program.active_auto_line = false;

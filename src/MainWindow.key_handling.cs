@@ -310,7 +310,7 @@ namespace Privitia
                                         number_network_update(false);
                                         if (fun_tools.remove_repead_control_z(proj_data, row_index, 1, 0))
                                         {
-                                            M12(proj_data, row_index, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
+                                            SelectOnlineEditLine(proj_data, row_index, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
                                         }
                                     }
                                 }
@@ -357,7 +357,7 @@ namespace Privitia
                                     number_network_update(false);
                                     if (fun_tools.remove_repead_control_z(proj_data, row_index, 1, 0))
                                     {
-                                        M12(proj_data, row_index, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
+                                        SelectOnlineEditLine(proj_data, row_index, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
                                     }
                                 }
                                 else if (check_vert_alow(row_index, column_index))
@@ -367,7 +367,7 @@ namespace Privitia
                                     number_network_update(false);
                                     if (fun_tools.remove_repead_control_z(proj_data, row_index, 1, 0))
                                     {
-                                        M12(proj_data, row_index, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
+                                        SelectOnlineEditLine(proj_data, row_index, proj_data.pages_project[proj_data.page_selected].rows_page[row_index].total_row_networknumber);
                                     }
                                 }
                                 selcted_element(selected.row_select, selected.column_select, false);

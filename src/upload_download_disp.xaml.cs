@@ -7,7 +7,6 @@ namespace Privitia
     public partial class upload_download_disp : Window
 {
 
-private static int DyU(System.Collections.Generic.List<byte> e) => e.Count;
 private static void prepare_history_download() => creat_byte_label_description_and_upside_down.creat_byte();
 
 public void creat_and_lenght()//create byte data to send
@@ -32,7 +31,7 @@ public void creat_and_lenght()//create byte data to send
                                                     +vars_main.max_time_out_set*2);
 
     vars_main.flash_read_write_startreg[vars_main.number_madul_confiq] = 0;
-    vars_main.flash_read_write_lenght[vars_main.number_madul_confiq] = DyU(vars_main.madul_confiq);
+    vars_main.flash_read_write_lenght[vars_main.number_madul_confiq] = vars_main.madul_confiq.Count;
 
     vars_main.flash_read_write_startreg[vars_main.number_cpu_model] = 0;
     vars_main.flash_read_write_lenght[vars_main.number_cpu_model] = vars_main.max_cpu_model;
@@ -59,7 +58,7 @@ public void creat_and_lenght()//create byte data to send
     vars_main.flash_read_write_lenght[vars_main.number_lader_buf] = compilee.index_byte_compile;
 
     vars_main.flash_read_write_startreg[vars_main.number_cpu_confiq] = 0;
-    vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq] = DyU(vars_main.cpu_confiq);
+    vars_main.flash_read_write_lenght[vars_main.number_cpu_confiq] = vars_main.cpu_confiq.Count;
     
     vars_main.flash_read_write_startreg[vars_main.number_frimwer_version] = 0;
     vars_main.flash_read_write_lenght[vars_main.number_frimwer_version] = vars_main.max_frimwer_version;
@@ -92,11 +91,11 @@ public void creat_and_lenght()//create byte data to send
     vars_main.flash_read_write_lenght[vars_main.number_hso] = (ushort)(vars_main.max_MB_X / 2);
     
 
-    for (int i = 0; i < DyU(vars_main.cpu_confiq); i++)
+    for (int i = 0; i < vars_main.cpu_confiq.Count; i++)
     {
         vars_main.cpu_confiq_byte_send[i] = vars_main.cpu_confiq[i];
     }
-    for (int i = 0; i < DyU(vars_main.madul_confiq); i++)
+    for (int i = 0; i < vars_main.madul_confiq.Count; i++)
     {
         vars_main.madul_confiq_byte_send[i] = vars_main.madul_confiq[i];
     }    

@@ -5,7 +5,7 @@ namespace Privitia.Tests
 {
     // The download/upload engine (upload_download_disp: frames, data_coder/data_decoder, recive_byte), the password
     // dialogs, the firmware file check and the programmer settings are members of WPF windows: not reachable here.
-    // Reset in simulation: reset_page's number_reset goes through MainWindow.reset_plc_memory to vars_main.reset_defualt.
+    // Reset in simulation: reset_page's number_reset goes through MainWindow.ResetDefault to vars_main.reset_defualt.
     public class DownloadTests
     {
         [Fact]

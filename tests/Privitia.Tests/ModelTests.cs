@@ -225,7 +225,7 @@ namespace Privitia.Tests
             vars_main.reset_pasword();
         }
 
-        // new project: the CPU is taken by its list name (ok_select_hardware), then the PLC is reset (nry); Hardware
+        // new project: the CPU is taken by its list name (ok_select_hardware), then the PLC is reset (ResetAllPlc); Hardware
         // information import reads the CPU back (decompile_cpu); save takes the CPU's series, not hardware.plc_series;
         // the saved project still opens with that CPU
         [Fact]
