@@ -5,7 +5,7 @@ namespace Privitia
 {
     /// <summary>
     /// MainWindow members called from the main loop, compile, simulation and PLC link pieces
-    /// (most point at their twins among the wrappers in Privitia_UDP/Privitia_UDP/MainWindow.xaml.cs)
+    /// (most point at their twins among the wrappers in MainWindow.accessors.cs)
     /// </summary>
     public partial class MainWindow : Window
     {

@@ -184,7 +184,7 @@ namespace Privitia.Tests
             Assert.Equal(compiled, fun_tools.decode_data(fun_tools.coding_date(compiled.ToList())));
         }
 
-        // deleting the last row of a page and undoing it: the row comes back (editor: MainWindow.5 add_control_z(.., 2, ..));
+        // deleting the last row of a page and undoing it: the row comes back (editor: MainWindow.rows_scroll_bars add_control_z(.., 2, ..));
         // online watch reads the addresses of every row in view, the last row too
         [Fact]
         public void undo_of_deleting_the_last_row_and_watch_of_the_last_row()
