@@ -79,7 +79,7 @@ namespace Privitia
                 }
 
                 reset_page reset_Page = new reset_page();
-                Functions.ciq(reset_Page, this);
+                reset_Page.Owner = this;
                 reset_Page.ShowDialog();
 
                 bool prc = reset_Page.number_reset >= 0 && IsOnlineRunning();
@@ -131,8 +131,8 @@ namespace Privitia
             {
                 data_shared_program.proj_data= proj_data;
                 used_unused_label_description win = new used_unused_label_description();
-                Functions.ciq(win, this);
-                Functions.siclick(win);
+                win.Owner = this;
+                win.ShowDialog();
                 loading_data_laderelement(true, true);
             }
 
@@ -151,8 +151,8 @@ namespace Privitia
               
                 tags_variable tags_Variable = new tags_variable();
                 tags_Variable.proj_data=proj_data;
-                Functions.ciq(tags_Variable, this);
-                Functions.siclick(tags_Variable);
+                tags_Variable.Owner = this;
+                tags_Variable.ShowDialog();
 
                 loding_Tag_name_refresh(program_setting.view_tag_Value);
 
@@ -169,8 +169,8 @@ namespace Privitia
             {
                 SetProjectData(proj_data);
                 memory_address win = new memory_address();
-                Functions.ciq(win, this);
-                Functions.siclick(win);
+                win.Owner = this;
+                win.ShowDialog();
                 loading_data_laderelement(true, true);
 
 
@@ -186,9 +186,9 @@ namespace Privitia
         private void cilick_Firmware_updata(string event_sorce)
         {
             firamware_update firamware_ = new firamware_update();
-            Functions.set_ico(firamware_, this);
-            Functions.ciq(firamware_, this);
-            Functions.siclick(firamware_);
+            firamware_.Icon = this.Icon;
+            firamware_.Owner = this;
+            firamware_.ShowDialog();
         }
         private void cilick_PLC_infromation(string event_sorce)
         {
@@ -202,8 +202,8 @@ namespace Privitia
             else if (IsOnlineRunning())
             {
                 information my = new information();
-                Functions.ciq(my, this);
-                Functions.siclick(my);
+                my.Owner = this;
+                my.ShowDialog();
 
             }
         }
@@ -258,7 +258,7 @@ namespace Privitia
             {
                 config_programer configprogramer_ = new config_programer();
 
-                Functions.siclick(configprogramer_);
+                configprogramer_.ShowDialog();
             }
 
 
