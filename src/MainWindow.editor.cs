@@ -18,9 +18,6 @@ namespace Privitia
         internal static object get_string_resource(int id) => ResourceStrings.ResourceStrings.GetString(id);
         internal static object ReadString(int id) => ResourceStrings.ResourceStrings.GetString(id);
 
-        // cell fields
-        static int cell_parent_column(Cell cell) => cell.cell_parent_column;
-
         // rows and selections
         // undo/redo leaves the restored cells unselected (the selection is built again from the page)
         static void ununenble_cells_edit(project_data p, int row, List<Cell> cells)
@@ -55,14 +52,6 @@ namespace Privitia
                 add_status_page();
         }
 
-        // link state
-        static bool is_online() => IsOnlineRunning();
-        static bool is_simulation() => IsSimulationEnabled();
-
-        // settings
-        static void program_setting_statics_translate(program_setting_dinamic settings) => CopyDynamicToStatic(settings);
-        static program_setting_dinamic program_setting_statics_translate() => (program_setting_dinamic)CopyStaticToDynamic();
-
         // the ladder grid: rows and columns shown and given to a new page; its cells, network numbers,
         // moving grid and status rows are built once (creat_new_project's new_open part) before any project is shown
         void creat_ladder_grid()
@@ -89,8 +78,8 @@ namespace Privitia
         void menu_icons_visibil_update()
         {
             bool project_open = project_grid.Visibility == Visibility.Visible;
-            bool online = is_online();
-            bool simulation = is_simulation();
+            bool online = IsOnlineRunning();
+            bool simulation = IsSimulationEnabled();
             Online.IsEnabled = project_open && !online && !simulation;
             Offline.IsEnabled = online;
             Simulation.IsEnabled = project_open && !online && !simulation;
