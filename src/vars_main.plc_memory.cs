@@ -633,20 +633,10 @@ namespace Privitia
 			}
 		}
 
+		// S has no retentive range: all of it is cleared
 		public static void reset_non_retentive_MB_S()
 		{
-			int start = 0;
-			int lenght = 0;
-			int i;
-			for (i = 0; i < start; i++)
-			{
-				if (i >= max_MB_S)
-				{
-					break;
-				}
-				MB_S[i] = 0;
-			}
-			for (i = start + lenght; i < max_MB_S; i++)
+			for (int i = 0; i < max_MB_S; i++)
 			{
 				MB_S[i] = 0;
 			}
