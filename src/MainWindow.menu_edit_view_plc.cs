@@ -47,13 +47,12 @@ namespace Privitia
            
             PrintDialog PD = new PrintDialog();
             bool? IsPrint = PD.ShowDialog();
+            if (!proj_data.write_line_online_edite)
+            {
+                Mouse.OverrideCursor = null;
+            }
             if (IsPrint == true)
             {
-                if (!proj_data.write_line_online_edite)
-                {
-                    Mouse.OverrideCursor = null;
-                }
-
                 System.Windows.Controls.Grid ladder = lader_xat_free;
 
                 /*

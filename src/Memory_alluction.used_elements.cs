@@ -164,22 +164,22 @@ namespace Privitia
                         {
                             used_mem_true(cell.tabel[w]);
                         }
-                        for (int Z = 0; Z < hardware.cpu_model.Reg_setting.Count; Z++)
-                        {
-                            Memory d = new Memory();
-                            d.memory_ = (string)GetHardwareMemoryText(hardware.cpu_model.Reg_setting[Z]);
-                            MarkMemoryUsed(d);
-                        }
-                        for (int pn = 0; pn < hardware.list_maduls.Count; pn++)
-                        {
-                            for (int ps = 0; ps < hardware.list_maduls[pn].Reg_setting.Count; ps++)
-                            {
-                                Memory f = new Memory();
-                                SetMemoryText(f, GetHardwareMemoryText(hardware.list_maduls[pn].Reg_setting[ps]));
-                                used_mem_true(f);
-                            }
-                        }
                     }
+                }
+            }
+            for (int Z = 0; Z < hardware.cpu_model.Reg_setting.Count; Z++)
+            {
+                Memory d = new Memory();
+                d.memory_ = (string)GetHardwareMemoryText(hardware.cpu_model.Reg_setting[Z]);
+                MarkMemoryUsed(d);
+            }
+            for (int pn = 0; pn < hardware.list_maduls.Count; pn++)
+            {
+                for (int ps = 0; ps < hardware.list_maduls[pn].Reg_setting.Count; ps++)
+                {
+                    Memory f = new Memory();
+                    SetMemoryText(f, GetHardwareMemoryText(hardware.list_maduls[pn].Reg_setting[ps]));
+                    used_mem_true(f);
                 }
             }
         }

@@ -196,23 +196,23 @@ namespace Privitia
                 fun_com.Add(st_memory_fun);
                 st_memory_fun = new string_lenght_2();
                 st_memory_fun.Text = "Ustaw próg CL jako referencja";
-                st_memory_fun.stic = "10";
+                st_memory_fun.stic = "12";
                 fun_com.Add(st_memory_fun);
                 st_memory_fun = new string_lenght_2();
                 st_memory_fun.Text = "Ustaw próg CL jako 0-100%(Min-Max)";
-                st_memory_fun.stic = "5";
+                st_memory_fun.stic = "13";
                 fun_com.Add(st_memory_fun);
                 st_memory_fun = new string_lenght_2();
                 st_memory_fun.Text = "Ustaw próg CL jako 0-100%(Max-Min)";
-                st_memory_fun.stic = "3";
+                st_memory_fun.stic = "14";
                 fun_com.Add(st_memory_fun);
                 st_memory_fun = new string_lenght_2();
                 st_memory_fun.Text = "Ustaw przycisk jako Potwierdzenie alarmu";
-                st_memory_fun.stic = "2";
+                st_memory_fun.stic = "15";
                 fun_com.Add(st_memory_fun);
                 st_memory_fun = new string_lenght_2();
                 st_memory_fun.Text = "";
-                st_memory_fun.stic = "1";
+                st_memory_fun.stic = "16";
                 fun_com.Add(st_memory_fun);
 
             }

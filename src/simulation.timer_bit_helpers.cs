@@ -6,7 +6,7 @@ namespace Privitia
     {
         //סימולציה של טיימר שלם
         //timer_number - מספר הטיימר
-        //rate_time - עיתוי מחזור ב 10 מילישניות
+        //rate_time - עיתוי מחזור ב 0.1 מילישניות
         //timer_setting_on - כמות פולסים לפני שהטיימר נכנס למצב הדלוק
         //timer_setting_off - כמות פולסים לפני שהטיימר נכנס למצב הכבוי
         //caryan - כדי שיהיה רציף בזמן ולא יחזור בזמן שמגיעים לזמן מסויים
@@ -22,7 +22,7 @@ namespace Privitia
                 rate_time_final = rate_time_frimwer * rate_time;
                 time_last = Reg_T_h[timer_number];
                 Tim_start_now = DateTime.Now;
-                move_time_start = (int)(((TimeSpan)(Tim_start_now - new DateTime(1970, 1, 1))).TotalMilliseconds / 1000);
+                move_time_start = (int)(Tim_start_now.Ticks / 1000);
                 move_time_final = move_time_start - time_last;
                 if (move_time_final < 0)
                     move_time_final += tim_clk_max;
@@ -41,7 +41,7 @@ namespace Privitia
                     MB_T[timer_number] = 1;
                     if (timer_setting_off >= timer_setting_on)
                     {
-                        Reg_T_h[timer_number] = (int)(((TimeSpan)(DateTime.Now - new DateTime(1970, 1, 1))).TotalMilliseconds / 1000);
+                        Reg_T_h[timer_number] = (int)(DateTime.Now.Ticks / 1000);
                         Reg_T[timer_number] = timer_setting_off;
                     }
                 }
@@ -57,7 +57,7 @@ namespace Privitia
                 rate_time_final = rate_time_frimwer * rate_time;
                 time_last = Reg_T_h[timer_number];
                 Tim_start_now = DateTime.Now;
-                move_time_start = (int)(((TimeSpan)(Tim_start_now - new DateTime(1970, 1, 1))).TotalMilliseconds / 1000);
+                move_time_start = (int)(Tim_start_now.Ticks / 1000);
                 move_time_final = move_time_start - time_last;
                 if (Reg_T[timer_number] > timer_setting_off)
                     Reg_T[timer_number] = timer_setting_off;
@@ -80,13 +80,13 @@ namespace Privitia
             {
                 MB_T[timer_number] = 0;
                 Reg_T[timer_number] = 0;
-                Reg_T_h[timer_number] = (int)(((TimeSpan)(DateTime.Now - new DateTime(1970, 1, 1))).TotalMilliseconds / 1000);
+                Reg_T_h[timer_number] = (int)(DateTime.Now.Ticks / 1000);
             }
         }
 
         //סימולציה של טיימר דופק
         //timer_number - מספר הטיימר
-        //rate_time - עיתוי מחזור ב 10 מילישניות
+        //rate_time - עיתוי מחזור ב 0.1 מילישניות
         //timer_setting_on - כמות פולסים לפני שהטיימר נכנס למצב הדלוק
         //timer_setting_off - כמות פולסים לפני שהטיימר נכנס למצב הכבוי
         //caryan - כדי שיהיה רציף בזמן ולא יחזור בזמן שמגיעים לזמן מסויים
@@ -101,14 +101,14 @@ namespace Privitia
             {
                 MB_T[timer_number] = 0;
                 Reg_T[timer_number] = 0;
-                Reg_T_h[timer_number] = (int)(((TimeSpan)(DateTime.Now - new DateTime(1970, 1, 1))).TotalMilliseconds / 1000);
+                Reg_T_h[timer_number] = (int)(DateTime.Now.Ticks / 1000);
                 return;
             }
 
             rate_time_final = rate_time_frimwer * rate_time;
             time_last = Reg_T_h[timer_number];
             Tim_start_now = DateTime.Now;
-            move_time_start = (int)(((TimeSpan)(Tim_start_now - new DateTime(1970, 1, 1))).TotalMilliseconds / 1000);
+            move_time_start = (int)(Tim_start_now.Ticks / 1000);
             move_time_final = move_time_start - time_last;
             if (move_time_final < 0)
                 move_time_final += tim_clk_max;

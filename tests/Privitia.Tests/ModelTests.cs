@@ -150,6 +150,11 @@ namespace Privitia.Tests
             Assert.Equal(2, publice_maduls_confiq_variable.chap_function.Count);
             Assert.Contains("D10", publice_maduls_confiq_variable.chap_function[0]);
             Assert.Contains("D11", publice_maduls_confiq_variable.chap_function[1]);
+
+            // the used elements count each module register once, not once per cell of the ladder
+            Memory_alluction.creat_memory_list();
+            Memory_alluction.used_element_creat(CompilerTests.project(CompilerTests.contact_X0_output_Y0));
+            Assert.Equal(2, Memory_alluction.get_total_used_memory(new Memory { memory_ = "D10" }));
             hardware.list_maduls.Clear();
         }
 

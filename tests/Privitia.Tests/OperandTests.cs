@@ -20,6 +20,14 @@ namespace Privitia.Tests
             Assert.False(coil.chek_valid_range("Y"));
         }
 
+        // the function list of a timer block: each entry its own code, so the code stored selects the entry again
+        [Fact]
+        public void Timer_function_list_gives_each_entry_its_own_code()
+        {
+            var list = fun_tools.list_st_memory_fun_combobox(new System.Collections.Generic.List<Memory>(), 40, 2);
+            Assert.Equal(list.Count, list.Select(entry => entry.stic).Distinct().Count());
+        }
+
         // a two-letter word over the bit block (WM) ends 16 before the block itself
         [Fact]
         public void Word_over_bits_refused_past_its_block()

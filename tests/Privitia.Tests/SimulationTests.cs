@@ -58,6 +58,32 @@ namespace Privitia.Tests
         }
 
         [Fact]
+        public void on_off_delay_timer_counts_in_the_clock_of_its_caller()
+        {
+            int end = load(
+                0x02, 0, 0, 4,                  // row 0: X4 drives the timer
+                0x22, 0, 0, 5,                  // row 1: X5 resets it
+                0x20, 0, 0, 0, 0,
+                0x20, 0, 0, 0, 0,
+                0xAC, 0, 42, 9, 0, 6,           // function 42 on T6
+                21, 0xE8, 0x03,                 // on time KU16 1000
+                21, 0, 0,                       // off time KU16 0
+                21, 1, 0);                      // time base KU16 1
+
+            vars_main.Reg_T[6] = 0;
+            vars_main.MB_T[6] = 0;
+            vars_main.MB_X[4] = 1;
+            vars_main.MB_X[5] = 0;
+            scan(end);
+            Assert.Equal(0, vars_main.MB_T[6]);
+
+            // 1000 counts of 0.1 ms pass
+            System.Threading.Thread.Sleep(300);
+            scan(end);
+            Assert.Equal(1, vars_main.MB_T[6]);
+        }
+
+        [Fact]
         public void compare_enables_add_into_D_register()
         {
             int end = load(
